@@ -1,0 +1,6 @@
+using PBSerializer;
+
+/// <summary>
+/// Raised with the request that created an announcement.
+/// </summary>
+public delegate void AnnounceCreated(BaseRequest request);

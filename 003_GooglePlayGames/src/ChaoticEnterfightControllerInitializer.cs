@@ -1,0 +1,11 @@
+using UnityDI;
+
+/// <summary>
+/// Base controllers are added first, then the enter-fight controller.
+/// </summary>
+public class ChaoticEnterfightControllerInitializer : StaticLocationControllerInitializer {
+	protected override void Init(Container container) {
+		base.Init(container);
+		AddController(container.Resolve<ChaoticEnterFightController>());
+	}
+}

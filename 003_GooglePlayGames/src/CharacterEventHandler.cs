@@ -1,0 +1,4 @@
+/// <summary>
+/// Carries the character that the event concerns.
+/// </summary>
+public delegate void CharacterEventHandler(AbstractCharacter character);

@@ -1,0 +1,17 @@
+using Transport.Messages.Requests.Authentication;
+
+public class ClientSocialAuthorizationRequest : BaseRequest {
+    private readonly ClientSocialAuthorizationRequestMessage _message;
+
+    /// <summary>
+    /// Network is sent as its int value together with the device id.
+    /// </summary>
+    public ClientSocialAuthorizationRequest(ESocialNetwork network, string uid, string accessToken) :
+        base(NetProtocol.Type.client_social_authorization_request) {
+        _message = new ClientSocialAuthorizationRequestMessage((int) network, uid, accessToken, UnityEngine.SystemInfo.deviceUniqueIdentifier);
+    }
+
+    public override object GenerateMessage() {
+        return _message;
+    }
+}

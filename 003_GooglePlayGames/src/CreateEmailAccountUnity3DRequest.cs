@@ -1,0 +1,18 @@
+using UnityEngine;
+using Transport.Messages.Requests.Authentication;
+
+public class CreateEmailAccountUnity3DRequest : BaseRequest
+{
+    private readonly AuthorizationByInternalAccountRequestMessage _message;
+
+    /// <summary>
+    /// Reuses the login message shape, without StayLogged.
+    /// </summary>
+    public CreateEmailAccountUnity3DRequest(string account, string password) : base(NetProtocol.Type.create_email_account_request) {
+        _message = new AuthorizationByInternalAccountRequestMessage(account, password, SystemInfo.deviceUniqueIdentifier);
+    }
+
+    public override object GenerateMessage() {
+        return _message;
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using Transport.Messages.Requests.Authentication;
+
+public class GetAccountCharactersRequest : BaseRequest
+{
+    private readonly GetAccountCharactersRequestMessage _message;
+
+    /// <summary>
+    /// Requests the characters of the account tied to this game key and device.
+    /// </summary>
+    public GetAccountCharactersRequest(string gameKey) : base(NetProtocol.Type.get_account_characters_request) {
+        _message = new GetAccountCharactersRequestMessage(gameKey, SystemInfo.deviceUniqueIdentifier);
+    }
+
+    public override object GenerateMessage() {
+        return _message;
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the clicked hex as an offset coordinate.
+/// </summary>
+public delegate void HexClick(OffsetCoord coord);

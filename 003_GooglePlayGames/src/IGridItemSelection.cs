@@ -1,0 +1,7 @@
+ 
+public interface IGridItemSelection {
+	/// <summary>
+	/// One call both selects and deselects, depending on the flag.
+	/// </summary>
+	void SetSelection(bool selected);
+}

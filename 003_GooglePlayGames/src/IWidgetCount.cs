@@ -1,0 +1,6 @@
+public interface IWidgetCount {
+	/// <summary>
+	/// A single read-only count.
+	/// </summary>
+	int Count { get; }
+}

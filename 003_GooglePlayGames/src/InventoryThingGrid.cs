@@ -1,0 +1,7 @@
+/// <summary>
+/// Grid specialised for inventory tiles.
+/// </summary>
+public class InventoryThingGrid : Grid<InventoryThingTabContentDto>
+{
+    
+}

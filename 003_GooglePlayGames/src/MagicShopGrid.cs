@@ -1,0 +1,9 @@
+using Transport.DTO.Shop.Magic;
+
+/// <summary>
+/// Grid specialised to spell shop entries.
+/// </summary>
+public class MagicShopGrid : Grid<ShopMagicContentResponseItemDTO>
+{
+
+}

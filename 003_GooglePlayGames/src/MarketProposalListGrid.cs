@@ -1,0 +1,6 @@
+/// <summary>
+/// Grid bound to market offers.
+/// </summary>
+public class MarketProposalListGrid : Grid<MarketProposalListItemDTO>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Concrete OK-only box using the plain parameter type.
+/// </summary>
+public class MessageBox : BaseMessageBox<MessageBoxShowDialogParams>
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards Unity's AnimationEvent unchanged.
+/// </summary>
+public delegate void OnAnimationEvent(AnimationEvent animationEvent);

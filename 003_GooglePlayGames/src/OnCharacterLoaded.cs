@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes the character once its load has finished.
+/// </summary>
+public delegate void OnCharacterLoaded(AbstractCharacter character);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Reports whether files need updating, plus the current version string.
+/// </summary>
+public delegate void OnCurrentVersionCheckFinished(bool needUpdateFiles, string currentVersion);

@@ -1,0 +1,9 @@
+using configuration;
+using profession;
+
+/// <summary>
+/// Manager for profession list tiles.
+/// </summary>
+public class ProfessionListWidgetManager : WidgetManager<InventoryProfessionsIconWithDescriptionAndProgress, IconWithDescriptionData>
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// All behaviour comes from AbstractEnterFightController.
+/// </summary>
+public class QuestEnterFightController : AbstractEnterFightController {}

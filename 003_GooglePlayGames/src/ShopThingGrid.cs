@@ -1,0 +1,8 @@
+using Transport.Messages.Responses.Shop;
+
+/// <summary>
+/// Grid specialised to thing trade items.
+/// </summary>
+public class ShopThingGrid : Grid<IThingTradeItem>
+{
+}

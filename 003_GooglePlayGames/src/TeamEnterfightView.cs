@@ -1,0 +1,6 @@
+/// <summary>
+/// Uses BaseEnterfightView behavior with no changes.
+/// </summary>
+public class TeamEnterfightView : BaseEnterfightView
+{
+}
