@@ -1,3 +1,4 @@
+namespace PBSerializator;
 public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
   /// <summary>
   /// Reads fields until header 0 (end of the sub-message or stream). Unknown field numbers are

@@ -7,6 +7,7 @@ using Transport.Messages.Common.User.Wear;
 using Transport.Messages.Responses.Combat;
 using Transport.Messages.Responses.Gui.Dailytasks;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
 	
@@ -539,7 +540,7 @@ public sealed partial class PBSerializator : TypeModel
 					List<InventorySlotMessage> list3 = list;
 					SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
 					// Passing null makes the nested Read create a fresh element for each entry.
-					InventorySlotMessage inventorySlotMessage = Read(null, reader);
+					InventorySlotMessage inventorySlotMessage = Read((InventorySlotMessage)null, reader);
 					ProtoReader.EndSubItem(subItemToken, reader);
 					list3.Add(inventorySlotMessage);
 				}
@@ -671,7 +672,7 @@ public sealed partial class PBSerializator : TypeModel
 				{
 					List<DailyTaskMessage> list3 = list;
 					SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-					DailyTaskMessage dailyTaskMessage = Read(null, reader);
+					DailyTaskMessage dailyTaskMessage = Read((DailyTaskMessage)null, reader);
 					ProtoReader.EndSubItem(subItemToken, reader);
 					list3.Add(dailyTaskMessage);
 				}
@@ -761,7 +762,7 @@ public sealed partial class PBSerializator : TypeModel
 				{
 					List<DailyTaskMessage> list3 = list;
 					SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-					DailyTaskMessage dailyTaskMessage = Read(null, reader);
+					DailyTaskMessage dailyTaskMessage = Read((DailyTaskMessage)null, reader);
 					ProtoReader.EndSubItem(subItemToken, reader);
 					list3.Add(dailyTaskMessage);
 				}

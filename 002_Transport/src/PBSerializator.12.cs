@@ -1,3 +1,4 @@
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Fills a DailyTaskMessage from the reader. It merges into `message` when one is passed in,

@@ -2,6 +2,7 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     /// <summary>

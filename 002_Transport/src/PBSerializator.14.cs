@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using ProtoBuf.Meta;
 using System.Collections.Generic;
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel
 {
 	private static Transport.Messages.Responses.Payments.Playmarket.ConsumePurchaseResponseMessage Read(Transport.Messages.Responses.Payments.Playmarket.ConsumePurchaseResponseMessage value, ProtoBuf.ProtoReader source)

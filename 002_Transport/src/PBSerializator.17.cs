@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel
 {
     /// <summary>

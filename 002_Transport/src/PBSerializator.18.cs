@@ -9,6 +9,7 @@ using Transport.Messages.Responses.Things.Shop;
 using Transport.Messages.Responses.Things.Thinginfo.Contextinfo;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 
+namespace PBSerializator;
 // ReSharper disable All
 #pragma warning disable
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
+namespace PBSerializator;
 #pragma warning disable 1591       // no XML doc comments
 #pragma warning disable 618        // ignore the Obsolete "use surrogate" error
 #pragma warning disable 612        // ignore the Obsolete "deprecated" error
@@ -152,7 +153,7 @@ public sealed partial class PBSerializator : TypeModel {
                         // Each list entry is read fresh with null, so entries are never merged
                         // into one another; an empty sub-message still adds an empty
                         // TwoIntMessage.
-                        Transport.Messages.Common.List.TwoIntMessage tmp17 = Read(null, source);
+                        Transport.Messages.Common.List.TwoIntMessage tmp17 = Read((Transport.Messages.Common.List.TwoIntMessage)null, source);
                         ProtoReader.EndSubItem(componentsCount_tmp_token, source);
                         tmpValue16.Add(tmp17);
                     } while(source.TryReadFieldHeader(tmp));
@@ -547,7 +548,7 @@ public sealed partial class PBSerializator : TypeModel {
                         SubItemToken components_tmp_token = ProtoReader.StartSubItem(source);
                         // Each component is read as a new object with null, so an empty
                         // sub-message still adds a default entry to the list.
-                        Transport.Messages.Responses.Things.Thinginfo.Generalinfo.GeneralPrescriptionInfoComponentMessage tmp45 = Read(null, source);
+                        Transport.Messages.Responses.Things.Thinginfo.Generalinfo.GeneralPrescriptionInfoComponentMessage tmp45 = Read((Transport.Messages.Responses.Things.Thinginfo.Generalinfo.GeneralPrescriptionInfoComponentMessage)null, source);
                         ProtoReader.EndSubItem(components_tmp_token, source);
                         tmpValue44.Add(tmp45);
                     } while(source.TryReadFieldHeader(tmp));

@@ -6,6 +6,7 @@ using Transport.Messages.Common.List;
 using Transport.Messages.Common.Single;
 using Transport.Messages.Common.User;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     private static ListIntMessage Read(ListIntMessage obj, global::ProtoBuf.ProtoReader reader)

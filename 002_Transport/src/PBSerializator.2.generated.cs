@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator:TypeModel
 {
  static void Write(global::Transport.Messages.Responses.Combat.CombatResultResponseMessage obj, global::ProtoBuf.ProtoWriter writer)

@@ -4,6 +4,7 @@ using System;
 
 #pragma warning disable 1591, 0612, 3021
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel {
     
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     /// <summary>

@@ -4,6 +4,7 @@ using ProtoBuf.Meta;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.User;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     /// <summary>

@@ -51,6 +51,7 @@ using Transport.Messages.Responses.User.Inventory;
 using Transport.Messages.Responses.User.Professions;
 using Transport.Messages.Common;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel
 {
     /// <summary>

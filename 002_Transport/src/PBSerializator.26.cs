@@ -53,6 +53,7 @@ using Transport.Messages.Responses.Locations;
 using Transport.Messages.Responses.Gui;
 using Transport.Messages.Responses.System;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
 	/// <summary>

@@ -8,6 +8,7 @@ using ProtoBuf.Meta;
 // ReSharper disable RedundantNameQualifier
 // ReSharper disable RedundantAttributeUsageProperty
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     /// <summary>

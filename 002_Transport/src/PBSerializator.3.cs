@@ -1,6 +1,7 @@
 using System;
 using ProtoBuf;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel
 {
     /// <summary>

@@ -3,7 +3,9 @@
 
 using global::System;
 using global::System.Collections.Generic;
+using global::ProtoBuf.Meta;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel
 {
     #region Implementation of Transport.Messages.Requests.Authentication.CreateCharacterRequestMessage

@@ -3,6 +3,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
 using System.Collections.Generic;
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel {
 	static Transport.Messages.Requests.Combat.Actions.CombatMoveRequestMessage Read(Transport.Messages.Requests.Combat.Actions.CombatMoveRequestMessage obj, ProtoReader reader) {
 			int num;

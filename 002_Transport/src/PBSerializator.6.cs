@@ -9,6 +9,7 @@ using Transport.Messages.Requests.Quest.Dialog;
 using Transport.Messages.Requests.Things.Actions;
 using Transport.Messages.Requests.Things.Thingtabs;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
 	private static ContextHintRequestMessage Read(ContextHintRequestMessage message, ProtoReader reader)

@@ -9,6 +9,7 @@ using System.Linq.Expressions;
 using System.Reflection.Emit;
 using ProtoBuf;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
   {
     /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Transport.Messages.Responses.Combat;
 using Transport.Messages.Responses.Combat.Buttons;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel
 {
 	/// <summary>
@@ -91,7 +92,7 @@ public sealed partial class PBSerializator : ProtoBuf.Meta.TypeModel
 				ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 				// Passing null makes the nested Read allocate a fresh UpdateButtonMessage for
 				// every element, so no two entries share an instance.
-				Transport.Messages.Responses.Combat.Buttons.UpdateButtonMessage item = Read(null, reader);
+				Transport.Messages.Responses.Combat.Buttons.UpdateButtonMessage item = Read((Transport.Messages.Responses.Combat.Buttons.UpdateButtonMessage)null, reader);
 				ProtoBuf.ProtoReader.EndSubItem(token, reader);
 				list.Add(item);
 			}

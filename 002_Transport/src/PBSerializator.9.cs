@@ -5,6 +5,7 @@ using ProtoBuf.Meta;
 using Transport.Messages.Responses.Combat;
 using Transport.Messages.Responses.Combat.States;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
 	/// <summary>
@@ -154,7 +155,7 @@ public sealed partial class PBSerializator : TypeModel
 				SubItemToken token = ProtoReader.StartSubItem(source);
 				// Passing null makes the nested reader create a fresh element for every entry
 				// instead of merging into an existing one.
-				PlayerDescMessage item = Read(null, source);
+				PlayerDescMessage item = Read((PlayerDescMessage)null, source);
 				ProtoReader.EndSubItem(token, source);
 				obj.Add(item);
 			}
@@ -475,7 +476,7 @@ public sealed partial class PBSerializator : TypeModel
 			{
 				List<InventoryRange> obj = list;
 				SubItemToken token = ProtoReader.StartSubItem(source);
-				InventoryRange item = Read(null, source);
+				InventoryRange item = Read((InventoryRange)null, source);
 				ProtoReader.EndSubItem(token, source);
 				obj.Add(item);
 			}
@@ -685,7 +686,7 @@ public sealed partial class PBSerializator : TypeModel
 				{
 					List<StateGroup> obj = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					StateGroup item = Read(null, source);
+					StateGroup item = Read((StateGroup)null, source);
 					ProtoReader.EndSubItem(token, source);
 					obj.Add(item);
 				}

@@ -4,6 +4,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using Transport.Messages.Common;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : TypeModel
 {
     private static readonly Dictionary<Type, int> knownTypes = new Dictionary<Type, int>();

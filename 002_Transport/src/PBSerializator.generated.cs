@@ -5,6 +5,7 @@ using global::System;
 using global::System.Collections.Generic;
 using global::ProtoBuf;
 
+namespace PBSerializator;
 public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Field numbers 1 and 2 are the wire contract with the other side; renumbering or reusing them
@@ -18,13 +19,13 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         var field1 = obj.Gold;
         // Gold has no null state, so it is always written, even when false. A reader therefore
         // always gets an explicit value for field 1.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(field1, writer);
         var field2 = obj.Race;
         // A null Race writes nothing at all. On read the property is then simply not assigned, so
         // "no race" is told apart from race 0 by absence on the wire, not by a sentinel value.
         if(field2 != null) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // Negative Int32 values are sign-extended to 64 bits as varints and take ten bytes;
             // small non-negative values take one or two.
             ProtoWriter.WriteInt32(field2.GetValueOrDefault(), writer);
@@ -65,7 +66,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         var actual = obj.GetType();
         if(actual != typeof(global::Transport.Messages.Responses.Authentication.AvailableCharactersResponseMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Transport.Messages.Responses.Authentication.AvailableCharactersResponseMessage), actual);
         var field1 = obj.CanCreateNewCharacters;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(field1, writer);
         var field2 = obj.Items;
         if(field2 != null) {
@@ -134,7 +135,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         // UserId and Level are always written, zero included; the nullable members after them are
         // written only when they have a value.
         var field1 = obj.UserId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field1, writer);
         var field2 = obj.Login;
         if(field2 != null) {
@@ -147,24 +148,24 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
             ProtoWriter.WriteString(field3, writer);
         }
         var field4 = obj.Level;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field4, writer);
         var field5 = obj.ClassId;
         if(field5 != null) {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field5.GetValueOrDefault(), writer);
         }
         // LastEnterTime is carried as a 64-bit varint. Its unit and epoch are fixed by the sender,
         // not by this code.
         var field6 = obj.LastEnterTime;
         if(field6 != null) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt64(field6.GetValueOrDefault(), writer);
         }
         // Banned is nullable, so three states survive the round trip: absent, false and true.
         var field7 = obj.Banned;
         if(field7 != null) {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(field7.GetValueOrDefault(), writer);
         }
     }
@@ -225,7 +226,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
             ProtoWriter.WriteString(field1, writer);
         }
         var field2 = obj.SenderId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field2, writer);
         var field3 = obj.Sender;
         if(field3 != null) {
@@ -233,7 +234,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
             ProtoWriter.WriteString(field3, writer);
         }
         var field4 = obj.Type;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field4, writer);
         // Time travels as text, not as a number; the reader assigns it as received and does not
         // parse it.
@@ -246,7 +247,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         // at all, not a zero.
         var field6 = obj.ReceiverId;
         if(field6 != null) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field6.GetValueOrDefault(), writer);
         }
         var field7 = obj.Receiver;
@@ -336,10 +337,10 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         var actual = obj.GetType();
         if(actual != typeof(global::Transport.Messages.Responses.Chat.URLSubstituteMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Transport.Messages.Responses.Chat.URLSubstituteMessage), actual);
         var field1 = obj.StartIndex;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field1, writer);
         var field2 = obj.Length;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field2, writer);
         var field3 = obj.Url;
         if(field3 != null) {
@@ -380,10 +381,10 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         var actual = obj.GetType();
         if(actual != typeof(global::Transport.Messages.Responses.Chat.GamersUpdateResponseMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Transport.Messages.Responses.Chat.GamersUpdateResponseMessage), actual);
         var field1 = obj.UserId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field1, writer);
         var field2 = obj.Type;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(field2, writer);
         var field3 = obj.UserInfo;
         if(field3 != null) {
@@ -433,7 +434,7 @@ public sealed partial class PBSerializator : global::ProtoBuf.Meta.TypeModel {
         var actual = obj.GetType();
         if(actual != typeof(global::Transport.Messages.Responses.Combat.AnimationResponseMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Transport.Messages.Responses.Combat.AnimationResponseMessage), actual);
         var field1 = obj.EndBattlePhase;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(field1, writer);
         var field2 = obj.Groups;
         if(field2 != null) {

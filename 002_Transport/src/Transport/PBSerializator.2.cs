@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace Transport
+namespace PBSerializator
 {
     public sealed partial class PBSerializator : TypeModel
     {

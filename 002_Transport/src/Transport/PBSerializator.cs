@@ -1,5 +1,6 @@
-namespace Transport
+namespace PBSerializator
 {
+	using Messages = global::Transport.Messages;
 	using System;
 	using System.Collections.Generic;
 	using ProtoBuf;

@@ -2,8 +2,10 @@ using Transport.Messages.Common.User;
 using Transport.Messages.Common.User.Wear;
 using Transport.Messages.Requests.Authentication;
 #pragma warning disable 618, 612, 414, 168, 162
-namespace ProtoBuf.Meta
+namespace PBSerializator
 {
+    using ProtoBuf;
+    using ProtoBuf.Meta;
     public sealed partial class PBSerializator : TypeModel
     {
         #region Read/Write

@@ -18,15 +18,4 @@ namespace Transport.Messages.Common.List
 		[ProtoMember(3)]
 		public int Value3 { get; set; }
 	}
-
-	/// <summary>
-	/// Each item is written as a length-delimited sub-message under field 1.
-	/// </summary>
-	[Serializable]
-	[ProtoContract]
-	public class ThreeIntMessageList
-	{
-		[ProtoMember(1)]
-		public List<ThreeIntMessage> Item { get; set; }
-	}
 }
