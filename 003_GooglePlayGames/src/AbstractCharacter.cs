@@ -484,7 +484,7 @@ public abstract class AbstractCharacter
         _containerTransform.SetParent(newParent, worldPositionStays);
     }
 
-    public void MakeCharacterAsParentForGameObject(GameObject child, bool worldPositionStays)
+    public void MakeCharacterAsParentForGameObject(GameObject child, bool worldPositionStays = true)
     {
         child.transform.SetParent(_containerTransform, worldPositionStays);
     }

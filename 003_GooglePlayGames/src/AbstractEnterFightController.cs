@@ -14,8 +14,8 @@ public class AbstractEnterFightController: IController, IDependent
 
 	public virtual void OnInjected()
 	{
-		NetworkConnection.Instance.AddMessageListener((int)API.ANNOUNCE_UPDATE, OnUpdateAnnounce);
-		NetworkConnection.Instance.AddMessageListener((int)API.FIGHT_JOIN_RESPONSE, OnJoinResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.UPDATE_FIGHT_ANONCE, OnUpdateAnnounce);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.FIGHT_JOIN_RESPONCE, OnJoinResponse);
 
 		EnterfightView.AnnounceCreatedEvent += OnAnnounceCreated;
 		EnterfightView.AnnounceSelectedEvent += OnAnnounceSelected;
@@ -58,13 +58,13 @@ public class AbstractEnterFightController: IController, IDependent
 	private void OnJoinResponse(object resp)
 	{
 		string joinText = ((TextMessage) resp).Value;
-		HelperPanel panel = DialogFactory.ShowHelperPanel(new HelperData(joinText, null), EHelperType.Big, false);
+		HelperBase panel = DialogFactory.ShowHelperPanel(new HelperData(joinText, null), EHelperType.Big, false);
 		panel.gameObject.AddComponent<WindowAutoclose>();
 	}
 
 	public virtual void OnDestroy()
 	{
-		NetworkConnection.Instance.RemoveMessageListener((int)API.ANNOUNCE_UPDATE, OnUpdateAnnounce);
-		NetworkConnection.Instance.RemoveMessageListener((int)API.FIGHT_JOIN_RESPONSE, OnJoinResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.UPDATE_FIGHT_ANONCE, OnUpdateAnnounce);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.FIGHT_JOIN_RESPONCE, OnJoinResponse);
 	}
 }

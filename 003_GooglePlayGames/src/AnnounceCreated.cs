@@ -1,4 +1,3 @@
-using PBSerializer;
 
 /// <summary>
 /// Raised with the request that created an announcement.

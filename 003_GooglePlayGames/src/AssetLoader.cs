@@ -129,7 +129,7 @@ public class AssetLoader : MonoBehaviour
                     {
                         var timeCounter = 0;
                         // Only NORMAL assets get per-tick progress while downloading.
-                        if (assetData.AssetType == EAssetType.NORMAL)
+                        if (assetData.AssetType == AssetData.EAssetType.Asset)
                         {
                             _current.UpdateAssetsLoadProgress(assetData, timeCounter, false);
                             while (!www.isDone)
@@ -185,7 +185,7 @@ public class AssetLoader : MonoBehaviour
     {
         assetData.AssetBundle = assetBundle;
 
-        if (assetData.AssetType == EAssetType.NORMAL)
+        if (assetData.AssetType == AssetData.EAssetType.Asset)
         {
             // A NORMAL asset without a main asset is detached from its bundle and never reported
             // as done.

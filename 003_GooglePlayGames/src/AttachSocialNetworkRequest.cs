@@ -8,7 +8,7 @@ internal class AttachSocialNetworkRequest : BaseRequest {
     /// The password is attached only for EMAIL_ACCOUNT; for other networks it is ignored.
     /// </summary>
     public AttachSocialNetworkRequest(ESocialNetwork network, string attachIdentificator, 
-        string emailAccountPassword = null): base(NetProtocol.Type.attach_social_network_request) {
+        string emailAccountPassword = null): base(ATTACH_SOCIAL_NETWORK_REQUEST) {
         _message = new AttachSocialNetworkRequestMessage((int)network, attachIdentificator, UnityEngine.SystemInfo.deviceUniqueIdentifier);
         if (network == ESocialNetwork.EMAIL_ACCOUNT) {
             _message.EmailAccountPassword = emailAccountPassword;

@@ -8,7 +8,7 @@ public class AuthLongPollingRequest : BaseRequest
     /// <summary>
     /// Wraps the client id as a single long for long polling auth.
     /// </summary>
-    public AuthLongPollingRequest(long clientId) : base(NetProtocol.Type.long_polling_auth_request) {
+    public AuthLongPollingRequest(long clientId) : base(SOCIAL_AUTH_LONG_POLLING_REQUEST) {
         _message = new SingleLongMessage(clientId);
     }
 

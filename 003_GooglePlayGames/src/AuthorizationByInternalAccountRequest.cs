@@ -8,7 +8,7 @@ public class AuthorizationByInternalAccountRequest : BaseRequest
     /// <summary>
     /// Sends the device id together with the credentials; StayLogged is passed to the server.
     /// </summary>
-    public AuthorizationByInternalAccountRequest(string account, string password, bool stayLogged) : base(NetProtocol.Type.authorization_by_intenal_account_request) {
+    public AuthorizationByInternalAccountRequest(string account, string password, bool stayLogged) : base(AUTHORIZATION_BY_INTERNAL_ACCOUNT_REQUEST) {
         _message = new AuthorizationByInternalAccountRequestMessage(account, password, SystemInfo.deviceUniqueIdentifier) { StayLogged = stayLogged };
     }
 

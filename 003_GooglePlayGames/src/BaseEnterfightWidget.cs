@@ -1,4 +1,3 @@
-using PBSerializer;
 using Transport.Messages.Responses.Locations.Arena;
 using UnityEngine;
 

@@ -55,7 +55,7 @@ public abstract class BaseInternalAccountCredentialDialog : ConfirmMessageBox
     /// </summary>
     protected override void OnButtonClick(EMessageBoxResult result)
     {
-        if (result == EMessageBoxResult.Ok)
+        if (result == EMessageBoxResult.MB_OK)
         {
             ClearValidationResults();
 

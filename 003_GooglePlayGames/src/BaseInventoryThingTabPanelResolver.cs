@@ -75,7 +75,7 @@ public abstract class BaseInventoryThingTabPanelResolver<T> : BaseThingTabPanelR
         var result = base.InternalActivatePanel(parentController, mainPanel, activateSelector);
         if (result)
         {
-            NetworkConnection.Instance.AddMessageListener((int) InfogameMessage.ThingsTabsInventoryResponse,
+            NetworkConnection.Instance.AddMessageListener((int) ResponseConsts.THING_TAB_INVENTORY_RESPONSE,
                 OnReceiveTabContent);
         }
         return result;
@@ -87,7 +87,7 @@ public abstract class BaseInventoryThingTabPanelResolver<T> : BaseThingTabPanelR
         var result = base.InternalDeactivatePanel(parentController, mainPanel, deactivateSelector, panelWillBeDestroyed);
         if (result)
         {
-            NetworkConnection.Instance.RemoveMessageListener((int) InfogameMessage.ThingsTabsInventoryResponse,
+            NetworkConnection.Instance.RemoveMessageListener((int) ResponseConsts.THING_TAB_INVENTORY_RESPONSE,
                 OnReceiveTabContent);
         }
         return result;

@@ -22,7 +22,7 @@ public abstract class BaseStaticPanelContentWindowController<T> : IPanelContentW
 
     protected virtual void InternalOpen() { }
 
-    public void Open(T initialSelectorValue)
+    public void Open(T initialSelectorValue = default(T))
     {
         if (!IsWindowOpened)
         {
@@ -33,7 +33,7 @@ public abstract class BaseStaticPanelContentWindowController<T> : IPanelContentW
             // tab handlers may already call into them.
             _userMenuPanelControllers = BuildPanelContentResolverList();
             _window = BuildWindow();
-            _window.InitializeDialogWithoutShow();
+            _window.InitializeDialogWithoutShow(null);
             // Pressing the close button runs the full teardown and raises DestroyEvent.
             _window.CloseButtonClicked += OnDestroy;
 

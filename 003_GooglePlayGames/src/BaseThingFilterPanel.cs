@@ -1,8 +1,5 @@
 using System;
-using configuration.dto;
-using Shared.RichComponents;
 using UnityEngine.UI;
-using view;
 
 /// <summary>
 /// Shop filter panel holding level range, class and availability state in a ThingFilterModel;

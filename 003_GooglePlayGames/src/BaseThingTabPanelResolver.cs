@@ -34,7 +34,7 @@ public abstract class BaseThingTabPanelResolver<T, TK> : BasePanelContentResolve
         if (IsCanPanelActivate(activateSelector))
         {
             // The listener is added before the tabs request is sent so the reply cannot be missed.
-            NetworkConnection.Instance.AddMessageListener((int) InfogameMessage.ThingTypeTabsResponse,
+            NetworkConnection.Instance.AddMessageListener((int) ResponseConsts.THING_TYPE_TABS_RESPONSE,
                 OnThingTypeTabsResponse);
             _panelContent = InitializeGridContentPanel();
             _panelContent.OnItemClickEvent += GridItemClicked;
@@ -70,7 +70,7 @@ public abstract class BaseThingTabPanelResolver<T, TK> : BasePanelContentResolve
         // IsCanPanelDeactivate says.
         if (panelWillBeDestroyed || IsCanPanelDeactivate(deactivateSelector))
         {
-            NetworkConnection.Instance.RemoveMessageListener((int) InfogameMessage.ThingTypeTabsResponse,
+            NetworkConnection.Instance.RemoveMessageListener((int) ResponseConsts.THING_TYPE_TABS_RESPONSE,
                 OnThingTypeTabsResponse);
             var panelIdentificator = GetAdditionalPanelIdentificator();
             if (panelIdentificator != null)

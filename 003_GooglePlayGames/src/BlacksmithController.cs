@@ -1,5 +1,4 @@
 using Transport.Messages.Common;
-using Transport.Messages.Requests.Things.Blacksmith;
 using UnityDI;
 using UnityEngine;
 
@@ -31,7 +30,7 @@ public class BlacksmithController : IController, IDependent
             ResourceStrings.GetString("messages.blacksmith.thingsrepair"),
             null,
             delegate(EMessageBoxResult result) {
-                if (result == EMessageBoxResult.CONFIRM)
+                if (result == EMessageBoxResult.MB_OK)
                 {
                     // false repairs every thing; RepairWornThings sends true for worn things only.
                     // Both share one response handler.
@@ -49,7 +48,7 @@ public class BlacksmithController : IController, IDependent
             ResourceStrings.GetString("messages.blacksmith.thingsrepair"),
             null,
             delegate(EMessageBoxResult result) {
-                if (result == EMessageBoxResult.CONFIRM)
+                if (result == EMessageBoxResult.MB_OK)
                 {
                     NetworkConnection.Instance.SendRequest(new RepairAllThingsRequest(true));
                 }

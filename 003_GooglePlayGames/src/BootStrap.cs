@@ -2,7 +2,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using GarraTor.Nura.Core;
 using UnityDI;
 using UnityEngine.Purchasing;
 using GooglePlayGames;

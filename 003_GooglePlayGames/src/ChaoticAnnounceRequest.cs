@@ -4,7 +4,7 @@ public class ChaoticAnnounceRequest : BaseRequest {
     private int fighterCount;
     private bool elite;
     
-    public ChaoticAnnounceRequest(int timeout, int time, int fighterCount, bool elite) : base(NetProtocol.Type.chaotic_combat_announce_request) {
+    public ChaoticAnnounceRequest(int timeout, int time, int fighterCount, bool elite) : base(CHAOTIC_ANNOUNCE_REQUEST) {
         this.timeout = timeout;
         this.time = time;
         this.fighterCount = fighterCount;

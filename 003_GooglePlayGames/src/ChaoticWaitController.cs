@@ -1,5 +1,4 @@
 using System.Collections;
-using Transport.Messages.Requests.Location;
 using Transport.Messages.Responses.Locations.Arena;
 using UnityDI;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Transport.Messages.Responses.Combat.Character;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -94,7 +93,7 @@ public class AbstractCharacterPanel : MonoBehaviour
 				    _character.Indicators.IndicatorsChangedEvent += OnIndicatorsChanged;
 					_character.CharacterStates.CharacterStatesChangedEvent += OnCharacterStatesChanged;
 
-                    _singleImageLoader.LoadAvatarImage(_character.Race, _character is PlayerCharacter ? ((PlayerCharacter)_character).Avatar : (int?)null, null, true);
+                    _singleImageLoader.LoadAvatarImage(_character.Race, _character is PlayerCharacter ? ((PlayerCharacter)_character).Avatar : null, null, true);
 
 				    // Indicators can be null right after assignment; the bars are then left as
 				    // they were until IndicatorsChangedEvent fires.

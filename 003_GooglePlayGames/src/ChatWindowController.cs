@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Assets.Scripts.Config.TextConfigManager;
-using Assets.Scripts.UI.Common;
 using Transport;
-using Transport.Messages.Request.Chat;
 using UnityDI;
 using UnityEngine;
 
@@ -192,8 +189,8 @@ public class ChatPanelResolver : BasePanelContentResolver<object> {
 
         mainPanel.SetTabs(
             tabs,
-            shownTabCount: 0,
-            selectedTabIndex: lastTabIndex);
+            maxVisibleTabsCount: 0,
+            selectedItemIndex: lastTabIndex);
 
 		return true;
     }

@@ -6,15 +6,20 @@ public class ChessThingDatabase : GenericDatabaseParser<int, string>
 {
 	private static ChessThingDatabase _instance;
 
-	public ChessThingDatabase() : base(2, "database/database.assetbundle", "chessThings")
+	public static ChessThingDatabase Instance
+	{
+		get { return _instance ?? (_instance = new ChessThingDatabase()); }
+	}
+
+	public ChessThingDatabase() : base(2, "chessThings")
 	{
 	}
 
-	protected override void parseData(string[] data)
+	protected override void ParseData(string[] data)
 	{
 		int key = int.Parse(data[0]);
 		// Add throws on a duplicate id, and int.Parse throws on a non-numeric id.
-		database.Add(key, data[1]);
+		Database.Add(key, data[1]);
 	}
 
 	public static string GetChessThingPrefabName(int thingId)

@@ -7,7 +7,7 @@ public class ClientSocialAuthorizationRequest : BaseRequest {
     /// Network is sent as its int value together with the device id.
     /// </summary>
     public ClientSocialAuthorizationRequest(ESocialNetwork network, string uid, string accessToken) :
-        base(NetProtocol.Type.client_social_authorization_request) {
+        base(CLIENT_SOCIAL_AUTHORIZATION_REQUEST) {
         _message = new ClientSocialAuthorizationRequestMessage((int) network, uid, accessToken, UnityEngine.SystemInfo.deviceUniqueIdentifier);
     }
 

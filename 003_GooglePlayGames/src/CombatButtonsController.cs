@@ -710,7 +710,7 @@ public class CombatButtonsController : IController, IDependent
         var timeUnitsManager = UserData.CombatData.TimeUnitsManager;
         EQuickButtonValidationResult validationResult = timeUnitsManager.CanCastSpells(UserData.Spellbook, roundType);
 
-        if (validationResult == EQuickButtonValidationResult.Ok)
+        if (validationResult == EQuickButtonValidationResult.Success)
         {
             ChangeButtonEnable(SpellsButton, UserData.Spellbook, roundType);
         }

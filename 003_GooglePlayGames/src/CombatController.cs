@@ -47,24 +47,24 @@ public class CombatController : IController, IDependent
     public void OnInjected()
     {
         // initializing network listeners
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.PlayersDescResponse, OnPlayersDescResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.NewCombatRoundResponse, OnNewRoundResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.RefreshTimeUnitsResponse, OnRefreshTimeUnitsResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.ConfirmMoveResponse, OnConfirmMoveResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.WearSlotsResponse, OnWearResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.AnimationResponse, OnAnimationResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.IndicatorsResponse, OnIndicatorsResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.BeginRoundIndicatorsResponse, OnBeginRoundIndicatorsResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.TeleportResponse, OnTeleportResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.SummonCreatureResponse, OnSummonCreatureResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.BuyExpowerResponseList, OnBuyExpowerResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.RefreshRangeResponse, OnRefreshRangeResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.CombatResultResponse, OnCombatResultResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.CombatNotificationMessageResponse, OnCombatNotificationMessageResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.RepairAllThingsResponse, OnRepairAllThingsResponse);
-        NetworkConnection.Instance.AddMessageListener((int)EServerMessages.ChatResponse, OnChatResponse);
-        NetworkConnection.Instance.AddAfterMessageListener((int)EServerMessages.CombatInitializedResponse, OnCombatInitializedResponse);
-        NetworkConnection.Instance.AddAfterMessageListener((int)EServerMessages.VisualEffectResponse, OnVisualEffectResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.PLAYERS_DESC_RESPONCE, OnPlayersDescResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.USER_REFRESH_TIMEUNITS_RESPONSE, OnRefreshTimeUnitsResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.MOVE_CONFIRM_RESPONCE, OnConfirmMoveResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.WEAR_RESPONCE, OnWearResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.ANIMATION_RESPONCE, OnAnimationResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.COMBAT_INDICATORS_RESPONSE, OnIndicatorsResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.BEGIN_ROUND_COMBAT_INDICATORS_RESPONSE, OnBeginRoundIndicatorsResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.TELEPORT_RESPONCE, OnTeleportResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.SUMMON_CREATURE_RESPONCE, OnSummonCreatureResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.REFRESH_RANGE_RESPONSE, OnRefreshRangeResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.NEW_COMBAT_RESULT_RESPONCE, OnCombatResultResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.COMBAT_NOTIFICATION_MESSAGE_RESPONSE, OnCombatNotificationMessageResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.REPAIR_ALL_THINGS_RESPONSE, OnRepairAllThingsResponse);
+        NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.CHAT_RESPONCE, OnChatResponse);
+        NetworkConnection.Instance.AddAfterMessageListener((int)ResponseConsts.COMBAT_INITIALIZED_RESPONSE, OnCombatInitializedResponse);
+        NetworkConnection.Instance.AddAfterMessageListener((int)ResponseConsts.UNITY3D_COMBAT_REFRESH_STATE_VISUAL_EFFECTS, OnVisualEffectResponse);
 
         _confirmActionDialogController = DependencyContainer.ResolveController<ConfirmActionDialogController>();
 
@@ -159,25 +159,25 @@ public class CombatController : IController, IDependent
         }
 
         WearEngine.Clear();
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.CombatResultResponse, OnCombatResultResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.PlayersDescResponse, OnPlayersDescResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.NewCombatRoundResponse, OnNewRoundResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.RefreshTimeUnitsResponse, OnRefreshTimeUnitsResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.ConfirmMoveResponse, OnConfirmMoveResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.WearSlotsResponse, OnWearResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.AnimationResponse, OnAnimationResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.IndicatorsResponse, OnIndicatorsResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.BeginRoundIndicatorsResponse, OnBeginRoundIndicatorsResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.TeleportResponse, OnTeleportResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.SummonCreatureResponse, OnSummonCreatureResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.BuyExpowerResponseList, OnBuyExpowerResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.RefreshRangeResponse, OnRefreshRangeResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.CombatNotificationMessageResponse, OnCombatNotificationMessageResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.RepairAllThingsResponse, OnRepairAllThingsResponse);
-        NetworkConnection.Instance.RemoveMessageListener((int)EServerMessages.ChatResponse, OnChatResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.NEW_COMBAT_RESULT_RESPONCE, OnCombatResultResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.PLAYERS_DESC_RESPONCE, OnPlayersDescResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.USER_REFRESH_TIMEUNITS_RESPONSE, OnRefreshTimeUnitsResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.MOVE_CONFIRM_RESPONCE, OnConfirmMoveResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.WEAR_RESPONCE, OnWearResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.ANIMATION_RESPONCE, OnAnimationResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.COMBAT_INDICATORS_RESPONSE, OnIndicatorsResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.BEGIN_ROUND_COMBAT_INDICATORS_RESPONSE, OnBeginRoundIndicatorsResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.TELEPORT_RESPONCE, OnTeleportResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.SUMMON_CREATURE_RESPONCE, OnSummonCreatureResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.REFRESH_RANGE_RESPONSE, OnRefreshRangeResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.COMBAT_NOTIFICATION_MESSAGE_RESPONSE, OnCombatNotificationMessageResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.REPAIR_ALL_THINGS_RESPONSE, OnRepairAllThingsResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.CHAT_RESPONCE, OnChatResponse);
 
-        NetworkConnection.Instance.RemoveAfterMessageListener((int)EServerMessages.CombatInitializedResponse, OnCombatInitializedResponse);
-        NetworkConnection.Instance.RemoveAfterMessageListener((int)EServerMessages.VisualEffectResponse, OnVisualEffectResponse);
+        NetworkConnection.Instance.RemoveAfterMessageListener((int)ResponseConsts.COMBAT_INITIALIZED_RESPONSE, OnCombatInitializedResponse);
+        NetworkConnection.Instance.RemoveAfterMessageListener((int)ResponseConsts.UNITY3D_COMBAT_REFRESH_STATE_VISUAL_EFFECTS, OnVisualEffectResponse);
     }
 
     private void OnCombatNotificationMessageResponse(object msg)
@@ -212,7 +212,7 @@ public class CombatController : IController, IDependent
                 DialogFactory.ShowPriceConfirmMessageBox("messages.confirmsprice.repair.end_combat_repair.caption", null,
                     result =>
                     {
-                        if (result == EMessageBoxResult.Ok)
+                        if (result == EMessageBoxResult.MB_OK)
                         {
                             var request = new RepairSomeInventoryWithDressOnRequest();
                             // The repair request itself lists every worn item, including those
@@ -377,7 +377,7 @@ public class CombatController : IController, IDependent
                                                  (int)playerDesc.Level);
                     if (playerDesc.GoodEffect.HasValue)
                     {
-                        ((BotCharacter)character).FitmentAura = new BotCharacter.FitmentData(playerDesc.Range ?? 0, (int)playerDesc.GoodEffect);
+                        ((BotCharacter)character).FitmentAura = new BotCharacter.FitmentData(playerDesc.Range ?? 0, playerDesc.GoodEffect.Value);
                     }
                 }
                 else
@@ -726,7 +726,7 @@ public class CombatController : IController, IDependent
                                          (int)message.Level);
             if (message.GoodEffect.HasValue)
             {
-                ((BotCharacter)character).FitmentAura = new BotCharacter.FitmentData(message.Range ?? 0, (int)message.GoodEffect);
+                ((BotCharacter)character).FitmentAura = new BotCharacter.FitmentData(message.Range ?? 0, message.GoodEffect.Value);
             }
         }
         else

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.User.Thing.Spell;
 
 /// <summary>
 /// Tracks movement and action points for one round; every cost is in time units, and each change

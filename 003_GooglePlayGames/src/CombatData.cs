@@ -1,21 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets._Scripts.Utils.Other;
 using HighlightingSystem;
-using Transport.Messages.Common.User.Thing.Spell;
 using Transport.Messages.Common.User.Wear;
 using Transport.Messages.Responses.Combat;
 using UnityDI;
 using UnityEngine;
-
-public delegate void InvalidateCellsEventHandler(Cell[] cells);
-
-public delegate void SingleCellEventHandler(Cell cells);
-
-public delegate void CharacterEventHandler(AbstractCharacter character);
-
-public delegate void NewRoundEventHandler(RoundType newType);
 
 /// <summary>
 /// Holds the battle grid, the fighters and their captions, the round state and the player's own

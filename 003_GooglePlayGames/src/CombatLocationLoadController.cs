@@ -29,7 +29,7 @@ public class CombatLocationLoadController : IDependent, ILocationLoadController,
         int passableElementId = map.GetPassableElementId();
         if (map.SelectionColor != null)
         {
-			combatData.WalkSelectionColor = (int)map.SelectionColor;
+			combatData.WalkSelectionColor = new Color32((byte)(map.SelectionColor.Value >> 16), (byte)(map.SelectionColor.Value >> 8), (byte)map.SelectionColor.Value, 255);
         }
 
         var mapElements = new Dictionary<int,MapElement>();

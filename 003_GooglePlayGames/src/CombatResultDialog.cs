@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Transport.Messages.Common.Descriptions.Dialogs;
 using Transport.Messages.Responses.Combat;
-using Transport.Messages.Responses.Scenario;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -96,11 +95,11 @@ public class CombatResultDialog : BaseModalDialogWithCloseButton<CombatResultRes
 		// line.
 		CombatParticipantResultMessage combatParticipantResultMessage = FindMyResult(dialogParams.Participants);
 		_win = combatParticipantResultMessage.Team == dialogParams.WinnerTeam;
-		HeaderImage.sprite = AtlasUtils.GetDialogHeader(_win ? EDialogHeaderType.Green : EDialogHeaderType.Red);
+		HeaderImage.sprite = AtlasUtils.GetDialogHeader(_win ? EDialogHeaderType.WinHeader : EDialogHeaderType.LooseHeader);
 		ResourceStrings.LocalizeText(HeaderText, (!_win) ? "combat.result.header.lose" : "combat.result.header.win");
 		HeaderText.color = ((!_win) ? LooseCaptionColor : WinCaptionColor);
 		Experience.InitializeAsExperience(combatParticipantResultMessage.Exp);
-		Cash.Initialize(ECurrencyType.Talls, combatParticipantResultMessage.Cash);
+		Cash.Initialize(ECurrencyType.Talls, (float)combatParticipantResultMessage.Cash, true);
 		// Gain section stays hidden when there are no items.
 		if (dialogParams.Items.Count > 0)
 		{

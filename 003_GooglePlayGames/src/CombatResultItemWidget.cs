@@ -14,7 +14,7 @@ public class CombatResultItemWidget : InteractiveIcon, IButtonView, IWidget<Dial
     /// Builds one combat result cell from its message; only thing items respond to clicks with a
     /// hint.
     /// </summary>
-    public void Init(DialogDescriptionItemMessage message)
+    public void Initialize(DialogDescriptionItemMessage message)
     {
         Id = message.Id;
         switch ((EDialogDescriptionItemType) message.ItemType)
@@ -26,11 +26,11 @@ public class CombatResultItemWidget : InteractiveIcon, IButtonView, IWidget<Dial
                 ButtonClickEvent += (int id) =>
                     {
                         DependencyContainer.GetContainer().Resolve<ThingHintController>().ShowThingHint(id,
-                            EHintContextWindow.WINDOW_WITHOUT_ACTION, null, null, OnHintDialogCreated);
+                            EThingContextWindow.WINDOW_WITHOUT_ACTION, null, null, null, OnHintDialogCreated);
                     };
 
                 LoadThingImage(message.Image, (EThingSubType?)message.Thingsubtype, message.Thinglevel,
-                    EPriority.NORMAL, null);
+                    null);
                 // A zero Value hides the counter instead of showing 0.
                 if (message.Value != 0)
                 {
@@ -59,10 +59,10 @@ public class CombatResultItemWidget : InteractiveIcon, IButtonView, IWidget<Dial
             SetFrameColor((EThingRarity)message.Frame.Value);
     }
 
-    private void OnHintDialogCreated(MonoBehaviour dialog)
+    private void OnHintDialogCreated(IDialog dialog)
     {
         if (HintDialogCreatedEvent != null)
-            HintDialogCreatedEvent(dialog);
+            HintDialogCreatedEvent(dialog as MonoBehaviour);
     }
 
     int IButtonView.Id

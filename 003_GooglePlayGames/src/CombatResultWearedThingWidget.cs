@@ -27,7 +27,7 @@ public class CombatResultWearedThingWidget : DialogDescriptionItemWidget
 
 	protected override void InteractiveIconClickHandle(EDialogDescriptionItemType itemType, int widgetId, int interactiveIconId)
 	{
-		HintResolverContext.ShowInventoryHint(interactiveIconId, widgetId);
+		HintResolverContext.ShowInventoryHint(interactiveIconId, widgetId, null, null);
 	}
 
 	public override void Initialize(DialogDescriptionItemMessage message)

@@ -3,20 +3,12 @@ using System.Collections;
 using Transport.Messages.Responses.Combat;
 using Transport.Messages.Requests.Combat;
 using System.Collections.Generic;
-using Transport.Messages.Requests.Combat.Actions.Kick;
 using Transport.Messages.Responses.Combat.Buttons;
 using UnityDI;
-using Transport.Constants.Enums;
 using Transport.Messages.Responses.User;
-using Transport.Messages.Requests.User.Skill;
 using PBSerializator;
-using Transport.Messages.Requests.User.Dodge;
-using Transport.Messages.Requests.User.QuickSlot;
-using Transport.Messages.Requests.User.Spellbook;
 using Transport.Messages.Common.Single;
 using Transport.Messages.Common;
-using Transport.Messages.Requests.Combat.Mercenary;
-using Transport.Messages.Requests.Combat.Dodge;
 
 /// <summary>
 /// Wires the combat command buttons to combat data and server messages, enabling each button only
@@ -528,7 +520,7 @@ public class CommandButtonsController : IDependent, IController
 			string cause = null;
 			bool leftRes = false;
 			bool rightRes = false;
-			int distance = HexUtils.range(myCharacter.position, selectedCharacter.position);
+			int distance = HexUtils.range(myCharacter.HexGridPosition, selectedCharacter.HexGridPosition);
 			TimeUnitsManager timeUnitsManager = combatData.TimeUnitsManager;
 			CombatRequest request = new CombatRequest(combatData.RoundNum);
 			// The right hand is tried first, so if both hands fail, its error message is the one
@@ -690,7 +682,7 @@ public class CommandButtonsController : IDependent, IController
 		// Spells need the time-unit check to pass before the usual per-round availability check
 		// applies.
 		EQuickButtonValidationResult eQuickButtonValidationResult = UserData.CombatData.TimeUnitsManager.CanCastSpells(UserData.Spellbook, roundType);
-		if (eQuickButtonValidationResult == EQuickButtonValidationResult.OK)
+		if (eQuickButtonValidationResult == EQuickButtonValidationResult.Success)
 		{
 			ChangeButtonEnable(SpellsButton, UserData.Spellbook, roundType);
 		}

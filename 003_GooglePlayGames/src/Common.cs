@@ -249,7 +249,8 @@ public enum EHelperArrowType
 }
 public enum EHelperButtonType
 {
-    Fight = 0
+    Fight = 0,
+    None = 1
 }
 public enum EHelperType
 {
@@ -429,19 +430,23 @@ public enum EGlobalMapVertexIcon
     Root = 1,
     SavePotint = 2,
     Lock = 3,
-    Road = 4
+    Road = 4,
+    FightCompleted = 5,
+    Hide = 6
 }
 public enum EGlobalMapVertexState
 {
     Completed = 0,
     Available = 1,
-    Closed = 2
+    Closed = 2,
+    Busy = 3
 }
 public enum EGlobalMapVertexType
 {
     SavePoint = 0,
     Combat = 1,
-    Road = 2
+    Road = 2,
+    Exit = 3
 }
 public enum EHandType
 {

@@ -98,7 +98,7 @@ public class ConfirmActionDialog : MonoBehaviour
 	{
 		// NotEnoughExpower still leaves the confirm button enabled. BuyExpowerRequest disables it
 		// without showing a message, and any message shown earlier stays in place.
-		if (validationResult == EQuickButtonValidationResult.NoError || validationResult == EQuickButtonValidationResult.NotEnoughExpower)
+		if (validationResult == EQuickButtonValidationResult.Success || validationResult == EQuickButtonValidationResult.NotEnoughExpower)
 		{
 			ValidatorMessageWrapper.gameObject.SetActive(false);
 			ValidatorMessageText.text = string.Empty;

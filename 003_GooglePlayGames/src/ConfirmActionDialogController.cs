@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Combat.Data;
 using Transport.Messages.Common.User.Wear;
 using Transport.Messages.Responses.Chat;
 using Transport.Messages.Responses.Combat;
@@ -102,8 +101,8 @@ public class ConfirmActionDialogController : IController, IDependent
 	{
 		PhaseTimerScript.EndPhaseEvent += OnEndPhase;
 		UserData.CombatData.CharacterSelectionEvent += OnCharacterSelection;
-		NetworkConnection.Instance.AddMessageListener((int)API.GET_ACTION_EFFECT_DESCRIPTION_RESPONSE, OnGetActionEffectDescriptionResponse);
-		NetworkConnection.Instance.AddAfterMessageListener((int)API.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.GET_ACTION_EFFECT_DESCRIPTION_RESPONSE, OnGetActionEffectDescriptionResponse);
+		NetworkConnection.Instance.AddAfterMessageListener((int)ResponseConsts.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
 
 		// The hex listener is added only for cell-target actions, but RemoveEvents always removes
 		// it.
@@ -123,8 +122,8 @@ public class ConfirmActionDialogController : IController, IDependent
 			UserData.CombatData.CharacterSelectionEvent -= OnCharacterSelection;
         }
 		CombatLocationView.RemoveHexClickListener(OnHexClick);
-		NetworkConnection.Instance.RemoveMessageListener((int)API.GET_ACTION_EFFECT_DESCRIPTION_RESPONSE, OnGetActionEffectDescriptionResponse);
-		NetworkConnection.Instance.RemoveAfterMessageListener((int)API.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.GET_ACTION_EFFECT_DESCRIPTION_RESPONSE, OnGetActionEffectDescriptionResponse);
+		NetworkConnection.Instance.RemoveAfterMessageListener((int)ResponseConsts.BUY_EXPOWER_RESPONSE, OnBuyExpowerResponse);
 	}
 
 	private void OpenViewSetup()
@@ -206,7 +205,7 @@ public class ConfirmActionDialogController : IController, IDependent
 		if (_button != null)
 		{
 			EQuickButtonValidationResult result = _validator.Validate(UserData, _button, _coords);
-			if (result == EQuickButtonValidationResult.OK)
+			if (result == EQuickButtonValidationResult.Success)
 			{
 				if (ActionConfirmedCallback != null)
 				{
@@ -243,7 +242,7 @@ public class ConfirmActionDialogController : IController, IDependent
     {
         if (_opened)
         {
-            if (result == EMessageBoxResult.OK)
+            if (result == EMessageBoxResult.MB_OK)
             {
                 NetworkConnection.Instance.SendRequest(new BuyExpowerInCombatRequest());
                 // The hint shows the purchase as pending until OnBuyExpowerResponse revalidates or

@@ -116,7 +116,7 @@ public class ContextQuickButtonHintDialog : ActionHintBase<ContextQuickButtonHin
     private void UpdateDodgeView(ContextQuickButtonHintResponseMessage message) {
 
         //icon
-        IconImage.sprite = AtlasUtils.GetQuickButtonSprite(EQuickButtonType.DODGE, SubId.GetValueOrDefault());
+        IconImage.sprite = AtlasUtils.GetQuickButtonSprite(EQuickButtonType.DODGE, SubId.GetValueOrDefault(), 0);
 
         //name
         NameText.text = ResourceStrings.GetString("dodges.dodge" + SubId.GetValueOrDefault() + ".name");
@@ -180,7 +180,7 @@ public class ContextQuickButtonHintDialog : ActionHintBase<ContextQuickButtonHin
     private void UpdateSpellView(ContextQuickButtonHintResponseMessage message) {
 
         //icon
-        IconImage.sprite = AtlasUtils.GetQuickButtonSprite(EQuickButtonType.SPELL, Id);
+        IconImage.sprite = AtlasUtils.GetQuickButtonSprite(EQuickButtonType.SPELL, Id, 0);
 
         //name
         NameText.text = ResourceStrings.GetString("spells.spell" + Id + ".name");
@@ -250,7 +250,7 @@ public class ContextQuickButtonHintDialog : ActionHintBase<ContextQuickButtonHin
         }
         
         //rating
-        Rating.Initialize(ECharacterParamRowType.INCOMING, ECharacterParamType.CASTER_RATING, message.AddRank.GetValueOrDefault(), Row);
+        Rating.Initialize(ECharacterParamRowType.ColoredParamWithSign, ECharacterParamType.RANK, message.AddRank.GetValueOrDefault(), Row);
         Rating.gameObject.SetActive(true);
         
         //required class

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.Hints;
 using Transport.Messages.Requests.Common.Hints;
 
 public class ContextQuickButtonHintRequest : BaseRequest

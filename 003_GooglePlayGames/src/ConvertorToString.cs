@@ -1,4 +1,3 @@
-using PBSerializer;
 
 /// <summary>
 /// Turns an item into a string; T is contravariant, so a converter for a base type also fits a

@@ -1,4 +1,3 @@
-using Transport.GameData;
 using UnityEngine;
 using UnityEngine.UI;
 

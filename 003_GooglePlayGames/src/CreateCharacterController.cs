@@ -23,9 +23,9 @@ public class CreateCharacterController : IController, IDependent
     {
         View.OnNeedGenerateLoginEvent -= OnNeedGenerateLogin;
         View.OnCreateCharacterFormSubmitEvent -= OnCreateCharacterFormSubmit;
-        NetworkConnection.Instance.RemoveMessageListener((short)EMessage.GenerateRandomLoginResponse, OnGenerateRandomLoginResponse);
-        NetworkConnection.Instance.RemoveMessageListener((short)EMessage.CreateCharacterResponse, OnCreateCharacterResponse);
-        NetworkConnection.Instance.RemoveMessageListener((short)EMessage.LoginResponse, OnLoginResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short)ResponseConsts.GENERATE_RANDOM_LOGIN_RESPONSE, OnGenerateRandomLoginResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short)ResponseConsts.CREATE_CHARACTER_RESPONCE, OnCreateCharacterResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short)ResponseConsts.LOGIN_RESPONCE, OnLoginResponse);
     }
 
     public void OnInjected()
@@ -35,9 +35,9 @@ public class CreateCharacterController : IController, IDependent
 
         View.OnNeedGenerateLoginEvent += OnNeedGenerateLogin;
         View.OnCreateCharacterFormSubmitEvent += OnCreateCharacterFormSubmit;
-        NetworkConnection.Instance.AddMessageListener((short)EMessage.GenerateRandomLoginResponse, OnGenerateRandomLoginResponse);
-        NetworkConnection.Instance.AddMessageListener((short)EMessage.CreateCharacterResponse, OnCreateCharacterResponse);
-        NetworkConnection.Instance.AddMessageListener((short)EMessage.LoginResponse, OnLoginResponse);
+        NetworkConnection.Instance.AddMessageListener((short)ResponseConsts.GENERATE_RANDOM_LOGIN_RESPONSE, OnGenerateRandomLoginResponse);
+        NetworkConnection.Instance.AddMessageListener((short)ResponseConsts.CREATE_CHARACTER_RESPONCE, OnCreateCharacterResponse);
+        NetworkConnection.Instance.AddMessageListener((short)ResponseConsts.LOGIN_RESPONCE, OnLoginResponse);
 
         // Asks for a male login suggestion right away so the form opens with a default name.
         NetworkConnection.Instance.SendRequest(new GenerateRandomLoginsRequest(EGender.MALE));

@@ -8,7 +8,7 @@ public class CreateCharacterRequest : BaseRequest
     /// <summary>
     /// Race, gender and class are sent as bytes, so their values must fit 0 to 255.
     /// </summary>
-    public CreateCharacterRequest(string gameKey, ERaces race, EGender gender, ERPGClass rpgClass, string login) : base(NetProtocol.Type.create_user_request) {
+    public CreateCharacterRequest(string gameKey, ERaces race, EGender gender, ERPGClass rpgClass, string login) : base(CREATE_CHARACTER_REQUEST) {
         _message = new CreateCharacterRequestMessage((byte) race, login, (byte) gender, (byte) rpgClass, gameKey, SystemInfo.deviceUniqueIdentifier);
     }
 

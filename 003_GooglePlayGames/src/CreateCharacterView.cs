@@ -1,25 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Assets.Scripts.UI.Control.DefaultButtonView;
-using Assets.Scripts.UI.Core.ServerList;
-using Assets.Scripts.UI.Core.WelcomeWindow;
-using Assets.Scripts.UI.Core.WelcomeWindow.PlayerWelcomeView;
-using Core;
-using Core.PBSerializator;
 using Scripts.Character;
-using Scripts.Data.Character;
-using Scripts.Data.Group;
-using Scripts.Data.Skills;
-using Scripts.Data.User;
-using Scripts.GUI;
-using Scripts.Managers.Shop;
-using Scripts.UI.Core.OptionsWindow;
-using Scripts.Utils.AssetsLoader;
 using Transport;
 using Transport.Messages.Common.User.Wear;
-using Transport.Protocol.UserProfile.Clientserver.FromClient;
-using Transport.Types;
 using UnityEngine;
 using UnityEngine.UI;
 

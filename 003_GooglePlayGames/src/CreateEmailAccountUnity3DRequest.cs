@@ -8,7 +8,7 @@ public class CreateEmailAccountUnity3DRequest : BaseRequest
     /// <summary>
     /// Reuses the login message shape, without StayLogged.
     /// </summary>
-    public CreateEmailAccountUnity3DRequest(string account, string password) : base(NetProtocol.Type.create_email_account_request) {
+    public CreateEmailAccountUnity3DRequest(string account, string password) : base(CREATE_EMAIL_ACCOUNT_UNITY3D_REQUEST) {
         _message = new AuthorizationByInternalAccountRequestMessage(account, password, SystemInfo.deviceUniqueIdentifier);
     }
 

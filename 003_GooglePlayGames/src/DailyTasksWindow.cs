@@ -1,4 +1,3 @@
-using Assets.Scripts.Helpers;
 using Transport.Messages.Common.List;
 using Transport.Messages.Responses.Gui.Dailytasks;
 using System;
@@ -346,7 +345,7 @@ public class DailyTasksWindow : MonoBehaviour, IPointerClickHandler, IPointerDow
 			if (thingId == 1100)
 			{
 				// Это золотые сферы
-				_unityAdsRewardValue.InitializeAsGoldOrb(quantity);
+				_unityAdsRewardValue.InitializeAsGoldOrb(quantity, null);
 				_unityAdsRewardValue.transform.SetParent(_dailyTaskSceneElementsHolder.UnityAdsDescriptionHolder, false);
 
 				var currencyHint = _unityAdsRewardValue.gameObject.AddComponent<HintHolder>();

@@ -2,9 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Transport.Messages.Common.List;
 using Transport.Messages.Common.Single;
-using Transport.Messages.Requests.Fight;
-using Transport.Messages.Requests.Gui.Dailytasks;
-using Transport.Messages.Requests.Scene;
 using Transport.Messages.Responses.Gui.Dailytasks;
 using UnityDI;
 using UnityEngine;
@@ -35,8 +32,8 @@ public class DailyTasksWindowController : IDependent
 
     public void OnInjected()
     {
-        NetworkConnection.Instance.AddMessageListener((short) EServerMessages.DAILY_TASK_LIST, OnDailyTaskListResponse);
-        NetworkConnection.Instance.AddMessageListener((short) EServerMessages.DAILY_TASKS_PROGRESS,
+        NetworkConnection.Instance.AddMessageListener((short) ResponseConsts.UNITY3D_DAILY_TASK_LIST_RESPONSE, OnDailyTaskListResponse);
+        NetworkConnection.Instance.AddMessageListener((short) ResponseConsts.UNITY3D_DAILY_TASKS_PROGRESS_RESPONSE,
             OnDailyTasksProgressResponse);
 
         // After every scene load, first try a window already pending from the server, then any
@@ -191,8 +188,8 @@ public class DailyTasksWindowController : IDependent
 
     private void UpdateUnityAdsReward()
     {
-        var context = new ResponseCallbackContext((short) EServerMessages.UNITY_ADS_REWARD_GIVEN);
-        NetworkConnection.Instance.SendRequest(context, new UnityAdsGetRewardRequest(), (short)EServerMessages.UNITY_ADS_REWARD_GIVEN, 0,
+        var context = new ResponseCallbackContext((short) ResponseConsts.UNITY3D_GET_UNITY_ADS_REWARD_RESPONSE);
+        NetworkConnection.Instance.SendRequest(context, new UnityAdsGetRewardRequest(), (short)ResponseConsts.UNITY3D_GET_UNITY_ADS_REWARD_RESPONSE, 0,
             delegate (object msg)
             {
                 // The reply can arrive after the window closed; it is then ignored.
@@ -237,8 +234,8 @@ public class DailyTasksWindowController : IDependent
 
         if (Advertisement.IsReady(UNITY_ADS_ZONE_ID))
         {
-            var context = new ResponseCallbackContext((short) EServerMessages.SHOW_UNITY_ADS_REQEUST_ID);
-            NetworkConnection.Instance.SendRequest(context, new ShowUnityAdsRegistrationRequest(), (short)EServerMessages.SHOW_UNITY_ADS_REQEUST_ID, 0,
+            var context = new ResponseCallbackContext((short) ResponseConsts.UNITY3D_SHOW_UNITY_ADS_REGISTRATION_RESPONSE);
+            NetworkConnection.Instance.SendRequest(context, new ShowUnityAdsRegistrationRequest(), (short)ResponseConsts.UNITY3D_SHOW_UNITY_ADS_REGISTRATION_RESPONSE, 0,
                 delegate(object msg)
                 {
                     SingleIntMessage singleIntMessage = (SingleIntMessage)msg;
@@ -286,8 +283,8 @@ public class DailyTasksWindowController : IDependent
 
     private void OnRefuseButtonClick(int taskId, int scrollElementIndex)
     {
-        var context = new ResponseCallbackContext((short) EServerMessages.DAILY_TASK_REFUSE);
-        NetworkConnection.Instance.SendRequest(context, new RefuseDailyTaskRequest(taskId), (short)EServerMessages.DAILY_TASK_REFUSE, 0,
+        var context = new ResponseCallbackContext((short) ResponseConsts.UNITY3D_REFUSE_DAILY_TASK_RESPONSE);
+        NetworkConnection.Instance.SendRequest(context, new RefuseDailyTaskRequest(taskId), (short)ResponseConsts.UNITY3D_REFUSE_DAILY_TASK_RESPONSE, 0,
             delegate(object msg)
             {
                 if (_dailyTasksWindow != null)

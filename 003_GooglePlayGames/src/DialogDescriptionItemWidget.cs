@@ -1,4 +1,3 @@
-using MobileClientProtocol;
 
 using Transport.Messages.Common.Descriptions.Dialogs;
 
@@ -47,7 +46,7 @@ public class DialogDescriptionItemWidget : MonoBehaviour, IWidget<DialogDescript
         switch (itemType)
         {
             case EDialogDescriptionItemType.ITEM_TYPE_THING:
-                DependencyContainer.GetContainer().Resolve<ThingHintController>().ShowThingHint(widgetId, EThingContextWindow.WINDOW_WITHOUT_ACTION, canvasType: ECanvasType.ModalWindow, onHintDialogCreated: OnHintDialogCreated);
+                DependencyContainer.GetContainer().Resolve<ThingHintController>().ShowThingHint(widgetId, EThingContextWindow.WINDOW_WITHOUT_ACTION, null, null, hintDialogCreateHandler: OnHintDialogCreated, canvasType: ECanvasType.ModalWindow);
                 break;
         }
     }

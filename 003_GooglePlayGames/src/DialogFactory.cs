@@ -1,4 +1,3 @@
-using NetProtocol.Dtos.Static;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -325,7 +324,7 @@ public class DialogFactory
 
      public static HelperBase ShowHelperPanel(HelperData data, EHelperType type, bool hideBack = false)
      {
-         GameObject helperPrefab = type == EHelperType.BIG
+         GameObject helperPrefab = type == EHelperType.Big
              ? VisualPrefabsHolder.Instance.HelperBigPrefab
              : VisualPrefabsHolder.Instance.HelperSmallPrefab;
 

@@ -29,5 +29,6 @@ public enum EThingTabType
 	BLACK_SPELLS_TAB = 20,				// Âęëŕäęŕ ńďĺëëîâ ÷î đöěěłż
 	ASTRAL_SPELLS_TAB = 21,				// Âęëŕäęŕ ńďĺëëîâ łńňđŕëüíîż ěŕăłż'
 	MARKET_SELLER_OFFERS_TAB = 22,		// Âęëŕäęŕ ďđĺäëîćĺíč˙ âëŕäĺëüöŕ Ňîđăîâîé ďëîůŕäęč
-	CRISTALLS_TAB = 23					// Âęëŕäęŕ Ęđčńňŕëëîâ
+	CRISTALLS_TAB = 23,					// Âęëŕäęŕ Ęđčńňŕëëîâ
+	INVISIBLE_TAB_LIST = 0
 }

@@ -23,9 +23,9 @@ public class EnchantmentPanelsController: IController, IDependent
 
 	public void OnInjected()
 	{
-		NetworkConnection.Instance.AddMessageListener((int)API.COMBAT_USERS_WITH_CHANGING_STATES_RESPONSE, OnCombatUsersWithChangingStatesResponse);
-		NetworkConnection.Instance.AddMessageListener((int)API.STATE_GROUPS_ON_USER_RESPONSE, OnStateGroupsOnUserResponse);
-		NetworkConnection.Instance.AddMessageListener((int)API.USER_ENCHANTMENTS_RESPONSE, OnUserEnchantments);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.COMBAT_USERS_WITH_CHANGING_STATES_RESPONSE, OnCombatUsersWithChangingStatesResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.STATE_GROUPS_ON_USER_RESPONSE, OnStateGroupsOnUserResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.USER_ENCHANTMENT_RESPONCE, OnUserEnchantments);
 		UserData.CombatData.CharacterSelectionEvent += OnCharacterSelection;
 		MyCharacterPanel.EnchantmentsPanelClickEvent += OnCharacterPanelClick;
 		SelectedCharacterPanel.EnchantmentsPanelClickEvent += OnCharacterPanelClick;
@@ -39,9 +39,9 @@ public class EnchantmentPanelsController: IController, IDependent
 		}
         MyCharacterPanel.EnchantmentsPanelClickEvent -= OnCharacterPanelClick;
 		SelectedCharacterPanel.EnchantmentsPanelClickEvent -= OnCharacterPanelClick;
-		NetworkConnection.Instance.RemoveMessageListener((int)API.COMBAT_USERS_WITH_CHANGING_STATES_RESPONSE, OnCombatUsersWithChangingStatesResponse);
-		NetworkConnection.Instance.RemoveMessageListener((int)API.STATE_GROUPS_ON_USER_RESPONSE, OnStateGroupsOnUserResponse);
-		NetworkConnection.Instance.RemoveMessageListener((int)API.USER_ENCHANTMENTS_RESPONSE, OnUserEnchantments);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.COMBAT_USERS_WITH_CHANGING_STATES_RESPONSE, OnCombatUsersWithChangingStatesResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.STATE_GROUPS_ON_USER_RESPONSE, OnStateGroupsOnUserResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.USER_ENCHANTMENT_RESPONCE, OnUserEnchantments);
 	}
 
 	private void OnUserEnchantments(object msg)

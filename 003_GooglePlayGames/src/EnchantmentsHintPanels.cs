@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using ResourcesManager;
 
 using Transport.Messages.Responses.Combat.States;
 

@@ -3,8 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using GarraTor.Nura.Core;
-using GarraTor.Nura.UIWindows;
 
 //This script sets the panel of error and definite its causes
 

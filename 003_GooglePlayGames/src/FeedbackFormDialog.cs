@@ -26,7 +26,7 @@ public class FeedbackFormDialog : ConfirmMessageBox
     /// </summary>
     protected override void OnButtonClick(EMessageBoxResult result)
     {
-        if (result == EMessageBoxResult.Confirmed)
+        if (result == EMessageBoxResult.MB_OK)
         {
             if (ValidateInput())
             {

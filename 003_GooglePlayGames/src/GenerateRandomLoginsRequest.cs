@@ -7,7 +7,7 @@ public class GenerateRandomLoginsRequest : BaseRequest
     /// <summary>
     /// Gender is cast to byte and then widened to an int message.
     /// </summary>
-    public GenerateRandomLoginsRequest(EGender gender ) : base(NetProtocol.Type.generate_random_logins_request) {
+    public GenerateRandomLoginsRequest(EGender gender ) : base(GENERATE_RANDOM_LOGIN_REQUEST) {
         _message = new SingleIntMessage((byte) gender );
     }
 

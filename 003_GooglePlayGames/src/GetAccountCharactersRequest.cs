@@ -8,7 +8,7 @@ public class GetAccountCharactersRequest : BaseRequest
     /// <summary>
     /// Requests the characters of the account tied to this game key and device.
     /// </summary>
-    public GetAccountCharactersRequest(string gameKey) : base(NetProtocol.Type.get_account_characters_request) {
+    public GetAccountCharactersRequest(string gameKey) : base(GET_ACCOUNT_CHARACTERS_REQUEST) {
         _message = new GetAccountCharactersRequestMessage(gameKey, SystemInfo.deviceUniqueIdentifier);
     }
 

@@ -5,7 +5,7 @@ using Transport.Messages.Common;
 public class GetAttachedSocialNetworksRequest : BaseRequest
 {
     
-    public GetAttachedSocialNetworksRequest() : base(NetProtocol.Type.get_attached_social_networks_request) {}
+    public GetAttachedSocialNetworksRequest() : base(GET_ATTACHED_SOCIAL_NETWORKS_REQUEST) {}
     
     /// <summary>
     /// Carries no body; the message type alone is the request.

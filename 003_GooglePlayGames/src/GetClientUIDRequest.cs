@@ -7,7 +7,7 @@ public class GetClientUIDRequest : BaseRequest
     /// <summary>
     /// Sends an empty message rather than none.
     /// </summary>
-    public GetClientUIDRequest() : base(NetProtocol.Type.client_uid_request) {
+    public GetClientUIDRequest() : base(GET_CLIENT_UID_REQUEST) {
         _message = new EmptyMessage();
     }
 

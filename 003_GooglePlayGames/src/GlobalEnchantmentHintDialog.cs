@@ -22,7 +22,7 @@ public class GlobalEnchantmentHintDialog : BaseModalDialog<EnchantmentHintByGrou
 
         IconPanel.Data = new SimpleEnchantmentData(iconSprite, frameSprite);
 
-        foreach (EnchantmentHintItem hintItem in dialogParams.Items)
+        foreach (var hintItem in dialogParams.Items)
         {
             GameObject itemGroup = Instantiate(ItemGroupPrefab);
             itemGroup.transform.SetParent(transform, false);

@@ -25,7 +25,7 @@ public class GlobalEnchantmentHintPanel : MonoBehaviour
 
         IconPanel.Data = new SimpleEnchantmentData(iconSprite, frameSprite);
 
-        foreach (EnchantmentHintItem hintItem in data.Items)
+        foreach (var hintItem in data.Items)
         {
             // Groups are added under this panel, so a repeat SetData adds to earlier groups.
             GameObject itemGroup = Instantiate(ItemGroupPrefab);

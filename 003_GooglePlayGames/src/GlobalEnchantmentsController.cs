@@ -1,9 +1,6 @@
 using UnityDI;
 using Transport.Messages.Common;
 using Transport.Messages.Requests;
-using Transport.Messages.Requests.Clan.Buildings;
-using Transport.Messages.Requests.User.Enchantments;
-using Transport.Messages.Requests.User.Message;
 using Transport.Messages.Responses.User.Enchantments;
 using UnityEngine;
 
@@ -45,7 +42,7 @@ public class GlobalEnchantmentsController : IController, IDependent
     public void OnDestroy()
     {
         NetworkConnection.Instance.RemoveMessageListener(
-            (short)EServerMessages.ENCHANTMENTS_HINT, OnEnchantmentHint);
+            (short)ResponseConsts.USER_ENCHANTMENTS_HINT_BY_GROUP_RESPONSE, OnEnchantmentHint);
     }
 
     public void OnInjected()
@@ -64,7 +61,7 @@ public class GlobalEnchantmentsController : IController, IDependent
         }
 
         NetworkConnection.Instance.AddMessageListener(
-            (short) EServerMessages.ENCHANTMENTS_HINT, OnEnchantmentHint);
+            (short) ResponseConsts.USER_ENCHANTMENTS_HINT_BY_GROUP_RESPONSE, OnEnchantmentHint);
     }
 
     private void OnEnchantmentHint(object msg)

@@ -284,7 +284,7 @@ public class GlobalMapController : IController, IDependent
         {
             DialogFactory.ShowConfirmMessageBox("messages.confirms.globalmap.exitcaption", null, (result) =>
                                                                                                  {
-                                                                                                     if (result == EMessageBoxResult.OK)
+                                                                                                     if (result == EMessageBoxResult.MB_OK)
                                                                                                      {
                                                                                                          NetworkConnection.Instance.SendRequest(new GlobalMapActionRequest());
                                                                                                      }
@@ -439,7 +439,7 @@ public class GlobalMapController : IController, IDependent
                 {
                     // A vertex next to a completed one opens; road vertices become Busy instead of
                     // Open.
-                    Vertices[curr].State = Vertices[curr].VertexType == EGlobalMapVertexType.Road ? EGlobalMapVertexState.Busy : EGlobalMapVertexState.Open;
+                    Vertices[curr].State = Vertices[curr].VertexType == EGlobalMapVertexType.Road ? EGlobalMapVertexState.Busy : EGlobalMapVertexState.Available;
                 }
             }
 

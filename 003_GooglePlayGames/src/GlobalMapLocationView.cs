@@ -1,4 +1,3 @@
-using com.galraro.model.helpers;
 using UnityEngine;
 using UnityEngine.UI;
 

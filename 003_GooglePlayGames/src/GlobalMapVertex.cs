@@ -72,7 +72,7 @@ public abstract class GlobalMapVertex
                     }
                     else
                     {
-                        icon = VertexType == EGlobalMapVertexType.Combat ? EGlobalMapVertexIcon.Fight : EGlobalMapVertexIcon.Hide;
+                        icon = VertexType == EGlobalMapVertexType.Combat ? EGlobalMapVertexIcon.Combat : EGlobalMapVertexIcon.Hide;
                     }
                     color = Color.yellow;
                     break;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Game.Map.LocalMap;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using Assets.Scripts;
-using PBSerializer;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,4 @@
 using System;
-using Assets.Scripts.UI.Alert;
-using Assets.Scripts.UI.Common;
-using Assets.Scripts.UI.Service;
-using Assets.Scripts.UI.Tooltip;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Things.Actions;
 using Transport.Messages.Responses.Things.Market;
@@ -106,7 +102,7 @@ public class HintResolverContext {
                         "messages.confirmsprice.market.put_on_market.caption",
                         result =>
                         {
-                            if (result == EMessageBoxResult.OK)
+                            if (result == EMessageBoxResult.MB_OK)
                             {
                                 // Empty dialog fields become 0 quantity and 0 prices; nothing here
                                 // checks them before sending.
@@ -118,7 +114,7 @@ public class HintResolverContext {
                                     tabId, curQuantity, tallPrice, goldPrice, singleLot, callbackContext);
                             }
                         }, "messages.confirmsprice.market.put_on_market.message", description,
-                        (MarketPriceRestrictionMessage) msg, thingName));
+                        (MarketPriceRestrictionMessage) msg, thingName), ECanvasType.MessageBox);
                 });
         });
     }
@@ -176,7 +172,7 @@ public class HintResolverContext {
                     }
                     // Sorting relies on the comparison defined by MarketProposalListItemDTO.
                     _items.Sort();
-                    marketProposalDialog.ShowDialog(new MarketProposalListDialogParams(description, items));
+                    marketProposalDialog.ShowDialog(new MarketProposalListDialogParams(description, items), ECanvasType.ModalWindow);
                 });
         });
     }
@@ -193,7 +189,7 @@ public class HintResolverContext {
         DialogFactory.ShowPriceQuantityConfirmMessageBox(
             "messages.confirmsprice.market.confirm_buy.caption",
             (result, quantity) => {
-                if (result == EMessageBoxResult.OK) {
+                if (result == EMessageBoxResult.MB_OK) {
                     SendBuyOnMarketRequest(list, dto, buttonId, contextWindow, tabId, quantity,
                         marketProposalDialog, callbackContext);
                 }
@@ -268,7 +264,7 @@ public class HintResolverContext {
         if (canUse != 0) {
             DialogFactory.ShowConfirmMessageBox(confirmCaption, null, result =>
             {
-                if (result == EMessageBoxResult.OK) {
+                if (result == EMessageBoxResult.MB_OK) {
                     SendActionRequest(id, buttonId, contextWindow, tabId, quantity, callbackContext, dialog);
                 }
             }, confirmMessage);
@@ -288,7 +284,7 @@ public class HintResolverContext {
         int? quantity, ResponseCallbackContext callbackContext, IDialog dialog) {
         DialogFactory.ShowPriceConfirmMessageBox("messages.confirmsprice.repair.single_thing.caption", null, result =>
         {
-            if (result == EMessageBoxResult.OK) {
+            if (result == EMessageBoxResult.MB_OK) {
                 var atqr = new ContextActionRequest(id, (int) buttonId, (int) contextWindow,
                     tabId.GetValueOrDefault(), quantity);
                 NetworkConnection.Instance.SendRequest(callbackContext, atqr, (short)416, id, msg =>
@@ -318,7 +314,7 @@ public class HintResolverContext {
                     }
                 });
             }
-        }, EPriceKey.REPAIR, new System.Collections.Generic.List<int> {id} , "messages.confirmsprice.repair.single_thing.message");
+        }, EPriceKey.RepairSomeThings, new System.Collections.Generic.List<int> {id} , "messages.confirmsprice.repair.single_thing.message");
     }
 
     #endregion

@@ -1,5 +1,4 @@
 using System;
-using Transport.Messages.Requests.Common.Chat;
 using Transport.Messages.Responses.Chat;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.Anounce;
  
 
 /// <summary>

@@ -42,4 +42,5 @@ public interface INetworkConnection
 	/// Used for logout
 	/// </summary>
 	void UnregisterAllCallbackContexts();
+	UnityEngine.Coroutine StartCoroutine(System.Collections.IEnumerator routine);
 }

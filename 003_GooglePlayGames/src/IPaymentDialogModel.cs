@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.Scripts.Services.MobilePaymentService;
 using Transport.Messages.Responses.Payments;
 
 
@@ -10,4 +11,5 @@ public interface IPaymentDialogModel {
 	void UpdatePrices(IDictionary<int, StorePriceInfo> prices);
 	List<PaymentDialogButtonMessage> GetPaymentDialogButtons(EPaymentDialogType dialogType);
 	StorePriceInfo GetPriceInfo(int buttonId);
+	bool IsPriceUpdated();
 }

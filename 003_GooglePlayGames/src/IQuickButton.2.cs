@@ -1,7 +1,4 @@
-using Transport.Messages.Requests.Mind;
-using Transport.Messages.Responses.Character.Wear;
 using Transport.Messages.Responses.Things;
-using Transport.Messages.Responses.MindSpells;
 
 public interface IQuickButton {
 

@@ -1,4 +1,3 @@
-using PBSerializer;
 
 /// <summary>
 /// Confirms a quick button action against the given target cell.

@@ -1,7 +1,5 @@
-using Transport.Messages.Responses.Character.Wear;
 using Transport.Messages.Responses.Things;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
-using Transport.Messages.Responses.Things.Thinginfo.Recipeinfo;
 
 public interface IThingFilterItem {
 	/// <summary>

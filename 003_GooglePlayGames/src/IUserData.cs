@@ -1,8 +1,6 @@
 using System;
-using Transport.Messages.Responses.Character;
 using Transport.Messages.Responses.Quest;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
-using Transport.Messages.Responses.Things.Thinginfo.Recipeinfo;
 
 public interface IUserData : IUserDataState {
 	/// <summary>

@@ -1,4 +1,3 @@
-using Transport.Messages.Responses.Character;
 using Transport.Messages.Responses.Quest;
 
 

@@ -4,3 +4,6 @@
 public interface IWidget<T> : IWidget, IButtonView {
    void Initialize(T data);
 }
+
+public interface IWidget {
+}

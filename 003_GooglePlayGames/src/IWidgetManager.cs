@@ -1,7 +1,7 @@
 /// <summary>
 /// The constraint is the non-generic IWidget, so any widget type fits.
 /// </summary>
-public interface IWidgetManager<WidgetType> where WidgetType : IWidget
+public partial interface IWidgetManager<TWidgetType> where TWidgetType : IWidget
 {
-	WidgetType Construct();
+	TWidgetType Construct();
 }

@@ -119,7 +119,7 @@ public class InteractiveIcon : MonoBehaviour
         IconImage.enabled = true;
     }
 
-    public void SetCounter(int? value, bool forceShow)
+    public void SetCounter(int? value, bool forceShow = false)
     {
         if (value.HasValue)
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.Scripts.Services.MobilePaymentService;
 using Transport.Messages.Common;
 using Transport.Messages.Requests.Payments;
 using UnityEngine;
@@ -23,7 +24,7 @@ public class InterkassaExternalStore : IExternalStore
 		// store.
 		for (var i = 1; i <= 4; i++)
 		{
-			_prices[i] = new StorePriceInfo(i, null, null, null);
+			_prices[i] = new StorePriceInfo(null, null, null);
 		}
 		FireOnInitialize(true, null);
 	}

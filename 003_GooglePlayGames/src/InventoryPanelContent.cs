@@ -1,4 +1,3 @@
-using view;
 
 public class InventoryPanelContent : BaseGridContentPanel<InventoryThingTabContentDto>
 {

@@ -1,4 +1,3 @@
-using EventSystem = Shared.EventSystem;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using view;
 
 /// <summary>
 /// Inventory tile showing the image, rarity frame, quantity and a red "can't use" tint, and keeping

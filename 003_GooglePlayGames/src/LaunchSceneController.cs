@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using AssetsDatabase;
 using DG.Tweening;
 using Transport.Messages.Common;
 using Transport.Messages.Common.Single;
-using Transport.Messages.Common.Text;
 using UnityDI;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -108,7 +106,7 @@ public class LaunchSceneController : IController, IDependent, ISocialAuthorizati
 		AssetBundle assetBundle = AssetBundle.LoadFromFile(assetBundlePath);
 		if (assetBundle != null) {
 			yield return AtlasesDatabase.Instance.InitializeDatabase(assetBundle);
-			yield return ChestThingDatabase.Instance.InitializeDatabase(assetBundle);
+			yield return ChessThingDatabase.Instance.InitializeDatabase(assetBundle);
 			yield return ClassSkillsDatabase.Instance.InitializeDatabase(assetBundle);
 			yield return IconNamesDatabase.Instance.InitializeDatabase(assetBundle);
 			yield return LocationsDatabase.Instance.InitializeDatabase(assetBundle);
@@ -255,7 +253,7 @@ public class LaunchSceneController : IController, IDependent, ISocialAuthorizati
     /// refuses.
     /// </summary>
     private void OnRegistrationEmailAccount(EMessageBoxResult result) {
-        if (result == EMessageBoxResult.YES && _registrationNewEmailAccountDialog != null) {
+        if (result == EMessageBoxResult.MB_OK && _registrationNewEmailAccountDialog != null) {
             _registrationNewEmailAccountDialog.gameObject.SetActive(false);
             BeginAuthorization();
             var request = new CreateEmailAccountUnity3DRequest(_registrationNewEmailAccountDialog.Email, _registrationNewEmailAccountDialog.Password);
@@ -366,7 +364,7 @@ public class LaunchSceneController : IController, IDependent, ISocialAuthorizati
 	public void EndAuthorizationWithError(ESocialNetwork network, string caption, string message) {
         // With no button pressed yet, a failed sign-in falls back to device-id sign-in with no
         // error shown.
-        if (_currentLoginButton != ELoginComponentButton.default_) {
+        if (_currentLoginButton != default(ELoginComponentButton)) {
             LaunchSceneView.EndLoading();
             LaunchSceneView.ShowLoginControls();
 			if (caption == null) {

@@ -23,7 +23,7 @@ public class LeftBottomMenuController : IDependent, IController
     // добавление обработчика сообщений из чата
     public void OnInjected()
     {
-        NetworkConnection.Instance.AddMessageListener((short)EServerMessages.CHAT, ChatMessageReceived);
+        NetworkConnection.Instance.AddMessageListener((short)ResponseConsts.CHAT_RESPONCE, ChatMessageReceived);
 
         BaseLocationView view = BaseLocationView.GetInstance();
         if (view != null)
@@ -42,7 +42,7 @@ public class LeftBottomMenuController : IDependent, IController
     // удаление обработчиков
     public void OnDestroy()
     {
-        NetworkConnection.Instance.RemoveMessageListener((short) EServerMessages.CHAT, ChatMessageReceived);
+        NetworkConnection.Instance.RemoveMessageListener((short) ResponseConsts.CHAT_RESPONCE, ChatMessageReceived);
 
         BaseLocationView view = BaseLocationView.GetInstance();
         // Handlers are removed only while a location view exists.
@@ -101,7 +101,7 @@ public class LeftBottomMenuController : IDependent, IController
             if (LeftBottomMenu != null)
             {
                 // Private messages always win the tab and are never replaced by later messages.
-                if (chatResponseMsg.Type == (int)EChatMessageType.PRIVATE)
+                if (chatResponseMsg.Type == (int)EChatMessageType.MSG_PRIVATE)
                 {
                     LeftBottomMenu.SetAnimatorActive(true);
                     Tab = EChatTab.PRIVATE;

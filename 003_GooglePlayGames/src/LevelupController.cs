@@ -26,8 +26,8 @@ public class LevelupController : IDependent, IController
     public void OnInjected()
     {
         UserData.LevelupEvent += OnLevelup;
-        NetworkConnection.Instance.AddMessageListener((short) EServerMessages.LEVELUP_RESULT, OnLevelupResult);
-        NetworkConnection.Instance.AddMessageListener((short) EServerMessages.LEVELUP_DIALOG, OnLevelupDialogResponse);
+        NetworkConnection.Instance.AddMessageListener((short) ResponseConsts.USER_LEVEL_UP_DEFAULT_LEVELUP_RESPONSE, OnLevelupResult);
+        NetworkConnection.Instance.AddMessageListener((short) ResponseConsts.USER_LEVEL_UP_GET_DIALOG_RESPONSE, OnLevelupDialogResponse);
 
         // A level-up pending before this controller existed is requested right away.
         if (UserData.Levelup)
@@ -39,8 +39,8 @@ public class LevelupController : IDependent, IController
     public void OnDestroy()
     {
         UserData.LevelupEvent -= OnLevelup;
-        NetworkConnection.Instance.RemoveMessageListener((short) EServerMessages.LEVELUP_RESULT, OnLevelupResult);
-        NetworkConnection.Instance.RemoveMessageListener((short) EServerMessages.LEVELUP_DIALOG, OnLevelupDialogResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short) ResponseConsts.USER_LEVEL_UP_DEFAULT_LEVELUP_RESPONSE, OnLevelupResult);
+        NetworkConnection.Instance.RemoveMessageListener((short) ResponseConsts.USER_LEVEL_UP_GET_DIALOG_RESPONSE, OnLevelupDialogResponse);
     }
 
     private void OnLevelupDialogResponse(object msg)

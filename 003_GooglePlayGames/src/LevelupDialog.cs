@@ -152,7 +152,7 @@ public class LevelupDialog : BaseModalDialogWithCloseButton<UserLevelUpGetDialog
             GameObject statRow = (GameObject) Instantiate(StatPrefab);
             CharacterParamRow row = statRow.GetComponent<CharacterParamRow>();
 
-            row.Initialize(ECharacterParamRowType.ColoredParamWithSign, type, value.GetValueOrDefault());
+            row.Initialize(ECharacterParamRowType.ColoredParamWithSign, type, value.GetValueOrDefault(), StatsPanel.transform.childCount);
 
             statRow.transform.SetParent(StatsPanel.transform, false);
         }

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 /// </summary>
 public class ListWrapper<T>
 {
+    public enum EListChangeTypes { ADD, REMOVE, CLEAR }
+
     public ListWrapper(IList<T> content)
     {
         _content = content;

@@ -102,7 +102,7 @@ public class LoginComponent : AbstractLoginComponent
 
 	private void OnAuthorizationByEmailAccount(EMessageBoxResult result)
 	{
-		if (result == EMessageBoxResult.OK && _accountCredentialDialog != null)
+		if (result == EMessageBoxResult.MB_OK && _accountCredentialDialog != null)
 		{
 			// The dialog is hidden but kept, not closed, so a failed login can show it again with
 			// its email still filled in.

@@ -8,7 +8,7 @@ public class LoginRequest : BaseRequest
     /// <summary>
     /// Platform is added so the server knows the client type.
     /// </summary>
-    public LoginRequest(string gameKey, int userId) : base(NetProtocol.Type.login_request) {
+    public LoginRequest(string gameKey, int userId) : base(LOGIN_REQUEST) {
         _message = new LoginRequestMessage(gameKey, SystemInfo.deviceUniqueIdentifier, userId) { Platform = Unity3DHelper.GetCurrentPlatform() };
     }
 

@@ -7,7 +7,7 @@ public class LogoutFromAccountRequest : BaseRequest
     /// <summary>
     /// The game key is the whole body.
     /// </summary>
-    public LogoutFromAccountRequest(string gameKey) : base(NetProtocol.Type.logout_request) {
+    public LogoutFromAccountRequest(string gameKey) : base(LOGOUT_FROM_ACCOUNT) {
         _message = new TextMessage(gameKey);
     }
 

@@ -1,4 +1,3 @@
-using Transport.DTO.Shop.Magic;
 
 /// <summary>
 /// Grid specialised to spell shop entries.

@@ -1,4 +1,3 @@
-using Transport.DTO.Shop.Magic;
 using UnityEngine;
 using UnityEngine.UI;
 

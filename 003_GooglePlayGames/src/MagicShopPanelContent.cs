@@ -1,4 +1,3 @@
-using Transport.DTO.Shop.Magic;
 
 public class MagicShopPanelContent : BaseGridContentPanel<ShopMagicContentResponseItemDTO>
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Transport.Enums;
-using Transport.Messages.Responses.Dto.Things.Actions;
 using Transport.Messages.Responses.Things.Actions;
 using Transport.Messages.Responses.Things.Shop;
 

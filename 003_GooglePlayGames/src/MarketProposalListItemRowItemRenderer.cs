@@ -117,7 +117,7 @@ public class MarketProposalListItemRowItemRenderer : ItemRenderer<MarketProposal
     {
         if (PricePanel.NeedShowPrice(price))
         {
-            dialogPrice.Initialize(currencyType, price.GetValueOrDefault());
+            dialogPrice.Initialize(currencyType, price.GetValueOrDefault(), false);
             Unity3DHelper.SetActive(dialogPrice, true);
         }
         else

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Services.MobilePaymentService;
-using BLPlatform;
 using GameAnalyticsSDK;
-using Transport.Messages.Common.Requests.Payments.Playmarket;
 using Transport.Messages.Responses.Payments.Playmarket;
 using UnityDI;
 using UnityEngine;
@@ -177,14 +175,14 @@ public class MobilePaymentService : IDependent, IService, IMobilePaymentService
 
     private void InternalOnInjected()
     {
-        NetworkConnection.Instance.AddMessageListener(ConsumePurchasesResponseMessage.ID, OnPlaymarketConsumePurchasesResponse);
-        NetworkConnection.Instance.AddMessageListener(ConsumePurchaseResponseMessage.ID, OnPlaymarketConsumePurchaseResponse);
+        NetworkConnection.Instance.AddMessageListener(ResponseConsts.PLAY_MARKET_CONSUME_PURCHASES_RESPONSE, OnPlaymarketConsumePurchasesResponse);
+        NetworkConnection.Instance.AddMessageListener(ResponseConsts.STORE_CONSUME_PURCHASE_RESPONSE, OnPlaymarketConsumePurchaseResponse);
     }
 
     private void InternalOnDestroy()
     {
-        NetworkConnection.Instance.RemoveMessageListener(ConsumePurchasesResponseMessage.ID, OnPlaymarketConsumePurchasesResponse);
-        NetworkConnection.Instance.RemoveMessageListener(ConsumePurchaseResponseMessage.ID, OnPlaymarketConsumePurchaseResponse);
+        NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.PLAY_MARKET_CONSUME_PURCHASES_RESPONSE, OnPlaymarketConsumePurchasesResponse);
+        NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.STORE_CONSUME_PURCHASE_RESPONSE, OnPlaymarketConsumePurchaseResponse);
     }
 
     private void OnPlaymarketConsumePurchasesResponse(object msg)

@@ -1,6 +1,5 @@
 using System;
 
-using Transport.Messages.Responses.Combat.Character;
 
 using UnityEngine;
 using UnityEngine.UI;

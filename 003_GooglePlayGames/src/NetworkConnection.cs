@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NetProtocol;
 using UnityEngine;
 
 public class NetworkConnection : MonoBehaviour, INetworkConnection
@@ -235,7 +234,7 @@ public class NetworkConnection : MonoBehaviour, INetworkConnection
     private void CheckForDisconnect()
     {
         if (_needFireDisconnectEvent && (DisconnectEvent != null))
-            DisconnectEvent(_onExitFromPause ? EFatalErrorType.DISCONNECT_FROM_PAUSE : EFatalErrorType.NONE, 
+            DisconnectEvent(_onExitFromPause ? EFatalErrorType.IdleError : EFatalErrorType.Disconnected, 
                 _disconnectResonMessage);
         _needFireDisconnectEvent = false;
         // The pause flag and reason are reset every frame, so a pause exit that has no error

@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Transport.Messages.Requests.Base;
-using Transport.Messages.Requests.ThingActions;
-using Transport.Messages.Requests.User.Inventory;
 using Transport.Messages.Responses.Things.Actions;
 using Transport.Messages.Responses.User.Inventory;
 using UnityEngine;
@@ -114,7 +111,7 @@ public class PanelCharacterSlotsContentResolver : BasePanelContentResolver<UserM
 	private void OnSlotClick(int inventoryId) {
 		InventoryWearResponseMessageItem wearedItem;
 		if (_wearedItems.TryGetValue(inventoryId, out wearedItem)) {
-			_hintResolverContext.ShowInventoryHint(wearedItem.ThingId, wearedItem.InventoryId);
+			_hintResolverContext.ShowInventoryHint(wearedItem.ThingId, wearedItem.InventoryId, null, null);
 		}
 	}
 

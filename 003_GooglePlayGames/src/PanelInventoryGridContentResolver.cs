@@ -1,4 +1,3 @@
-using Transport.Messages.Requests.Things.Tabs;
 using UnityEngine;
 using UnityEngine.UI;
 

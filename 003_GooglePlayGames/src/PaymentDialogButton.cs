@@ -115,7 +115,7 @@ public class PaymentDialogButton : MonoBehaviour
 				// Spending gold goes through a confirmation box; buying gold itself fires at once.
 				DialogFactory.ShowPriceConfirmMessageBox(confirmTitle, AtlasUtils.GetMessageBoxIcon(EMessageBoxIcon.PAYMENT), result =>
 				{
-					if (result == EMessageBoxResult.OK)
+					if (result == EMessageBoxResult.MB_OK)
 						FirePaymentButtonClickEvent(dialogType, Id);
 				}, cashMessage, confirmMessage, button.Amount);
 			}

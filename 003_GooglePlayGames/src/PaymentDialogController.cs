@@ -1,6 +1,5 @@
 using System;
 using Transport.Messages.Requests.Payments;
-using Transport.Messages.Requests.Payments.GooglePad;
 using Transport.Messages.Responses.Payments;
 using UnityDI;
 using UnityEngine;
@@ -16,7 +15,7 @@ public class PaymentDialogController : IDependent, IController
     {
         PaymentService.OnPaymentTypeInitialized += OnPaymentTypeInitialized;
 
-        NetworkConnection.Instance.AddMessageListener((short) EServerMessages.INSUFFICIENT_CASH, OnInsufficientCashResponse);
+        NetworkConnection.Instance.AddMessageListener((short) ResponseConsts.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
     }
 
     private void OnPaymentTypeInitialized(EPaymentDialogType paymentDialogType)
@@ -32,7 +31,7 @@ public class PaymentDialogController : IDependent, IController
     {
         PaymentService.OnPaymentTypeInitialized -= OnPaymentTypeInitialized;
 
-        NetworkConnection.Instance.RemoveMessageListener((short) EServerMessages.INSUFFICIENT_CASH, OnInsufficientCashResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short) ResponseConsts.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
     }
     /// <summary>
     /// Talls and Artcrystal map to their tabs; every other currency opens the gold tab.
@@ -137,7 +136,7 @@ public class PaymentDialogController : IDependent, IController
                 DialogFactory.ShowConfirmMessageBox("messages.paymentsystem.insufficient_cash.caption",
                      AtlasUtils.GetMessageBoxIcon(EMessageBoxIcon.PAYMENT), delegate (EMessageBoxResult result)
                      {
-                         if (result == EMessageBoxResult.OK)
+                         if (result == EMessageBoxResult.MB_OK)
                          {
                              EPaymentDialogType? dialogType = null;
                              switch (currencyType)

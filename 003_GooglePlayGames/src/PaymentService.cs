@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Transport.Messages.Requests.Payments;
-using Transport.Messages.Requests.Payments.Playmarket;
 using Transport.Messages.Responses.Payments;
 using Transport.Messages.Responses.Payments.Playmarket;
-using UI.Dialog.MessageBox;
-using UI.GUI.FreeWorld.Dialogs;
-using UI.GUI.FreeWorld.Dialogs.Common.PriceConfirm;
-using UI.GUI.FreeWorld.Dialogs.Quest;
 using UnityDI;
 using UnityEngine;
 using UnityEngine.Purchasing;

@@ -1,6 +1,4 @@
 using System;
-using Assets.Scripts.Game.GUI.MessageBox;
-using Assets.Scripts.Services.Analytics;
 using Assets.Scripts.Services.MobilePaymentService;
 using GameAnalyticsSDK;
 using Transport.Messages.Common.Single;
@@ -26,8 +24,8 @@ public class PaymentsController : IDependent, IController
 	{
 		// Server listeners are added here and removed in OnDestroy; each Add must keep a matching
 		// Remove or handlers stay attached after the controller is gone.
-		NetworkConnection.Instance.AddMessageListener((int)EServerCmd.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
-		NetworkConnection.Instance.AddMessageListener((int)EServerCmd.QUICK_PAYMENT_NOTIFICATION_RESPONSE, OnPaymentNotificationResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.PAYMENT_NOTIFICATION_RESPONSE, OnPaymentNotificationResponse);
 		NetworkConnection.Instance.AddMessageListener((int)EServerCmd.ANALYTIC_SUCCESS_PAY, OnAnalyticSuccessPay);
 		// TopPanelView may not be registered; the resolve failure is swallowed, and _topPanelView
 		// then stays null, which OnDestroy checks.
@@ -49,8 +47,8 @@ public class PaymentsController : IDependent, IController
 		if(_topPanelView != null) {
 			_topPanelView.OnInvokePaymentDialogEvent -= OnInvokePaymentDialog;
 		}
-		NetworkConnection.Instance.RemoveMessageListener((int)EServerCmd.QUICK_PAYMENT_NOTIFICATION_RESPONSE, OnPaymentNotificationResponse);
-		NetworkConnection.Instance.RemoveMessageListener((int)EServerCmd.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.PAYMENT_NOTIFICATION_RESPONSE, OnPaymentNotificationResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.INSUFFICIENT_CASH_RESPONSE, OnInsufficientCashResponse);
 		NetworkConnection.Instance.RemoveMessageListener((int)EServerCmd.ANALYTIC_SUCCESS_PAY, OnAnalyticSuccessPay);
 	}
 	
@@ -114,7 +112,7 @@ public class PaymentsController : IDependent, IController
 		{
 			_currentPaymentsDialog = DialogFactory.GetPaymentsDialog();
 			_currentPaymentsDialog.CloseButtonClicked += OnClosePaymentDialog;
-			_currentPaymentsDialog.OnTabSelected += view => _currentPaymentsDialog.UpdateView((EPaymentDialogType) view.Id);
+			_currentPaymentsDialog.OnTabSelected += view => _currentPaymentsDialog.UpdateView((EPaymentDialogType) view.Id, PaymentDialogModel.GetPaymentDialogButtons((EPaymentDialogType) view.Id));
 			_currentPaymentsDialog.OnPaymentButtonClickEvent += OnPaymentButtonClickEvent;
 			_currentPaymentsDialog.ShowDialog(dialogType, ECanvasType.ModalWindow);
 			// стартуем асинхронную инициализацию системы оплаты mobile
@@ -175,7 +173,7 @@ public class PaymentsController : IDependent, IController
 			// Only the gold tab shows store prices, so only it is redrawn once the mobile store is
 			// ready.
 			if (_currentPaymentsDialog != null && _currentPaymentsDialog.SelectedDialogType == EPaymentDialogType.DIALOG_TYPE_GOLD) {
-				_currentPaymentsDialog.UpdateView(EPaymentDialogType.DIALOG_TYPE_GOLD);
+				_currentPaymentsDialog.UpdateView(EPaymentDialogType.DIALOG_TYPE_GOLD, PaymentDialogModel.GetPaymentDialogButtons(EPaymentDialogType.DIALOG_TYPE_GOLD));
 			}
 		}
 		else
@@ -246,7 +244,7 @@ public class PaymentsController : IDependent, IController
 				DialogFactory.ShowConfirmMessageBox("messages.paymentsystem.insufficient_cash.caption", AtlasUtils.GetMessageBoxIcon(EMessageBoxIcon.PAYMENT),
 					result =>
 					{
-						if (result == EMessageBoxResult.YES)
+						if (result == EMessageBoxResult.MB_OK)
 						{
 							EPaymentDialogType nextDialogType;
 

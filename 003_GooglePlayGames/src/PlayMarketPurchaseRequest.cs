@@ -16,5 +16,10 @@ public class PlayMarketPurchaseRequest : BaseRequest
 		// The product receipt is passed as both constructor arguments.
 		_message = new MobilePurchaseRequestMessage(product.receipt, product.receipt);
 	}
+
+	public PlayMarketPurchaseRequest(OnePF.Purchase purchase) : base(398)
+	{
+		_message = new MobilePurchaseRequestMessage(purchase.OriginalJson, purchase.Signature);
+	}
 	public override object GenerateMessage() { return _message; }
 }

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.Requests.Things.Thinginfo.General;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class PrescriptionDescriptionManager : BaseDescriptionManager<int, Genera
     {
         get
         {
-            return GeneralPrescriptionInfoMessage.ID;
+            return ResponseConsts.GENERAL_RECIPE_HINT_RESPONSE;
         }
     }
 }

@@ -252,7 +252,7 @@ public class PrescriptionHintDialog : ThingHintDialogBase<PrescriptionHintDialog
 	{
 		// The first craft click in the default dialog only switches to quantity entry; the request
 		// is sent on a later click.
-		if (buttonId == EThingActionType.CRAFT && ThingDialogType == EThingDialogType.DEFAULT)
+		if (buttonId == EThingActionType.CRAFT && ThingDialogType == EThingDialogType.General)
 		{
 			SwitchToQuantityPriceMode(EThingActionType.CRAFT, false);
 			return;

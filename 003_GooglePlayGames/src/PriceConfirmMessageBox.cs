@@ -1,5 +1,3 @@
-using DialogParam;
-using DI.Interfaces;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.System;
 using UnityEngine;

@@ -155,7 +155,7 @@ public class PricePanel : MonoBehaviour
 	/// Removes all children first, so this does not mix with the per-currency entries built by
 	/// UpdatePrice; null and zero costs are skipped.
 	/// </summary>
-	public void InitializeAsActionCost(int? manaCost, int? staminaCost, int? expowerCost, Color32? color)
+	public void InitializeAsActionCost(int? manaCost, int? staminaCost, int? expowerCost, Color32? color = null)
 	{
 		Unity3DHelper.RemoveChildren(transform);
 

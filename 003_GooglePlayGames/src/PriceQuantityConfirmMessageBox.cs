@@ -1,4 +1,3 @@
-using DialogParam;
 using UnityEngine;
 using UnityEngine.Assertions;
 
@@ -24,12 +23,12 @@ public class PriceQuantityConfirmMessageBox : BasePriceConfirmMessageBox<PriceQu
 			=> UpdatePrice(needCashQuantityMultiply ? _cash.MultiplyQuantity(value) : _cash));
 		QuantityInputField.Initialize("messages.shop.quantity", dialogParams.MinValue, dialogParams.MaxValue, dialogParams.InitialValue);
 		
-		ThingIcon.DisplayThing(dialogParams.ThingDescription);
+		ThingIcon.DisplayThing(dialogParams.ThingDescription, 0);
 	}
 
 	protected override void OnButtonClick(EMessageBoxResult result)
 	{
-		if (result == EMessageBoxResult.OK)
+		if (result == EMessageBoxResult.MB_OK)
 		{
 			// A null value means the input cannot be parsed or is out of range; the dialog stays
 			// open.

@@ -1,5 +1,3 @@
-using configuration;
-using profession;
 
 /// <summary>
 /// Manager for profession list tiles.

@@ -2,7 +2,7 @@ using Transport.Messages.Common;
 
 public class QuestCombatAnnounceRequest : BaseRequest
 {
-    public QuestCombatAnnounceRequest() : base(NetProtocol.Type.quest_combat_announce_request)
+    public QuestCombatAnnounceRequest() : base(QUEST_COMBAT_ANNOUNCE_REQUEST)
     {
     }
 

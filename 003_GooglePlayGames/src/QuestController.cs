@@ -1,15 +1,9 @@
 using System.Text;
 using Transport.Messages.Requests.Quest;
-using Transport.Messages.Requests.Quest.Faces;
 using Transport.Messages.Responses.Quest;
 using Transport.Messages.Responses.Quest.Dialog;
 using Transport.Messages.Responses.Quest.Faces;
 using Transport.Messages.Responses.Quest.Reward;
-using UI.Dialog.MessageBox;
-using UI.GUI.FreeWorld;
-using UI.GUI.FreeWorld.Dialogs;
-using UI.GUI.FreeWorld.Dialogs.Common.PriceConfirm;
-using UI.GUI.FreeWorld.Dialogs.Quest;
 using UnityDI;
 using UnityEngine;
 
@@ -187,16 +181,16 @@ public class QuestController : IController, IDependent
 					if (message.TransferCost != 0)
 					{
 						DialogFactory.ShowPriceConfirmMessageBox("gui.quest.travel", 
-                            resultHandler: result =>
+                            icon: null, handler: result =>
 							{
-								if (result == EMessageBoxResult.YES_OK)
+								if (result == EMessageBoxResult.MB_OK)
 								{
 									// The NPC id is stored so its window can reopen after the paid
 									// map change loads.
 									UserData.NpcIdForOpenOnLocationLoad = message.NpcId;
 									NetworkConnection.Instance.SendRequest(new ChangeMapRequest(message.NpcLocation.GetValueOrDefault(), true));
 								}
-							}, cost: new Cash(message.TransferCost.Value), messageKey: "gui.quest.travel.text", messageArgs: message.Name);
+							}, cash: new Cash(message.TransferCost.Value, 0, 0, 0, 0, 0), message: "gui.quest.travel.text", messageArgs: message.Name);
 					}
 					else
 					{

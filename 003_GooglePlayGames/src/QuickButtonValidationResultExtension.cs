@@ -1,10 +1,10 @@
-public class QuickButtonValidationResultExtension
+public static class QuickButtonValidationResultExtension
 {
     /// <summary>
     /// Maps a validation result to a localization key, except DisableByServer, which returns the
     /// server-supplied cause text as is.
     /// </summary>
-    public static string GetValidationMessage(IQuickButton button, EQuickButtonValidationResult validationResult)
+    public static string GetValidationMessage(this IQuickButton button, EQuickButtonValidationResult validationResult)
     {
         switch (validationResult)
         {

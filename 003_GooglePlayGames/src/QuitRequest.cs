@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class QuitRequest : BaseRequest
 {
-    public QuitRequest() : base(NetProtocol.Type.quit_request) {}
+    public QuitRequest() : base(QUIT_REQUEST) {}
     
     /// <summary>
     /// Carries no body; the message type alone is the request.

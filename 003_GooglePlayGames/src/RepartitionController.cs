@@ -13,10 +13,10 @@ public class RepartitionController : IController, IDependent
 
     private void OnConfirmTallsRepartitionPressed(EMessageBoxResult result)
     {
-        if (result == EMessageBoxResult.OK)
+        if (result == EMessageBoxResult.MB_OK)
         {
             // Sent only after the price confirmation returns OK.
-            NetworkConnection.Instance.SendRequest(new RepartitionRequest(false));
+            NetworkConnection.Instance.SendRequest(new RepartitionRequest(false, null));
         }
     }
 

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 using System.Text.RegularExpressions;
 
-using Dorravia.StringActions;
 
 /// <summary>
 /// Некоторый статический интерфейс для доступа к строковым ресурсам.

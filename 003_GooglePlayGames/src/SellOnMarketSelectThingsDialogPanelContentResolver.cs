@@ -1,4 +1,3 @@
-using Transport.Enums;
 
 /// <summary>
 /// Inventory tab picker for listing things on the market, with up to 7 tabs.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using Transport.Messages.Responses.System;
 using Transport.Messages.Requests;
-using Transport.Messages.Requests.System;
 using Transport.Messages.Responses.Quest.Faces;
 using Transport.Messages.Responses.Chat;
 using Transport.Messages.Responses.User;
@@ -11,10 +10,7 @@ using Transport.Messages.Responses.User.Enchantments;
 using UnityDI;
 using UnityEngine;
 using Transport.Messages.Responses;
-using GK.Core;
-using GK.Core.DebugHelper;
 using Transport.Messages.Common;
-using DynamicLibrary;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Combat.Summon;
 using Transport.Messages.Common.List;
@@ -46,22 +42,22 @@ public class SessionController : IDependent, IController
 	public void OnInjected()
 	{
 		NetworkConnection.Instance.ConnectEvent += OnConnect;
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.GAME_KEY_EXPIRE_RESPONSE, OnGameKeyExpareResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.SHOW_MESSAGE_BOX_RESPONSE, OnShowMessageBoxResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.USER_INFO_RESPONSE, OnUserInfoResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.SPELLBOOK_RESPONSE, SpellResponseHandler);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.SERVER_TIME_RESPONSE, OnServerTime);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.KEEP_ALIVE_MESSAGE, OnKeepAliveResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.GAMERS_UPDATE_RESPONSE, OnGamersUpdate);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.NEW_MERCENARY_INVITATION_RESPONSE, OnNewMercenaryInvitationResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.USER_PANEL_RESPONSE, OnUserPanelResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.CHANGE_VIP_RESPONSE, OnChangeVipResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.UPDATE_USER_INDICATORS_RESPONSE, OnUpdateUserIndicatorsResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.LOCATIONID_RESPONSE, OnLocationIdResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.NPC_FACES, OnNpcFaces);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.LEVEL_UP, OnLevelUp);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.INVITATION_FAIL_RESPONSE, OnInvitationFailResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.REFRESH_ENCHANTMENTS_PANEL_RESPONSE, OnRefreshEnchantmentsResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.GAMEKEY_EXPIRED_RESPONSE, OnGameKeyExpareResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.SHOW_MESSAGE_BOX_RESPONSE, OnShowMessageBoxResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.USER_INFO_RESPONCE, OnUserInfoResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.SPELLBOOK_RESPONCE, SpellResponseHandler);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.SERVER_DATETIME_RESPONSE, OnServerTime);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.KEEP_ALIVE_RESPONSE, OnKeepAliveResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.GAMERS_UPDATE, OnGamersUpdate);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.NEW_MERCENARY_INVITATION_RESPONSE, OnNewMercenaryInvitationResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.USER_PANEL_RESPONSE, OnUserPanelResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.CHANGE_VIP_RESPONSE, OnChangeVipResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.UPDATE_USER_INDICATORS_RESPONSE, OnUpdateUserIndicatorsResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.LOCATIONID_RESPONCE, OnLocationIdResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.NPC_FACES_LIST_RESPONSE, OnNpcFaces);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.LEVELUP_MESSAGE, OnLevelUp);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.JOIN_MERCENARY_INVITATION_RESPONSE, OnInvitationFailResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.REFRESH_USER_ENCHANTMENTS_PANEL_RESPONSE, OnRefreshEnchantmentsResponse);
 	}
 
 	private void OnConnect(bool success, string message)
@@ -88,22 +84,22 @@ public class SessionController : IDependent, IController
 	{
 		NetworkConnection.Instance.ConnectEvent -= OnConnect;
 		NetworkConnection.Instance.DisconnectEvent -= OnDisconnect;
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.GAME_KEY_EXPIRE_RESPONSE, OnGameKeyExpareResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.SHOW_MESSAGE_BOX_RESPONSE, OnShowMessageBoxResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.USER_INFO_RESPONSE, OnUserInfoResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.SPELLBOOK_RESPONSE, SpellResponseHandler);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.SERVER_TIME_RESPONSE, OnServerTime);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.KEEP_ALIVE_MESSAGE, OnKeepAliveResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.GAMERS_UPDATE_RESPONSE, OnGamersUpdate);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.NEW_MERCENARY_INVITATION_RESPONSE, OnNewMercenaryInvitationResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.USER_PANEL_RESPONSE, OnUserPanelResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.CHANGE_VIP_RESPONSE, OnChangeVipResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.UPDATE_USER_INDICATORS_RESPONSE, OnUpdateUserIndicatorsResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.LOCATIONID_RESPONSE, OnLocationIdResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.NPC_FACES, OnNpcFaces);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.LEVEL_UP, OnLevelUp);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.INVITATION_FAIL_RESPONSE, OnInvitationFailResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.REFRESH_ENCHANTMENTS_PANEL_RESPONSE, OnRefreshEnchantmentsResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.GAMEKEY_EXPIRED_RESPONSE, OnGameKeyExpareResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.SHOW_MESSAGE_BOX_RESPONSE, OnShowMessageBoxResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.USER_INFO_RESPONCE, OnUserInfoResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.SPELLBOOK_RESPONCE, SpellResponseHandler);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.SERVER_DATETIME_RESPONSE, OnServerTime);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.KEEP_ALIVE_RESPONSE, OnKeepAliveResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.GAMERS_UPDATE, OnGamersUpdate);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NEW_MERCENARY_INVITATION_RESPONSE, OnNewMercenaryInvitationResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.USER_PANEL_RESPONSE, OnUserPanelResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.CHANGE_VIP_RESPONSE, OnChangeVipResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.UPDATE_USER_INDICATORS_RESPONSE, OnUpdateUserIndicatorsResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.LOCATIONID_RESPONCE, OnLocationIdResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NPC_FACES_LIST_RESPONSE, OnNpcFaces);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.LEVELUP_MESSAGE, OnLevelUp);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.JOIN_MERCENARY_INVITATION_RESPONSE, OnInvitationFailResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.REFRESH_USER_ENCHANTMENTS_PANEL_RESPONSE, OnRefreshEnchantmentsResponse);
 	}
 
 	#endregion
@@ -488,7 +484,7 @@ public class SessionController : IDependent, IController
 			null,
 			delegate(EMessageBoxResult result)
 			{
-				if (result == EMessageBoxResult.YES)
+				if (result == EMessageBoxResult.MB_OK)
 				{
 					NetworkConnection.Instance.SendRequest(new JoinMercenaryInvitationRequest(message.InvitationId));
 				}

@@ -1,6 +1,4 @@
 using System;
-using Core;
-using PBSerializer;
 using UnityEngine;
 using UnityEngine.UI;
 

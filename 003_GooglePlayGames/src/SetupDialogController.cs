@@ -3,13 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Transport.Messages.Requests.Commerce.Feedback;
-using Transport.Messages.Requests.Social;
 using UnityDI;
 using UnityEngine;
 using UnityEngine.UI;
-using GK.Core;
-using DynamicLibrary;
 using UnityEngine.Networking;
 using UnityEngine.Events;
 
@@ -30,14 +26,14 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 	public void OnInjected()
 	{
 		_socialAuthorizationHelper = new SocialAuthorizationHelper(this);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.GET_ATTACHED_SOCIAL_NETWORKS_RESPONSE, OnGetAttachedSocialNetworksResponse);
-		NetworkConnection.Instance.AddMessageListener(MessageTypes.ATTACH_SOCIAL_NETWORKS_RESPONSE, OnAttachSocialNetworksResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.GET_ATTACHED_SOCIAL_NETWORKS_RESPONSE, OnGetAttachedSocialNetworksResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.ATTACH_SOCIAL_NETWORK_RESPONSE, OnAttachSocialNetworksResponse);
 	}
 
 	public void OnDestroy()
 	{
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.GET_ATTACHED_SOCIAL_NETWORKS_RESPONSE, OnGetAttachedSocialNetworksResponse);
-		NetworkConnection.Instance.RemoveMessageListener(MessageTypes.ATTACH_SOCIAL_NETWORKS_RESPONSE, OnAttachSocialNetworksResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.GET_ATTACHED_SOCIAL_NETWORKS_RESPONSE, OnGetAttachedSocialNetworksResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.ATTACH_SOCIAL_NETWORK_RESPONSE, OnAttachSocialNetworksResponse);
 	}
 
 	#endregion
@@ -52,8 +48,8 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 			UserData.LoggedIn ?
 			SetupDialogParams.ESetupDialogStatus.Logged :
 			UserData.AccountCharactersReceived ?
-			SetupDialogParams.ESetupDialogStatus.Account :
-			SetupDialogParams.ESetupDialogStatus.NonAccount;
+			SetupDialogParams.ESetupDialogStatus.CharacterList :
+			SetupDialogParams.ESetupDialogStatus.WithoutAuthorization;
 		if (status == SetupDialogParams.ESetupDialogStatus.Logged)
 		{
 			NetworkConnection.Instance.SendRequest(new GetAttachedSocialNetworksRequest());
@@ -234,7 +230,7 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 
 				_registrationAccountDialog = DialogFactory.ShowRegistrationAccountWithoutConfirmPasswordDialog(delegate(EMessageBoxResult result)
 				{
-					if (result == EMessageBoxResult.YES)
+					if (result == EMessageBoxResult.MB_OK)
 					{
 						// Reads the credentials from the field at click time. The field is cleared
 						// on cancel but left open on YES until the attach response closes it.
@@ -318,7 +314,7 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
         FeedbackFormDialog dialog = null;
         dialog = DialogFactory.ShowFeedbackFormDialog(delegate (EMessageBoxResult result) 
         {
-            if(result == EMessageBoxResult.YES)
+            if(result == EMessageBoxResult.MB_OK)
             {
                 // The coroutine runs on the setup dialog, so closing that dialog stops the upload.
                 _setupDialog.StartCoroutine(UploadFeedbackRequest(dialog));
@@ -339,7 +335,7 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 			caption,
 			(EMessageBoxResult result) => 
 			{
-				if (result == EMessageBoxResult.YES)
+				if (result == EMessageBoxResult.MB_OK)
 				{
 					SessionController sc = DependencyContainer.GetContainer().Resolve<SessionController>();
 					sc.ApplicationExit();
@@ -363,7 +359,7 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 				null,
 				(EMessageBoxResult result) =>
 				{
-					if (result == EMessageBoxResult.YES)
+					if (result == EMessageBoxResult.MB_OK)
 					{
 						SessionController.ChangeCharacter(true);
 					}
@@ -381,7 +377,7 @@ public class SetupDialogController : IController, IDependent, ISocialAuthorizati
 				null,
 				(EMessageBoxResult result) =>
 				{
-					if (result == EMessageBoxResult.YES)
+					if (result == EMessageBoxResult.MB_OK)
 					{
 						SessionController.Logout();
 					}

@@ -1,4 +1,3 @@
-using Transport.Enums;
 using Transport.Messages.Common.Descriptions.Effects;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Things.Shop;

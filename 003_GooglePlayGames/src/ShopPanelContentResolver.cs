@@ -133,7 +133,7 @@ public class ShopPanelContentResolver : BaseThingTabPanelResolver<IThingTradeIte
             }
 
             // A filtered wrapper is used only when the server asks for the filter panel.
-            SetTabContent(contentMessage.NeedFilterPanel ? (IListWrapper<IThingTradeItem>)new FilteredListWrapper<IThingTradeItem>(newContent) : new ListWrapper<IThingTradeItem>(newContent), contentMessage.TabId ?? 0, contentMessage.NeedFilterPanel);
+            SetTabContent(contentMessage.NeedFilterPanel ? (ListWrapper<IThingTradeItem>)new FilteredListWrapper<IThingTradeItem>(newContent) : new ListWrapper<IThingTradeItem>(newContent), contentMessage.TabId ?? 0, contentMessage.NeedFilterPanel);
         }
     }
 
@@ -167,7 +167,7 @@ public class ShopPanelContentResolver : BaseThingTabPanelResolver<IThingTradeIte
 
     protected override void GridItemClicked(IItemRenderer<IThingTradeItem> itemRenderer)
     {
-        _hintResolverContext.ShowThingHint(itemRenderer.Data.Id, itemRenderer.Data.Price);
+        _hintResolverContext.ShowThingHint(itemRenderer.Data.Id, itemRenderer.Data.Price, null);
     }
 
     public HintResolverContext HintResolverContext

@@ -1,4 +1,3 @@
-using Transport.Messages.Responses.Shop;
 
 /// <summary>
 /// Adapts trade items to the base thing filter, which checks level, preferred classes and

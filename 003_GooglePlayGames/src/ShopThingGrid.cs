@@ -1,4 +1,3 @@
-using Transport.Messages.Responses.Shop;
 
 /// <summary>
 /// Grid specialised to thing trade items.

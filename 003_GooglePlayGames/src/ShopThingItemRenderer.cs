@@ -133,7 +133,7 @@ public class ShopThingItemRenderer : AbstractShopItemRenderer<IThingTradeItem>
             var characterParamRow = Unity3DHelper.GetUnusedComponent<CharacterParamRow>(_characterParamRows, ref usedFields);
             if (characterParamRow != null)
             {
-                characterParamRow.Initialize(ECharacterParamRowType.ColoredParamWithoutSign, paramType, (int)value, index, addValue: addValue);
+                characterParamRow.Initialize(ECharacterParamRowType.ColoredParamWithoutSign, paramType, (int)value, index, additionalValue: addValue);
                 index++;
                 // The colour index cycles 0 to 4, so the sixth shown stat reuses the first stat's
                 // index.

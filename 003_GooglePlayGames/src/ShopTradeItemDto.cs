@@ -4,7 +4,6 @@ using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Things.Actions;
 using Transport.Messages.Responses.Things.Shop;
 using Transport.Messages.Responses.Things.Thinginfo;
-using Transport.Messages.Responses.Things.Thinginfo.Extra;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 
 /// <summary>

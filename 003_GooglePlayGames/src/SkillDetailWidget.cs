@@ -1,4 +1,3 @@
-using Assets.Scripts.Utils.Extentions;
 using Transport.Messages.Responses.Hints;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Utils.Extentions;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -7,7 +7,7 @@ public class SocialAuthorizationStoreGamekeyRequest : BaseRequest
     /// <summary>
     /// Stores the game key bound to this device id.
     /// </summary>
-    public SocialAuthorizationStoreGamekeyRequest(string gamekey) : base(NetProtocol.Type.social_authorization_store_gamekey_request) {
+    public SocialAuthorizationStoreGamekeyRequest(string gamekey) : base(SOCIAL_AUTHORIZATION_STORE_GAMEKEY) {
         _message = new SocialAuthorizationStoreGamekeyMessage(gamekey, UnityEngine.SystemInfo.deviceUniqueIdentifier);
     }
 

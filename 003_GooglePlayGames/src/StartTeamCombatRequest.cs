@@ -2,7 +2,7 @@ using Transport.Messages.Common;
 
 public class StartTeamCombatRequest : BaseRequest {
 
-    public StartTeamCombatRequest() : base(NetProtocol.Type.start_combat_request)
+    public StartTeamCombatRequest() : base(START_TEAMCOMBAT_REQUEST)
     {
     }
 

@@ -1,12 +1,6 @@
 using System.Collections.Generic;
-using Assets.Scripts.Utils;
-using Assets.Scripts.UI._2D.CommonDialogs;
-using Assets.Scripts.UI.CommonComponents.DialogManager;
-using Assets.Scripts.UI.HUD;
-using Assets.Scripts.UI.Markets;
 using Transport.Messages.Common;
 using Transport.Messages.Requests;
-using Transport.Messages.Requests.Quests;
 using Transport.Messages.Responses.Quest;
 using UnityDI;
 using UnityEngine;
@@ -182,7 +176,7 @@ public class StaticLocationLoadController : IDependent, ILocationLoadController,
                                                     {
                                                         _linkActivated = true;
                                                         NetworkConnection.Instance.SendRequest(new ChangeMapRequest(id));
-                                                        Preloader.Show(false);
+                                                        Preloader.Show(false, 0f);
                                                     }
                                                 });
                     break;
@@ -260,7 +254,7 @@ public class StaticLocationLoadController : IDependent, ILocationLoadController,
                                                     {
                                                         _linkActivated = true;
                                                         NetworkConnection.Instance.SendRequest(new LeaveTownRequest(id));
-                                                        Preloader.Show(false);
+                                                        Preloader.Show(false, 0f);
                                                     }
                                                 });
                     break;
@@ -281,7 +275,7 @@ public class StaticLocationLoadController : IDependent, ILocationLoadController,
     {
         if (ChangeLocationEvent != null)
         {
-            ChangeLocationValidationData validationData = new ChangeLocationValidationData(id);
+            ChangeLocationValidationData validationData = new ChangeLocationValidationData(id, true);
             ChangeLocationEvent(validationData);
             if (!validationData.IsValid)
                 return false;
@@ -321,7 +315,7 @@ public class StaticLocationLoadController : IDependent, ILocationLoadController,
 
     public void OnInjected()
     {
-        NetworkConnection.Instance.AddMessageListener((short)EMessage.NpcInfoResponseMessage, OnNpcInfoResponse);
+        NetworkConnection.Instance.AddMessageListener((short)ResponseConsts.GET_NPC_INFO_RESPONSE, OnNpcInfoResponse);
         InitBottomPanel();
     }
 
@@ -330,7 +324,7 @@ public class StaticLocationLoadController : IDependent, ILocationLoadController,
     /// </summary>
     public void OnDestroy()
     {
-        NetworkConnection.Instance.RemoveMessageListener((short)EMessage.NpcInfoResponseMessage, OnNpcInfoResponse);
+        NetworkConnection.Instance.RemoveMessageListener((short)ResponseConsts.GET_NPC_INFO_RESPONSE, OnNpcInfoResponse);
         foreach (IController controller in _dynamicControllers.Values)
             controller.OnDestroy();
     }

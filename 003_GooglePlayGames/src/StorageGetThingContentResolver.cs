@@ -1,4 +1,3 @@
-using Transport.Enums;
 using Transport.Messages.Responses.Things.Shop;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Transport.Enums;
 
 /// <summary>
 /// Inventory tab picker for putting things into storage, with up to 7 tabs.

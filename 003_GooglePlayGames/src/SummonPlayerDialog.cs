@@ -1,5 +1,4 @@
 using System;
-using PBSerializer;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Combat.Summon;
 using UnityEngine;

@@ -19,7 +19,7 @@ public class SummonPlayerDialogController: IController, IDependent
 
 	public void OnDestroy()
 	{
-		NetworkConnection.Instance.RemoveMessageListener((int)API.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
 	}
 
     /// <summary>
@@ -32,7 +32,7 @@ public class SummonPlayerDialogController: IController, IDependent
 	        _dialog = DialogFactory.ShowSummonPlayerDialog();
             _dialog.CloseButtonClicked += OnCloseButtonClicked;
             _dialog.SummonButtonClicked += OnSummonButtonClicked;
-            NetworkConnection.Instance.AddMessageListener((int)API.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
+            NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
             NetworkConnection.Instance.SendRequest(new MercenaryListRequest());
 		}
     }
@@ -79,7 +79,7 @@ public class SummonPlayerDialogController: IController, IDependent
 
 	private void CloseDialog()
 	{
-        NetworkConnection.Instance.RemoveMessageListener((int)API.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
+        NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.MERCENARY_LIST_RESPONCE, OnMercenaryListResponse);
         _dialog.Close();
         _dialog = null;
         _message = null;

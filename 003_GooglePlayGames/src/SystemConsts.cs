@@ -30,4 +30,6 @@ public class SystemConsts {
     public const string FEEDBACK_URL = "https://feedback.gamehost.example/feedback/create";
 
     public const string PROXY_CONNECTION_OFFICE_INTEGRATION_SERVER_URL = PROXY_CONNECTION_URL;
+
+    public const string LOG_FILE_NAME = "log.txt";
 }

@@ -1,10 +1,10 @@
-public class TargetTypeExtension
+public static class TargetTypeExtension
 {
     /// <summary>
     /// Returns the user id of the selected character or of my own character, depending on the
     /// button's target. Unlisted targets give 0.
     /// </summary>
-    public static int GetTarget(IQuickButton button, ICombatData cd)
+    public static int GetTarget(this IQuickButton button, ICombatData cd)
     {
         switch (button.Target)
         {
@@ -39,7 +39,7 @@ public class TargetTypeExtension
     /// <summary>
     /// True for the five target kinds whose names end in _CELL.
     /// </summary>
-    public static bool IsActionHasCellTarget(IQuickButton button)
+    public static bool IsActionHasCellTarget(this IQuickButton button)
     {
         switch (button.Target)
         {

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.Requests.Things.Thinginfo.General;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class ThingDescriptionManager : BaseDescriptionManager<int, GeneralThingI
     {
         get
         {
-            return GeneralThingInfoMessage.ID;
+            return ResponseConsts.GENERAL_THING_HINT_RESPONSE;
         }
     }
 }

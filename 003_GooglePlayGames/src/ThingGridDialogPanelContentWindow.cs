@@ -1,4 +1,3 @@
-using UI.AltasFilter.Panel;
 
 /// <summary>
 /// A content window that needs no background screenshot.

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.UI.Alert;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Hints;
 using Transport.Messages.Responses.Things.Thinginfo.Contextinfo;

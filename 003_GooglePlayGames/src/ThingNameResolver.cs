@@ -6,7 +6,7 @@ using UnityEngine;
         /// One shared manager for the whole process; keys are built as "t&lt;id&gt;.n" for names
         /// and "t&lt;id&gt;.d" for descriptions, e.g. id 42 gives "t42.n".
         /// </summary>
-        static readonly TextAssetBundleManager Manager = new TextAssetBundleManager("big_data_strings/things_name_descriptions_ru");
+        static readonly TextAssetBundleManager Manager = new ThingNamesTextAssetBundleManager();
 	    public static string GetName(int thingId)
 	    {
 	        return Manager.GetString("t" + thingId + ".n");

@@ -1,4 +1,3 @@
-using Transport.Messages.Common.Requests.Things.Thinginfo.General;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 
 /// <summary>
@@ -29,14 +28,14 @@ public class ThingPrescriptionDescriptionManager : BaseDescriptionManager<int, o
     /// </summary>
     protected override void AddMessageListener()
     {
-        NetworkConnection.Instance.AddMessageListener(GeneralThingInfoMessage.ID, OnResponseHandler);
-        NetworkConnection.Instance.AddMessageListener(GeneralPrescriptionInfoMessage.ID, OnResponseHandler);
+        NetworkConnection.Instance.AddMessageListener(ResponseConsts.GENERAL_THING_HINT_RESPONSE, OnResponseHandler);
+        NetworkConnection.Instance.AddMessageListener(ResponseConsts.GENERAL_RECIPE_HINT_RESPONSE, OnResponseHandler);
     }
 
     protected override void RemoveMessageListener()
     {
-        NetworkConnection.Instance.RemoveMessageListener(GeneralThingInfoMessage.ID, OnResponseHandler);
-        NetworkConnection.Instance.RemoveMessageListener(GeneralPrescriptionInfoMessage.ID, OnResponseHandler);
+        NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.GENERAL_THING_HINT_RESPONSE, OnResponseHandler);
+        NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.GENERAL_RECIPE_HINT_RESPONSE, OnResponseHandler);
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ public static class ThingsHelper
     /// Shields count as one-handed alongside one-handed weapons; any kind not listed, including
     /// armour, maps to NOT_WEAPON.
     /// </summary>
-    public static EHandType GetHandType(EThingSubType thingSubType)
+    public static EHandType GetHandType(this EThingSubType thingSubType)
     {
         switch (thingSubType)
         {

@@ -56,6 +56,8 @@ public class TopPanelView : MonoBehaviour
     [SerializeField]
     protected Image ExpowerImage;
 
+    public event System.Action<ECurrencyType> OnInvokePaymentDialogEvent;
+
     /// <summary>
     /// Each handler is called once right after subscribing so the panel shows current data without
     /// waiting for the first change event.

@@ -15,7 +15,7 @@ public class TutorialState0 : TutorialStateBase
 		window.OnHelperButtonClick += (type) =>
 		{
 			// Any button starts the first fight and completes this step.
-			NetworkConnection.Instance.SendRequest(new Transport.Messages.Requests.Tutorial.FirstCombatRequest());
+			NetworkConnection.Instance.SendRequest(new FirstCombatRequest());
 			FireOncompleteEvent();
 		};
 	}

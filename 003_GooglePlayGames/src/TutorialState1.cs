@@ -1,4 +1,3 @@
-using Arenas.CombatLocation;
 using Transport.Messages.Responses.Combat;
 
 public class TutorialState1 : TutorialStateBase

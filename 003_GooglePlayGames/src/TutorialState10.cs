@@ -97,7 +97,7 @@ public class TutorialState10 : TutorialStateBase {
 
 		// Listeners are removed here because Show may have added them and the step can be
 		// destroyed while still shown.
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.THING_TAB_REQUEST, OnReceiveTabContent);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.THING_TAB_INVENTORY_RESPONSE, OnReceiveTabContent);
 		TutorialManager.EnableBottomPanelButtons(true);
 		TutorialManager.EnableReturnButton(true);
 		base.Destroy();
@@ -112,12 +112,12 @@ public class TutorialState10 : TutorialStateBase {
 		var userMenuWindow = TutorialManager.GetUserMenuWindow();
 		
 		if (userMenuWindow == null) {
-			NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.THING_TAB_REQUEST, OnReceiveTabContent);
+			NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.THING_TAB_INVENTORY_RESPONSE, OnReceiveTabContent);
 			HelperFactory.ShowSmallHelper(new HelperData(ResourceStrings.GetString("tutorial.tutorial_state_10_1")));
 			HelperArrow.Show(EHelperArrowType.Inventory);
 		} else {
 			
-            NetworkConnection.Instance.AddAfterMessageListener(ServerAction.THING_TAB_REQUEST, OnReceiveTabContent);
+            NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.THING_TAB_INVENTORY_RESPONSE, OnReceiveTabContent);
 			ShowPointToAmuletStateHelper();
             SortPriority = ETutorialSortOrderPriority.High;
 			
@@ -217,7 +217,7 @@ public class TutorialState10 : TutorialStateBase {
 
 	public override void Hide() {
 		base.Hide();
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.THING_TAB_REQUEST, OnReceiveTabContent);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.THING_TAB_INVENTORY_RESPONSE, OnReceiveTabContent);
 	}
 
 	public override bool IsPersistent {

@@ -17,18 +17,18 @@ public class TutorialState13 : TutorialStateBase {
 		
 		// BEGIN_MOVE uses a plain listener, while the other messages use after-listeners that run
 		// once the game has processed them.
-		NetworkConnection.Instance.AddMessageListener(ServerAction.BEGIN_MOVE, OnBeginMoveResponse);
-		NetworkConnection.Instance.AddAfterMessageListener(ServerAction.SCOUTING_RESPONSE, OnScoutingResponse);
-		NetworkConnection.Instance.AddAfterMessageListener(ServerAction.GLOBAL_POSITION_RESPONSE, OnGlobalPositionResponse);
-		NetworkConnection.Instance.AddAfterMessageListener(ServerAction.MAP_RESPONSE, OnMapResponse);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.BEGIN_MOVE_RESPONSE, OnBeginMoveResponse);
+		NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.SCOUTING_RESPONSE, OnScoutingResponse);
+		NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.GLOBAL_POSITION_RESPONSE, OnGlobalPositionResponse);
+		NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.MAP_RESPONCE, OnMapResponse);
 	}
 
 	public override void Destroy() {
 		base.Destroy();
-		NetworkConnection.Instance.RemoveMessageListener(ServerAction.BEGIN_MOVE, OnBeginMoveResponse);
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.SCOUTING_RESPONSE, OnScoutingResponse);
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.GLOBAL_POSITION_RESPONSE, OnGlobalPositionResponse);
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.MAP_RESPONSE, OnMapResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.BEGIN_MOVE_RESPONSE, OnBeginMoveResponse);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.SCOUTING_RESPONSE, OnScoutingResponse);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.GLOBAL_POSITION_RESPONSE, OnGlobalPositionResponse);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.MAP_RESPONCE, OnMapResponse);
 
 		var globalMapController = GetGlobalMapController;
 		if (globalMapController != null) {

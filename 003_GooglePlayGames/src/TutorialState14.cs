@@ -1,5 +1,4 @@
 using DarkTonic.MasterAudio;
-using Transport.Messages.Responses.Dialogs;
 
 /// <summary>
 /// Combat step in the first dungeon: when the skeleton warrior is within strike range during a
@@ -18,7 +17,7 @@ public class TutorialState14 : TutorialStateBase {
 		if (_userData.MapId == ECombatLocation.UNDERGROUND_COMBAT) { // подземелье 1'
 			base.Show();
 
-			NetworkConnection.Instance.AddAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, newRoundResponseHandler);
+			NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, newRoundResponseHandler);
 
 			// The buttons and timer are hooked only once per state instance, on the first Show.
 			if (_combatData == null) {
@@ -40,7 +39,7 @@ public class TutorialState14 : TutorialStateBase {
 				_phaseTimerScript.EndPhaseEvent += PhaseTimerScriptOnEndPhaseEvent;
 			}
 		} else {
-			NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, newRoundResponseHandler);
+			NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, newRoundResponseHandler);
 		}
 	}
 
@@ -142,7 +141,7 @@ public class TutorialState14 : TutorialStateBase {
 
 	public override void Destroy() {
 		base.Destroy();
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, newRoundResponseHandler);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, newRoundResponseHandler);
 
 		if (_endPhaseButton != null) {
 			_endPhaseButton.EndPhasePressedCallback -= EndPhaseButtonOnEndPhasePressedCallback;

@@ -49,7 +49,7 @@ public class TutorialState2 : TutorialStateBase {
 
     public override void Destroy() {
 		_combatData.CharacterSelectionEvent -= CharacterSelectionEventHandler;
-		NetworkConnection.Instance.RemoveMessageListener(ServerAction.NEW_ROUND_RESPONSE, OnNewRoundResponse);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse);
 		base.Destroy();
     }
 
@@ -59,7 +59,7 @@ public class TutorialState2 : TutorialStateBase {
         _combatData = DependencyContainer.GetContainer().Resolve<IUserData>().CombatData;
 		_combatData.CharacterSelectionEvent += CharacterSelectionEventHandler;
 		_attackButton = DependencyContainer.GetContainer().Resolve<AttackButton>("AttackButton");
-		NetworkConnection.Instance.AddMessageListener(ServerAction.NEW_ROUND_RESPONSE, OnNewRoundResponse) ;
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse) ;
 	}
 
     /// <summary>

@@ -14,7 +14,7 @@ public class TutorialState3 : TutorialStateBase {
         base.Init();
         _phaseButton = DependencyContainer.GetContainer().Resolve<EndPhaseButton>("EndPhaseButton");
         _phaseButton.EndPhasePressedCallback += PhaseButtonOnClickCallback;
-		NetworkConnection.Instance.AddAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, NewRoundAfterResponseHandler);
+		NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundAfterResponseHandler);
 		
 		// If combat is already in progress, the setup runs now, since no new round message will
 		// arrive.
@@ -53,8 +53,8 @@ public class TutorialState3 : TutorialStateBase {
         if (_phaseButton != null) {
             _phaseButton.EndPhasePressedCallback -= PhaseButtonOnClickCallback;
         }
-        NetworkConnection.Instance.RemoveMessageListener(ServerAction.NEW_ROUND_RESPONSE, NewRoundResponseHandler);
-        NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, NewRoundAfterResponseHandler);
+        NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundResponseHandler);
+        NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundAfterResponseHandler);
 
 		// Throws if no round ever ran, because the controller would still be null.
 		_combatController.CellToMoveValidationEvent -= OnCellToMoveValidationEvent;
@@ -73,7 +73,7 @@ public class TutorialState3 : TutorialStateBase {
         
         // Outside the walk round, this waits for the server to start one before showing the hint.
         if (DependencyContainer.GetContainer().Resolve<IUserData>().CombatData.RoundType != RoundType.WALK_ROUND) {
-            NetworkConnection.Instance.AddMessageListener(ServerAction.NEW_ROUND_RESPONSE, NewRoundResponseHandler);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundResponseHandler);
         } else {
             ShowHelper();
         }
@@ -84,7 +84,7 @@ public class TutorialState3 : TutorialStateBase {
     private void NewRoundResponseHandler(object msg) {
         var response = (Transport.Messages.Responses.Combat.NewRoundResponseMessage) msg;
         if ((byte)response.RoundType == (byte)RoundType.WALK_ROUND) {
-            NetworkConnection.Instance.RemoveMessageListener(ServerAction.NEW_ROUND_RESPONSE, NewRoundResponseHandler);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundResponseHandler);
             ShowHelper();
         }
     }

@@ -7,13 +7,13 @@ using UnityEngine;
 public class TutorialState4 : TutorialState2 {
 	
     public override void Destroy() {
-		NetworkConnection.Instance.RemoveAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, OnNewRoundResponse);
+		NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse);
 		base.Destroy();
 	}
 
 	public override void Init() {
 		base.Init();
-		NetworkConnection.Instance.AddAfterMessageListener(ServerAction.NEW_ROUND_RESPONSE, OnNewRoundResponse);
+		NetworkConnection.Instance.AddAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, OnNewRoundResponse);
 	}
 
 	private void OnNewRoundResponse(object msg) {

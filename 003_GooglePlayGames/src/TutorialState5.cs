@@ -9,13 +9,13 @@ public class TutorialState5 : TutorialStateBase {
 	}
 
 	public override void Destroy() {
-		NetworkConnection.Instance.RemoveMessageListener(ServerAction.USER_LEVEL_UP, userLevelUpResponseHandler);
+		NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.LEVELUP_MESSAGE, userLevelUpResponseHandler);
 		base.Destroy();
 	}
 
 	public override void Init() {
 		base.Init();
-		NetworkConnection.Instance.AddMessageListener(ServerAction.USER_LEVEL_UP, userLevelUpResponseHandler);
+		NetworkConnection.Instance.AddMessageListener(ResponseConsts.LEVELUP_MESSAGE, userLevelUpResponseHandler);
 	}
 
 	private void userLevelUpResponseHandler(object msg) {

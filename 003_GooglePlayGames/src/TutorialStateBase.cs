@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-using Assets.Scripts.UI._2D;
 public abstract class TutorialStateBase : ITutorialState
 {
     public event Action OnComplete;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using Transport.Messages.Requests.Payments.Playmarket;
-using UI.GUI.FreeWorld.Dialogs;
+using Assets.Scripts.Services.MobilePaymentService;
 using UnityDI;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -213,7 +212,7 @@ public class UnityIAPExternalStore : IExternalStore, IStoreListener
 			if (int.TryParse(buttonIdString, out buttonId))
 			{
 				// The price text uses two decimals plus the currency code, for example "4.99 USD".
-				_prices.Add(buttonId, new StorePriceInfo(buttonId, product.definition.id,
+				_prices.Add(buttonId, new StorePriceInfo(product.definition.id,
 					string.Format("{0:n2} {1}", product.metadata.localizedPrice, product.metadata.isoCurrencyCode),
 					product.metadata.isoCurrencyCode));
 			}

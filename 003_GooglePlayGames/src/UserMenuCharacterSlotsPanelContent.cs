@@ -4,7 +4,6 @@ using Transport.Messages.Common.User.Wear;
 using Transport.Messages.Responses.User.Inventory;
 using UnityEngine;
 using UnityEngine.UI;
-using view;
 
 /// <summary>
 /// Equipment slot panel: builds the slot icons, syncs them with the worn items, and drives the 3D

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Utils;
-using Assets.Scripts.Utils.Extentions;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Transport.Messages.Requests.Base;
-using Transport.Messages.Requests.User.Professions;
 using Transport.Messages.Responses.User.Professions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -122,9 +120,9 @@ public class UserMenuProfessionsPanelContentResolver : BasePanelContentResolver<
 		// Dismissing needs two confirmations, the price box and then a plain confirm, before the
 		// request is sent.
 		DialogFactory.ShowPriceConfirmMessageBox(caption, null, delegate(EMessageBoxResult result) {
-			if (result == EMessageBoxResult.YES) {
+			if (result == EMessageBoxResult.MB_OK) {
 				DialogFactory.ShowConfirmMessageBox("messages.confirmsprice.professions.dissmiss.again.caption", null, delegate(EMessageBoxResult res) {
-					if (res == EMessageBoxResult.YES) {
+					if (res == EMessageBoxResult.MB_OK) {
 						NetworkConnection.Instance.SendRequest(new CancelAbilityRequest(ability));
 					}	
 				}, "messages.confirmsprice.professions.dissmiss.again.message");
@@ -136,7 +134,7 @@ public class UserMenuProfessionsPanelContentResolver : BasePanelContentResolver<
 		// The price is looked up by ability id and the level it will reach, current level plus 1.
 		var additionalPriceKeyParams = new List<int> {(int) ability, _professions.GetProfessionInfo(ability).CurrentLevel + 1};
 		DialogFactory.ShowPriceConfirmMessageBox(caption, null, delegate(EMessageBoxResult result) {
-			if (result == EMessageBoxResult.YES) {
+			if (result == EMessageBoxResult.MB_OK) {
 				NetworkConnection.Instance.SendRequest(new StudyAbilityRequest(ability));
 			}
 		}, EPriceKey.ExtendedAbilityStudy, additionalPriceKeyParams, message, ResourceStrings.GetProfessionName(ability));		

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BaseLib.Helpers;
 using Transport.Messages.Common.User;
 using Transport.Messages.Responses.Hints;
 using Transport.Messages.Responses.User;
@@ -32,29 +31,29 @@ public class UserMenuSkillPanelContent : BaseContentPanel
     /// </summary>
     static UserMenuSkillPanelContent()
     {
-        LeftTrees.Add(ERPGClass.Warrior, new[] {46, 47, 49, 108, 50, 81, 117, 80});
-        RightTrees.Add(ERPGClass.Warrior, new[] {46, 48, 51, 107, 52, 79, 118, 82});
-        EliteTrees.Add(ERPGClass.Warrior, new[] {99, 135, 162, 100, 159, 136});
+        LeftTrees.Add(ERPGClass.JUGGERNAUT, new[] {46, 47, 49, 108, 50, 81, 117, 80});
+        RightTrees.Add(ERPGClass.JUGGERNAUT, new[] {46, 48, 51, 107, 52, 79, 118, 82});
+        EliteTrees.Add(ERPGClass.JUGGERNAUT, new[] {99, 135, 162, 100, 159, 136});
 
-        LeftTrees.Add(ERPGClass.Mage, new[] {53, 54, 56, 110, 57, 83, 115, 84});
-        RightTrees.Add(ERPGClass.Mage, new[] {53, 55, 58, 109, 59, 85, 116, 86});
-        EliteTrees.Add(ERPGClass.Mage, new[] {102, 138, 160, 101, 158, 137});
+        LeftTrees.Add(ERPGClass.MAGE, new[] {53, 54, 56, 110, 57, 83, 115, 84});
+        RightTrees.Add(ERPGClass.MAGE, new[] {53, 55, 58, 109, 59, 85, 116, 86});
+        EliteTrees.Add(ERPGClass.MAGE, new[] {102, 138, 160, 101, 158, 137});
 
-        LeftTrees.Add(ERPGClass.Ranger, new[] {25, 26, 28, 111, 29, 67, 119, 68});
-        RightTrees.Add(ERPGClass.Ranger, new[] {25, 27, 30, 112, 31, 69, 120, 70});
-        EliteTrees.Add(ERPGClass.Ranger, new[] {95, 134, 155, 96, 156, 133});
+        LeftTrees.Add(ERPGClass.RANGER, new[] {25, 26, 28, 111, 29, 67, 119, 68});
+        RightTrees.Add(ERPGClass.RANGER, new[] {25, 27, 30, 112, 31, 69, 120, 70});
+        EliteTrees.Add(ERPGClass.RANGER, new[] {95, 134, 155, 96, 156, 133});
 
-        LeftTrees.Add(ERPGClass.Duelist, new[] {32, 33, 35, 106, 36, 71, 123, 72});
-        RightTrees.Add(ERPGClass.Duelist, new[] {32, 34, 37, 105, 38, 73, 124, 74});
-        EliteTrees.Add(ERPGClass.Duelist, new[] {93, 142, 157, 94, 161, 141});
+        LeftTrees.Add(ERPGClass.BARBARIAN, new[] {32, 33, 35, 106, 36, 71, 123, 72});
+        RightTrees.Add(ERPGClass.BARBARIAN, new[] {32, 34, 37, 105, 38, 73, 124, 74});
+        EliteTrees.Add(ERPGClass.BARBARIAN, new[] {93, 142, 157, 94, 161, 141});
 
-        LeftTrees.Add(ERPGClass.Guardian, new[] {60, 61, 63, 113, 64, 87, 121, 88});
-        RightTrees.Add(ERPGClass.Guardian, new[] {60, 62, 65, 114, 66, 89, 122, 90});
-        EliteTrees.Add(ERPGClass.Guardian, new[] {98, 132, 154, 97, 153, 131});
+        LeftTrees.Add(ERPGClass.SHIELD_MASTER, new[] {60, 61, 63, 113, 64, 87, 121, 88});
+        RightTrees.Add(ERPGClass.SHIELD_MASTER, new[] {60, 62, 65, 114, 66, 89, 122, 90});
+        EliteTrees.Add(ERPGClass.SHIELD_MASTER, new[] {98, 132, 154, 97, 153, 131});
 
-        LeftTrees.Add(ERPGClass.Concentrator, new[] {39, 40, 42, 103, 43, 75, 126, 76});
-        RightTrees.Add(ERPGClass.Concentrator, new[] {39, 41, 44, 104, 45, 77, 125, 78});
-        EliteTrees.Add(ERPGClass.Concentrator, new[] {91, 139, 152, 92, 151, 140});
+        LeftTrees.Add(ERPGClass.PRIEST, new[] {39, 40, 42, 103, 43, 75, 126, 76});
+        RightTrees.Add(ERPGClass.PRIEST, new[] {39, 41, 44, 104, 45, 77, 125, 78});
+        EliteTrees.Add(ERPGClass.PRIEST, new[] {91, 139, 152, 92, 151, 140});
     }
 
     [SerializeField] protected GameObject GeneralSkillsListPanelPrefab;

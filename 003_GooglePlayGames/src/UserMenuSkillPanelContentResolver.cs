@@ -17,9 +17,9 @@ public class UserMenuSkillPanelContentResolver : BasePanelContentResolver<UserMe
     /// </summary>
     public override bool InternalActivatePanel(IPanelContentWindowController parentController, StandardContentWindowPanel mainPanel, UserMenuController.ETabs activateSelector) {
         if (activateSelector == UserMenuController.ETabs.Skills) {
-            NetworkConnection.Instance.AddMessageListener(NetProtocol.Type.user_available_mastery_response, OnUserMasteryResponse);
-            NetworkConnection.Instance.AddMessageListener(NetProtocol.Type.full_skill_description_response, OnSkillDetails);
-            NetworkConnection.Instance.AddMessageListener(NetProtocol.Type.standard_response, OnStandardResponse);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.USER_MASTERY_RESPONCE, OnUserMasteryResponse);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.DYNAMIC_HINT_LIST_RESPONSE, OnSkillDetails);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.STANDARD_RESPONCE, OnStandardResponse);
             GameObject skillPanelObject = Object.Instantiate(VisualPrefabsHolder.Instance.UserMenuSkillPanelContentPrefab);
             _panelContent = skillPanelObject.GetComponent<UserMenuSkillPanelContent>();
             _panelContent.ResetSkillsEvent += OnResetSkills;
@@ -28,7 +28,7 @@ public class UserMenuSkillPanelContentResolver : BasePanelContentResolver<UserMe
             // full_skill_description_response and goes to OnSkillDetails.
             _panelContent.SkillDetailsRequestEvent += delegate(int skillId) {
                 NetworkConnection.Instance.SendRequest(
-                    new DynamicHintListRequest(EHintType.SKILL, skillId));
+                    new DynamicHintListRequest(EHintType.SKILL, skillId, null));
             };
             mainPanel.AddPanelContent(_panelContent);
             LayoutElement layoutElement = mainPanel.GetComponent<LayoutElement>();
@@ -48,9 +48,9 @@ public class UserMenuSkillPanelContentResolver : BasePanelContentResolver<UserMe
         if (panelWillBeDestroyed || deactivateSelector != UserMenuController.ETabs.Skills) {
             mainPanel.ClearContent();
             _panelContent = null;
-            NetworkConnection.Instance.RemoveMessageListener(NetProtocol.Type.user_available_mastery_response, OnUserMasteryResponse);
-            NetworkConnection.Instance.RemoveMessageListener(NetProtocol.Type.full_skill_description_response, OnSkillDetails);
-            NetworkConnection.Instance.RemoveMessageListener(NetProtocol.Type.standard_response, OnStandardResponse);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.USER_MASTERY_RESPONCE, OnUserMasteryResponse);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.DYNAMIC_HINT_LIST_RESPONSE, OnSkillDetails);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.STANDARD_RESPONCE, OnStandardResponse);
             return true;
         }
         return false;
@@ -91,7 +91,7 @@ public class UserMenuSkillPanelContentResolver : BasePanelContentResolver<UserMe
     /// Only an explicit YES sends the reset; any other result does nothing.
     /// </summary>
     private void OnResetSkillsConfirmed(EMessageBoxResult result) {
-        if (result == EMessageBoxResult.YES)
+        if (result == EMessageBoxResult.MB_OK)
             NetworkConnection.Instance.SendRequest(new RepartitionClassMasteriesRequest());
     }
 

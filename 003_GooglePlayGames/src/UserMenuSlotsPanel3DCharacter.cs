@@ -126,7 +126,7 @@ public class UserMenuSlotsPanel3DCharacter : MonoBehaviour
         {
             if (_character != null && _character.Initialized)
             {
-                _wearEngine.UpdateWear(_currentCharacterId, slots, EPriority.HIGH);
+                _wearEngine.UpdateWear(_currentCharacterId, slots, EPriority.HIGH, false);
             }
             else
             {
@@ -148,7 +148,7 @@ public class UserMenuSlotsPanel3DCharacter : MonoBehaviour
         if (_needRecreateCharacter)
         {
             _needRecreateCharacter = false;
-            _wearEngine.UpdateWear(_currentCharacterId, _slots, EPriority.HIGH);
+            _wearEngine.UpdateWear(_currentCharacterId, _slots, EPriority.HIGH, false);
         }
         StartCoroutine(SetCharacterPosition());
     }

@@ -1,5 +1,4 @@
 using System;
-using PBSerializer;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Messages.Data;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -35,7 +34,7 @@ public class UserMenuSpellBookPanelContentResolver : BasePanelContentResolver<Us
 
     public override bool InternalActivatePanel(IPanelContentWindowController parentController, StandardContentWindowPanel mainPanel, UserMenuController.ETabs activateSelector) {
         if (activateSelector == UserMenuController.ETabs.SpellBook) {
-            NetworkConnection.Instance.AddMessageListener(NetProtocol.Type.user_spellbook_dodges_list_response, OnUserSpellbookDodgesListResponse);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.USER_SPELLBOOK_DODGES_LIST_RESPONSE, OnUserSpellbookDodgesListResponse);
             GameObject panelObject = UnityEngine.Object.Instantiate(VisualPrefabsHolder.Instance.UserMenuSpellBookPanelContentPrefab);
             _panelContent = panelObject.GetComponent<UserMenuSpellBookPanelContent>();
             mainPanel.AddPanelContent(_panelContent);
@@ -53,7 +52,7 @@ public class UserMenuSpellBookPanelContentResolver : BasePanelContentResolver<Us
 
     public override bool InternalDeactivatePanel(IPanelContentWindowController parentController, StandardContentWindowPanel mainPanel, UserMenuController.ETabs deactivateSelector, bool panelWillBeDestroyed) {
         if (panelWillBeDestroyed || deactivateSelector != UserMenuController.ETabs.SpellBook) {
-            NetworkConnection.Instance.RemoveMessageListener(NetProtocol.Type.user_spellbook_dodges_list_response, OnUserSpellbookDodgesListResponse);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.USER_SPELLBOOK_DODGES_LIST_RESPONSE, OnUserSpellbookDodgesListResponse);
             _panelContent.OnSelectedButton -= PanelContentOnSelectedButton;
             _panelContent.OnItemClickEvent -= OnItemClick;
             mainPanel.ClearContent();
@@ -114,7 +113,7 @@ public class UserMenuSpellBookPanelContentResolver : BasePanelContentResolver<Us
         EHintType hintType = itemRenderer.Data.ContentType == EUserMenuSpellBookSelectionButton.DODGES
             ? EHintType.DODGE
             : EHintType.SPELL;
-        _hintResolverContext.ShowQuickButtonHint(hintType, itemRenderer.Data.Id, itemRenderer.Data.SubId);
+        _hintResolverContext.ShowQuickButtonHint(hintType, itemRenderer.Data.Id, itemRenderer.Data.SubId, null, null);
     }
 
     public override void InitializeAfterFirstActivatePanel()

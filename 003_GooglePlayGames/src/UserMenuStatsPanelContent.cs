@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PBSerializer;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -29,7 +29,7 @@ public class UserMenuStatsPanelContentResolver : BasePanelContentResolver<UserMe
 
     public override bool InternalActivatePanel(IPanelContentWindowController parentController, StandardContentWindowPanel mainPanel, UserMenuController.ETabs activateSelector) {
         if (activateSelector == UserMenuController.ETabs.Stats) {
-            NetworkConnection.Instance.AddMessageListener(NetProtocol.Type.user_stats_response, OnUserStatsResponse);
+            NetworkConnection.Instance.AddMessageListener(ResponseConsts.USER_STATS_RESPONSE, OnUserStatsResponse);
 
             GameObject panelObject = Object.Instantiate(VisualPrefabsHolder.Instance.UserMenuStatsPanelContentPrefab);
             _panelContent = panelObject.GetComponent<UserMenuStatsPanelContent>();
@@ -56,7 +56,7 @@ public class UserMenuStatsPanelContentResolver : BasePanelContentResolver<UserMe
 
     public override bool InternalDeactivatePanel(IPanelContentWindowController parentController, StandardContentWindowPanel mainPanel, UserMenuController.ETabs deactivateSelector, bool panelWillBeDestroyed) {
         if (panelWillBeDestroyed || deactivateSelector != UserMenuController.ETabs.Stats) {
-            NetworkConnection.Instance.RemoveMessageListener(NetProtocol.Type.user_stats_response, OnUserStatsResponse);
+            NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.USER_STATS_RESPONSE, OnUserStatsResponse);
 
             mainPanel.ClearContent();
             _panelContent = null;

@@ -1,4 +1,3 @@
-using MobileClientProtocol;
 
 using Transport.Messages.Common.User;
 

@@ -24,8 +24,8 @@ public class WaitCombatController: IDependent, IController
 
 	public void OnInjected()
 	{
-		NetworkConnection.Instance.AddMessageListener((int)API.INVENTORY_WEAR_RESPONSE, OnInventoryWear);
-		NetworkConnection.Instance.AddMessageListener((int)API.GAMERS_UPDATE, OnGamersUpdate);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.INVENTORY_WEAR_RESPONSE, OnInventoryWear);
+		NetworkConnection.Instance.AddMessageListener((int)ResponseConsts.GAMERS_UPDATE, OnGamersUpdate);
 		WearEngine.OnRecreateCharacter += this.OnRecreateCharacter;
 	}
 
@@ -194,7 +194,7 @@ public class WaitCombatController: IDependent, IController
 
 	public void OnDestroy()
 	{
-		NetworkConnection.Instance.RemoveMessageListener((int)API.INVENTORY_WEAR_RESPONSE, OnInventoryWear);
-		NetworkConnection.Instance.RemoveMessageListener((int)API.GAMERS_UPDATE, OnGamersUpdate);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.INVENTORY_WEAR_RESPONSE, OnInventoryWear);
+		NetworkConnection.Instance.RemoveMessageListener((int)ResponseConsts.GAMERS_UPDATE, OnGamersUpdate);
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Access by id to the widgets a manager built.
 /// </summary>
-public interface IWidgetManager<TWidgetType>
+public partial interface IWidgetManager<TWidgetType>
 {
     TWidgetType FindById(int id);
 

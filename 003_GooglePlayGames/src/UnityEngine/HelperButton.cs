@@ -1,4 +1,3 @@
-using PBSerializer;
 using UnityEngine.UI;
 
 namespace UnityEngine

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Transport.Messages.Common.User.Wear;
-using Transport.Types;
 
 namespace Scripts.Character
 {

@@ -1,4 +1,3 @@
-using Transport.Types;
 
 namespace Scripts.Character
 {

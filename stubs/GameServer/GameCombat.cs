@@ -1,0 +1,569 @@
+// Stand-in for the game server: global map moves and a combat against one bot (walk and combat rounds, kicks, spells, results).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Transport.Messages.Common;
+using Transport.Messages.Common.Descriptions.Dialogs;
+using Transport.Messages.Common.Descriptions.Effects;
+using Transport.Messages.Common.Single;
+using Transport.Messages.Common.User.Wear;
+using Transport.Messages.Requests.Combat.Actions;
+using Transport.Messages.Requests.Combat.Announces;
+using Transport.Messages.Requests.Combat.Buttons;
+using Transport.Messages.Responses.Combat;
+using Transport.Messages.Responses.Combat.Buttons;
+using Transport.Messages.Responses.Combat.States;
+using Transport.Messages.Responses.Combat.Summon;
+using Transport.Messages.Responses.Locations;
+using Transport.Messages.Responses.Locations.Arena;
+using Transport.Messages.Responses.Newmap;
+
+namespace GameServer
+{
+    public class Combat
+    {
+        public const int BOT_ID = 900001, WALK = 1, FIGHT = 2;
+        public int Round, Type, ReturnLocation, Vertex = -1, X, Y, BotX, BotY, BotLife, Movement, Action, Time = 30;
+        public bool AwaitAnimation, Over;
+        public Bot Bot;
+        public readonly List<KickMessage> Kicks = new List<KickMessage>();
+        public readonly List<int> Casts = new List<int>();
+        public Timer Timer;
+    }
+
+    public partial class Game
+    {
+        private const int MOVEMENT_UNITS = 6, ACTION_UNITS = 4, MAX_UNITS = 10;
+        private readonly List<FightAnnounce> _announces = new List<FightAnnounce>();
+
+        // ---------------------------------------------------------------- global map
+
+        private bool HandleGlobalMap(Session s, short id, byte cb, object body)
+        {
+            var c = s.Character;
+            var map = World.GlobalMap;
+            if (s.Location == null || s.Location.Kind != "globalmap")
+                return id == 389 || id == 390 || id == 392 || id == 436;
+            switch (id)
+            {
+                case 389:
+                {
+                    var path = MapPath(c, c.MapPosition, Body<SingleIntMessage>(body).Value);
+                    var move = new BeginMoveResponseMessage();
+                    for (var i = 0; i + 1 < path.Count; i++)
+                        move.Transitions.Add(new Transition(path[i], path[i + 1], map.Edges.First(e => (e[0] == path[i] && e[1] == path[i + 1]) || (e[1] == path[i] && e[0] == path[i + 1]))[2]));
+                    if (path.Count > 1)
+                        c.MapPosition = path[path.Count - 1];
+                    s.Send(427, move, cb);
+                    return true;
+                }
+                case 390:
+                {
+                    var vertex = map.Vertices.FirstOrDefault(v => v.Id == c.MapPosition);
+                    if (vertex == null)
+                        return true;
+                    if (vertex.Type == "Exit" && World.Location(vertex.Location) != null)
+                        EnterLocation(s, World.Location(vertex.Location));
+                    else if (vertex.Type == "Combat" && !c.Completed.Contains(vertex.Id))
+                    {
+                        var bot = World.Bot;
+                        var scouting = new ScoutingResponseMessage(bot.Rating, bot.Exp, bot.Reward.Talls);
+                        foreach (var race in vertex.Monsters.GroupBy(r => r))
+                            scouting.Monsters.Add(new RaceInfo(race.Key, race.Count()));
+                        s.Send(430, scouting, cb);
+                    }
+                    return true;
+                }
+                case 392:
+                {
+                    var vertex = map.Vertices.FirstOrDefault(v => v.Id == c.MapPosition);
+                    if (vertex != null && vertex.Type == "Combat" && !c.Completed.Contains(vertex.Id))
+                        StartCombat(s, vertex.Id);
+                    return true;
+                }
+                case 436:
+                {
+                    var mount = c.Inventory.Where(i => i.Slot != 0).Select(i => World.Thing(i.Thing)).FirstOrDefault(t => t != null && t.SubType >= 23 && t.SubType <= 27);
+                    if (mount != null)
+                        s.Send(437, new TextMessage(mount.Skin), cb);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private void SendGlobalPosition(Session s)
+        {
+            var c = s.Character;
+            var root = World.GlobalMap.Vertices.Where(v => v.Root == 1).Select(v => v.Id).FirstOrDefault();
+            var position = new GlobalPositionResponseMessage(root, c.MapPosition);
+            var bits = new long[World.GlobalMap.Vertices.Max(v => v.Id) / 64 + 1];
+            foreach (var id in c.Completed.Concat(World.GlobalMap.Vertices.Where(v => v.Type != "Combat").Select(v => v.Id)))
+                bits[id / 64] |= 1L << (id % 64);
+            position.Completed.AddRange(bits);
+            s.Send(428, position);
+        }
+
+        /// <summary>
+        /// Shortest path by edges; an unbeaten combat vertex can be the goal but not a step on the way.
+        /// </summary>
+        private List<int> MapPath(Character c, int from, int to)
+        {
+            var previous = new Dictionary<int, int> { { from, from } };
+            var queue = new Queue<int>();
+            queue.Enqueue(from);
+            while (queue.Count > 0 && !previous.ContainsKey(to))
+            {
+                var at = queue.Dequeue();
+                var vertex = World.GlobalMap.Vertices.FirstOrDefault(v => v.Id == at);
+                if (at != from && vertex != null && vertex.Type == "Combat" && !c.Completed.Contains(at))
+                    continue;
+                foreach (var e in World.GlobalMap.Edges)
+                {
+                    var next = e[0] == at ? e[1] : e[1] == at ? e[0] : -1;
+                    if (next >= 0 && !previous.ContainsKey(next))
+                    {
+                        previous[next] = at;
+                        queue.Enqueue(next);
+                    }
+                }
+            }
+            var path = new List<int>();
+            if (!previous.ContainsKey(to))
+                return path;
+            for (var at = to; at != from; at = previous[at])
+                path.Insert(0, at);
+            path.Insert(0, from);
+            return path;
+        }
+
+        // ---------------------------------------------------------------- combat
+
+        private bool HandleCombat(Session s, short id, byte cb, object body)
+        {
+            var combat = s.Combat;
+            switch (id)
+            {
+                case 246:
+                case 72:
+                    if (combat == null)
+                        StartCombat(s, -1);
+                    return true;
+                case 15:
+                {
+                    var announce = _announces.FirstOrDefault(a => a.Id == Body<SingleIntMessage>(body).Value);
+                    if (combat != null || announce == null)
+                    {
+                        s.Send(16, new TextMessage("The fight is gone"), cb);
+                        return true;
+                    }
+                    _announces.Remove(announce);
+                    announce.Type = 2;
+                    foreach (var other in _server.Sessions().Where(x => x.Location == s.Location))
+                        other.Send(17, announce);
+                    s.Send(16, new TextMessage(""), cb);
+                    StartCombat(s, -1);
+                    return true;
+                }
+                case 43:
+                case 391:
+                {
+                    var m = id == 43 ? Body<ChaoticAnnounceRequestMessage>(body) : new ChaoticAnnounceRequestMessage(30, 300, 2, false);
+                    var c = s.Character;
+                    var announce = new FightAnnounce(_announces.Select(a => a.Id).DefaultIfEmpty(0).Max() + 1, 1, Math.Max(2, m.FighterCount), 1, 99,
+                                                     Math.Min(900000, Math.Max(1, m.Time) * 1000), m.Timeout, 0)
+                    {
+                        LeaderId = c.Id, LeaderLogin = c.Login, LeaderAvatar = c.Avatar ?? ""
+                    };
+                    _announces.Add(announce);
+                    foreach (var other in _server.Sessions().Where(x => x.Location == s.Location))
+                        other.Send(17, announce, other == s ? cb : (byte)0);
+                    return true;
+                }
+                case 221:
+                    if (combat != null)
+                        EndCombat(s, false);
+                    return true;
+            }
+            if (combat == null || combat.Over)
+                return id == 25 || id == 27 || id == 28 || id == 30 || id == 52 || id == 138 || id == 308 || id == 335 || id == 96 || id == 309 ||
+                       id == 164 || id == 166 || id == 168 || id == 313 || id == 372 || id == 108 || id == 373;
+            switch (id)
+            {
+                case 25:
+                {
+                    var m = Body<CombatMoveRequestMessage>(body);
+                    var distance = HexRange(combat.X, combat.Y, m.X, m.Y);
+                    var ok = combat.Type == Combat.WALK && m.Round == combat.Round && distance * 2 <= combat.Movement && Passable(m.X, m.Y) && !(m.X == combat.BotX && m.Y == combat.BotY);
+                    if (ok)
+                    {
+                        combat.X = m.X;
+                        combat.Y = m.Y;
+                        combat.Movement -= distance * 2;
+                    }
+                    s.Send(26, new ConfirmMoveResponseMessage(s.Character.Id, ok) { X = combat.X, Y = combat.Y, Haunting = true }, cb);
+                    s.Send(336, new RefreshTimeUnitsResponseMessage(combat.Movement, combat.Action, MAX_UNITS));
+                    return true;
+                }
+                case 28:
+                {
+                    var m = Body<CombatRequestMessage>(body);
+                    if (combat.Type == Combat.FIGHT && m.RoundNum == combat.Round)
+                        foreach (var kick in m.Kicks.Where(k => combat.Action >= 2))
+                        {
+                            combat.Kicks.Add(kick);
+                            combat.Action -= 2;
+                        }
+                    s.Send(336, new RefreshTimeUnitsResponseMessage(combat.Movement, combat.Action, MAX_UNITS));
+                    return true;
+                }
+                case 52:
+                {
+                    var m = Body<CastSpellRequestMessage>(body);
+                    var spell = World.Spell(m.SpellId);
+                    if (combat.Type == Combat.FIGHT && m.Round == combat.Round && spell != null && s.Character.Spells.Contains(spell.Id) && s.Character.Mana >= spell.Mana)
+                    {
+                        s.Character.Mana -= spell.Mana;
+                        combat.Casts.Add(spell.Id);
+                    }
+                    return true;
+                }
+                case 27:
+                    if (Body<SingleIntMessage>(body).Value == combat.Round && !combat.AwaitAnimation)
+                        EndRound(s);
+                    return true;
+                case 30:
+                    if (combat.AwaitAnimation && Body<SingleIntMessage>(body).Value == combat.Round)
+                        AfterAnimation(s);
+                    return true;
+                case 138:
+                case 308:
+                case 335:
+                {
+                    var m = Body<UseQuickButtonRequestMessage>(body);
+                    var type = id == 308 ? 1 : id == 138 ? 3 : 4;
+                    s.Send(139, new UseButtonResponseMessage(m.Round, type, m.ButtonId, false), cb);
+                    return true;
+                }
+                case 373:
+                {
+                    var m = Body<GetActionEffectDescriptionRequestMessage>(body);
+                    var spell = World.Spell(m.ButtonId);
+                    var effect = new ActionEffectDescriptionMessage();
+                    if (spell != null)
+                        effect.ActionEffectItems.Add(new ActionEffectDescriptionMessageItem(1, spell.Damage, spell.Damage));
+                    s.Send(409, new GetActionEffectDescriptionResponseMessage(m.ButtonType, m.ButtonId, m.TargetId, effect), cb);
+                    return true;
+                }
+                case 309:
+                    s.Send(318, new BuyExpowerResponseMessage(0) { Error = "Not available in this fight" }, cb);
+                    return true;
+                case 96:
+                    s.Send(231, new BooleanStringMessage(false) { Message = "Nobody to haunt" }, cb);
+                    return true;
+                case 164:
+                    s.Send(165, new MercenaryListResponceMessage(false), cb);
+                    return true;
+                case 166:
+                    s.Send(167, new BooleanStringMessage(false) { Message = "Nobody can be summoned" }, cb);
+                    return true;
+                case 168:
+                case 313:
+                    s.Send(id == 168 ? (short)169 : (short)327, id == 168 ? (object)new SingleIntMessage(0) : new BooleanStringMessage(false) { Message = "The invitation is over" }, cb);
+                    return true;
+                case 372:
+                    s.Send(408, new StateGroupsOnUserResponseMessage(Body<SingleIntMessage>(body).Value), cb);
+                    return true;
+                case 108:
+                    s.Send(109, new UserEnchantmentsResponseMessage(Body<SingleSignIntMessage>(body).Value), cb);
+                    return true;
+            }
+            return false;
+        }
+
+        private bool Passable(int x, int y)
+        {
+            return x >= 1 && y >= 1 && x <= World.Arena.Size && y <= World.Arena.Size;
+        }
+
+        /// <summary>
+        /// The client's hex distance (HexUtils.range) on server coordinates; 0 for the same cell.
+        /// </summary>
+        private static int HexRange(int a1, int b1, int a2, int b2)
+        {
+            int dx = Math.Abs(a2 - a1), dy = Math.Abs(b2 - b1);
+            var ways = a2 >= a1 ? Math.Abs((b2 - b1) / 2) : dy - Math.Abs((b2 - b1) / 2);
+            if (b1 / 2 * 2 == b1)
+                ways = dy - ways;
+            var step = Math.Min(dx, dy);
+            var garant = (step - ways) * 2;
+            if (garant < 0)
+            {
+                garant = 0;
+                ways = step;
+            }
+            return (step > 0 ? garant + ways : 0) + Math.Abs(dx - dy);
+        }
+
+        private void StartCombat(Session s, int vertex)
+        {
+            var c = s.Character;
+            var arena = World.Arena;
+            var middle = (arena.Size + 1) / 2;
+            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = arena.Size - 1, BotY = middle };
+            s.Combat = combat;
+            var elements = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "id", "10" }, { "path", "" }, { "fighter", "1" }, { "race", c.Race.ToString() }, { "gender", c.Gender.ToString() } },
+                new Dictionary<string, string> { { "id", "11" }, { "path", combat.Bot.Path }, { "fighter", "1" }, { "bot", "1" }, { "race", combat.Bot.Race.ToString() } }
+            };
+            var passable = arena.Elements.Where(e => Int(e, "passable") != 0).Select(e => Int(e, "id")).FirstOrDefault();
+            var parts = new List<int[]>();
+            for (var x = 1; x <= arena.Size; x++)
+                for (var y = 1; y <= arena.Size; y++)
+                    parts.Add(new[] { passable, x, y });
+            Leave(s);
+            s.Location = arena;
+            s.Send(7, new LocationResponseMessage(LocationXml(arena, elements, parts), false));
+        }
+
+        /// <summary>
+        /// After the combat scene is loaded (MapLoaded): fighters, wear, buttons, then round 1.
+        /// </summary>
+        private void StartCombatRound(Session s)
+        {
+            var c = s.Character;
+            var combat = s.Combat;
+            if (combat.Round > 0)
+                return;
+            var players = new PlayersDescResponseMessage();
+            players.Players.Add(new PlayerDescMessage(10, c.Level, 1, c.Id, c.Gender, c.Race, false, combat.X, combat.Y) { Login = c.Login, Avatar = c.Avatar ?? "" });
+            players.Players.Add(new PlayerDescMessage(11, combat.Bot.Level, 2, Combat.BOT_ID, 1, combat.Bot.Race, true, combat.BotX, combat.BotY) { Login = combat.Bot.Login, Avatar = "" });
+            s.Send(23, players);
+            var wear = new WearResponseMessage(c.Id);
+            foreach (var item in c.Inventory.Where(i => i.Slot != 0))
+            {
+                var t = World.Thing(item.Thing);
+                wear.Slots.Add(new InventorySlotMessage(item.Slot, t.Skin ?? "") { InventoryId = item.Inv, Subtype = t.SubType, Range = t.Range });
+            }
+            s.Send(36, wear);
+            var dodges = new UpdateButtonsResponseMessage();
+            foreach (var dodge in c.Dodges)
+                dodges.Buttons.Add(new UpdateButtonMessage(dodge, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Recharge = 0, Count = 1 });
+            s.Send(314, dodges);
+            s.Send(315, new UpdateButtonsResponseMessage());
+            var slots = new UpdateButtonsResponseMessage();
+            foreach (var item in c.Inventory.Where(i => i.Slot == 0 && World.Thing(i.Thing) != null && World.Thing(i.Thing).Use != 0))
+                slots.Buttons.Add(new UpdateButtonMessage(item.Inv, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Count = item.Qty });
+            s.Send(347, slots);
+            var book = new RefreshSpellbookResponseMessage();
+            foreach (var spell in c.Spells.Select(World.Spell).Where(x => x != null))
+                book.Items.Add(new RefreshSpellbookResponseItem(spell.Id, spell.Probability, spell.Mana, false));
+            s.Send(316, book);
+            s.Send(358, new SingleBoolMessage(false));
+            SendCombatIndicators(s, 353);
+            NewRound(s, Combat.WALK);
+            s.Send(415, new EmptyMessage());
+        }
+
+        private void SendCombatIndicators(Session s, short id)
+        {
+            var c = s.Character;
+            var combat = s.Combat;
+            var message = new IndicatorsResponseMessage();
+            message.Indicators.Add(new CharacterIndicatorsMessage(c.Id, c.Life, c.MaxLife, c.Mana, c.MaxMana, c.Energy, c.MaxEnergy, 0, 10) { Dead = c.Life <= 0 });
+            message.Indicators.Add(new CharacterIndicatorsMessage(Combat.BOT_ID, combat.BotLife, combat.Bot.Life, combat.Bot.Mana, combat.Bot.Mana, 0, 0, 0, 0) { Dead = combat.BotLife <= 0 });
+            s.Send(id, message);
+        }
+
+        private void NewRound(Session s, int type)
+        {
+            var combat = s.Combat;
+            combat.Round++;
+            combat.Type = type;
+            combat.Movement = type == Combat.WALK ? MOVEMENT_UNITS : 0;
+            combat.Action = type == Combat.FIGHT ? ACTION_UNITS : 0;
+            combat.Kicks.Clear();
+            combat.Casts.Clear();
+            s.Send(24, new NewRoundResponseMessage(combat.Round, combat.Time * 1000, type, combat.Movement, combat.Action, MAX_UNITS));
+            var round = combat.Round;
+            if (combat.Timer != null)
+                combat.Timer.Dispose();
+            // The round also ends when its time runs out, as the client's phase timer shows.
+            combat.Timer = new Timer(_ =>
+            {
+                lock (World)
+                    if (s.Combat == combat && combat.Round == round && !combat.Over)
+                    {
+                        if (combat.AwaitAnimation)
+                            AfterAnimation(s);
+                        else
+                            EndRound(s);
+                    }
+            }, null, (combat.Time + 2) * 1000, Timeout.Infinite);
+        }
+
+        private void EndRound(Session s)
+        {
+            var c = s.Character;
+            var combat = s.Combat;
+            if (combat.Type == Combat.WALK)
+            {
+                BotWalk(s);
+                NewRound(s, Combat.FIGHT);
+                return;
+            }
+            var animation = new AnimationResponseMessage(true);
+            var weapon = c.Inventory.Where(i => i.Slot == 11 || i.Slot == 12).Select(i => World.Thing(i.Thing)).FirstOrDefault(t => t != null);
+            var range = weapon != null && weapon.Range > 0 ? weapon.Range : 1;
+            var distance = HexRange(combat.X, combat.Y, combat.BotX, combat.BotY);
+            foreach (var kick in combat.Kicks)
+            {
+                if (combat.BotLife <= 0 || kick.Target != Combat.BOT_ID || distance > range)
+                    continue;
+                var damage = Damage(c, weapon);
+                combat.BotLife = Math.Max(0, combat.BotLife - damage);
+                animation.Groups.Add(Hit(kick.ActionType == 4 ? 3 : 2, c.Id, Combat.BOT_ID, "attack", damage));
+            }
+            foreach (var spell in combat.Casts.Select(World.Spell))
+            {
+                if (combat.BotLife <= 0)
+                    break;
+                combat.BotLife = Math.Max(0, combat.BotLife - spell.Damage);
+                animation.Groups.Add(Hit(1, c.Id, Combat.BOT_ID, "cast", spell.Damage));
+            }
+            if (combat.BotLife > 0 && distance == 1)
+            {
+                var damage = _random.Next(combat.Bot.MinDamage, combat.Bot.MaxDamage + 1);
+                damage = Math.Max(1, damage - Armor(c) / 5);
+                c.Life = Math.Max(0, c.Life - damage);
+                animation.Groups.Add(Hit(2, Combat.BOT_ID, c.Id, "attack", damage));
+            }
+            combat.AwaitAnimation = true;
+            s.Send(29, animation);
+            SendCombatIndicators(s, 352);
+            if (animation.Groups.Count == 0)
+                AfterAnimation(s);
+        }
+
+        private AnimationGroupMessage Hit(int actionType, int source, int target, string animation, int damage)
+        {
+            var stance = new AnimationItemMessage(1, source, target, animation, 0);
+            stance.Items.Add(new AnimationItemMessage(2, source, target, "change_life", -damage));
+            var group = new AnimationGroupMessage(actionType);
+            group.Items.Add(stance);
+            return group;
+        }
+
+        private int Damage(Character c, Thing weapon)
+        {
+            int min = 1, max = 3;
+            if (weapon != null && weapon.Params.ContainsKey("MinDamage"))
+            {
+                min = weapon.Params["MinDamage"];
+                max = weapon.Params.ContainsKey("MaxDamage") ? weapon.Params["MaxDamage"] : min;
+            }
+            int strength;
+            c.Stats.TryGetValue("Strength", out strength);
+            return _random.Next(min, max + 1) + strength / 5;
+        }
+
+        private int Armor(Character c)
+        {
+            return c.Inventory.Where(i => i.Slot != 0).Select(i => World.Thing(i.Thing)).Where(t => t != null && t.Params.ContainsKey("Armor")).Sum(t => t.Params["Armor"]);
+        }
+
+        /// <summary>
+        /// The bot steps up to three cells towards the hero.
+        /// </summary>
+        private void BotWalk(Session s)
+        {
+            var combat = s.Combat;
+            if (combat.BotLife <= 0)
+                return;
+            int bestX = combat.BotX, bestY = combat.BotY, best = HexRange(combat.BotX, combat.BotY, combat.X, combat.Y);
+            for (var x = 1; x <= World.Arena.Size; x++)
+                for (var y = 1; y <= World.Arena.Size; y++)
+                {
+                    var toHero = HexRange(x, y, combat.X, combat.Y);
+                    if (toHero > 0 && toHero < best && HexRange(combat.BotX, combat.BotY, x, y) <= MOVEMENT_UNITS / 2)
+                    {
+                        best = toHero;
+                        bestX = x;
+                        bestY = y;
+                    }
+                }
+            if (bestX == combat.BotX && bestY == combat.BotY)
+                return;
+            combat.BotX = bestX;
+            combat.BotY = bestY;
+            s.Send(26, new ConfirmMoveResponseMessage(Combat.BOT_ID, true) { X = bestX, Y = bestY, Haunting = true });
+        }
+
+        private void AfterAnimation(Session s)
+        {
+            var combat = s.Combat;
+            combat.AwaitAnimation = false;
+            if (combat.BotLife <= 0 || s.Character.Life <= 0)
+                EndCombat(s, combat.BotLife <= 0);
+            else
+            {
+                SendCombatIndicators(s, 353);
+                NewRound(s, Combat.WALK);
+            }
+        }
+
+        /// <summary>
+        /// Rewards a win (experience, talls, loot, quest kills, the map vertex), sends the way back as a delayed
+        /// location, then the results.
+        /// </summary>
+        private void EndCombat(Session s, bool won)
+        {
+            var c = s.Character;
+            var combat = s.Combat;
+            combat.Over = true;
+            if (combat.Timer != null)
+                combat.Timer.Dispose();
+            var result = new CombatResultResponseMessage(won ? 1 : 2);
+            result.Participants.Add(new CombatParticipantResultMessage(c.Id, c.Login, 1, won ? combat.Bot.Reward.Talls : 0, won ? combat.Bot.Exp : 0));
+            result.Participants.Add(new CombatParticipantResultMessage(Combat.BOT_ID, combat.Bot.Login, 2, 0, 0));
+            if (won)
+            {
+                c.Cash.Add(combat.Bot.Reward);
+                if (combat.Bot.Loot != 0)
+                {
+                    var item = AddItem(c, combat.Bot.Loot, 1);
+                    var t = World.Thing(combat.Bot.Loot);
+                    result.Items.Add(new DialogDescriptionItemMessage(t.Id, 1, 1, t.Image) { InventoryId = item.Inv, Thinglevel = t.Level, Thingsubtype = t.SubType });
+                }
+                foreach (var quest in World.Quests.Where(q => q.KillRace == combat.Bot.Race && c.Quests.ContainsKey(q.Id) && c.Quests[q.Id] >= 0))
+                    c.Quests[quest.Id]++;
+                if (combat.Vertex >= 0 && !c.Completed.Contains(combat.Vertex))
+                    c.Completed.Add(combat.Vertex);
+                AddExperience(s, combat.Bot.Exp);
+                TaskProgress(s, 1);
+            }
+            foreach (var item in c.Inventory.Where(i => i.Slot != 0 && World.Thing(i.Thing).Durability > 0))
+            {
+                item.Wear = Math.Min(World.Thing(item.Thing).Durability, item.Wear + 1);
+                if (item.Wear * 2 >= World.Thing(item.Thing).Durability)
+                {
+                    var t = World.Thing(item.Thing);
+                    result.WearWarningInventory.Add(new DialogDescriptionItemMessage(t.Id, 1, item.Wear, t.Image) { InventoryId = item.Inv, SlotId = item.Slot });
+                }
+            }
+            c.Life = Math.Max(1, c.Life);
+            var back = World.Location(combat.ReturnLocation) ?? World.Locations.First();
+            s.Location = back;
+            c.Location = back.Id;
+            s.Send(301, new Transport.Messages.Common.List.TwoIntMessage(back.Id, back.Map));
+            s.Send(7, new LocationResponseMessage(LocationXml(back), true));
+            s.Send(351, result);
+            s.Combat = null;
+            SendPanel(s);
+            SendIndicators(s);
+            SendNpcFaces(s);
+        }
+    }
+}

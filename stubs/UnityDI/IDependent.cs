@@ -1,0 +1,8 @@
+// Stand-in for UnityDI's IDependent: OnInjected runs after all [Dependency] properties are set.
+namespace UnityDI
+{
+	public interface IDependent
+	{
+		void OnInjected();
+	}
+}

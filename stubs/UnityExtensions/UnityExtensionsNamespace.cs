@@ -1,0 +1,7 @@
+// Stand-in for the UnityExtensions namespace, imported by the DI initializers with no member used.
+namespace UnityExtensions
+{
+	public static class UnityExtensionsNamespace
+	{
+	}
+}
