@@ -14,7 +14,8 @@ namespace Host
             EngineLoop.Scenes.Clear();
             EngineLoop.Scenes[EUnityScene.Boot.ToString()] = Boot;
             EngineLoop.Scenes[EUnityScene.Launch.ToString()] = () =>
-                Root("SceneControllersInitializer", typeof(LaunchSceneControllerInitializer), typeof(LaunchSceneView));
+                Child(Root("SceneControllersInitializer", typeof(LaunchSceneControllerInitializer), typeof(LaunchSceneView)),
+                    "LoginComponent", typeof(LoginComponent));
             EngineLoop.Scenes[EUnityScene.StaticLocation.ToString()] = () =>
             {
                 Location(typeof(StaticLocationControllerInitializer), typeof(StaticLocationView));
@@ -66,7 +67,6 @@ namespace Host
             Root("RemoteImageLoader", typeof(RemoteImageLoader), typeof(IndestructibleObject));
             Root("VisualPrefabsHolder", typeof(VisualPrefabsHolder), typeof(IndestructibleObject));
             Root("AudioManager", typeof(AudioManager), typeof(IndestructibleObject));
-            Root("GameSettings", typeof(GameSettings), typeof(IndestructibleObject));
             Root("IndicatorsRegenerationSchedule", typeof(IndicatorsRegenerationScheduler), typeof(IndestructibleObject));
             Root("HintManager", typeof(HintPrefabsHolder), typeof(IndestructibleObject));
         }

@@ -393,7 +393,7 @@ public sealed partial class PBSerializator : TypeModel
 			case 147: // Transport.Messages.Responses.User.Enchantments.EnchantmentHintByGroupResponseMessage
 				return Read((EnchantmentHintByGroupResponseMessage)value, source); 
 			case 148: // Transport.Messages.Responses.User.Enchantments.EnchantmentHintItem
-				return Read((EnchantmentHintItem)value, source); 
+				return Read((Transport.Messages.Responses.User.Enchantments.EnchantmentHintItem)value, source); 
 			case 149: // Transport.Messages.Responses.User.Enchantments.EnchantmentHintAction
 				return Read((EnchantmentHintAction)value, source); 
 			case 150: // Transport.Messages.Responses.User.Enchantments.EnchantmentData

@@ -85,6 +85,14 @@ namespace UnityEngine
 
         private static Object Make(Type ft, string name, GameObject owner)
         {
+            // a child the scene already has under the field's name is what the scene wired to it
+            foreach (Transform child in owner.transform)
+            {
+                if (child.name != name) continue;
+                if (ft == typeof(GameObject)) return child.gameObject;
+                var wired = typeof(Transform).IsAssignableFrom(ft) ? child : child.GetComponent(ft);
+                if (wired != null) return wired;
+            }
             if (ft == typeof(GameObject)) return NewChild(owner.transform, name);
             if (typeof(Transform).IsAssignableFrom(ft)) return NewChild(owner.transform, name).transform;
             if (typeof(Component).IsAssignableFrom(ft)) return CanAdd(ft) ? NewChild(owner.transform, name).AddComponent(ft) : null;

@@ -78,7 +78,14 @@ namespace UnityEngine
 
         public int childCount => children.Count;
 
-        public Transform GetChild(int index) => children[index];
+        // a placeholder answers the game's code with blank children up to the index it asks for
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Transform GetChild(int index)
+        {
+            if (index >= children.Count && gameObject.placeholder && Assembly.GetCallingAssembly() != Engine.assembly)
+                while (children.Count <= index) Placeholders.NewChild(this, "Child" + children.Count);
+            return children[index];
+        }
 
         public int GetSiblingIndex() => Siblings.IndexOf(this);
 
