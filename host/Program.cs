@@ -11,6 +11,8 @@ namespace Host
         {
             Start(Settings.Parse(args));
             EngineLoop.Run(Console.In);
+            // Как Application.Quit в движке: процесс кончается, даже если потоки клиента ещё живы.
+            Environment.Exit(0);
             return 0;
         }
 

@@ -13,9 +13,10 @@ namespace Host
         {
             EngineLoop.Scenes.Clear();
             EngineLoop.Scenes[EUnityScene.Boot.ToString()] = Boot;
+            // Вход скрыт, пока LaunchSceneView.ShowLoginControls его не покажет.
             EngineLoop.Scenes[EUnityScene.Launch.ToString()] = () =>
                 Child(Root("SceneControllersInitializer", typeof(LaunchSceneControllerInitializer), typeof(LaunchSceneView)),
-                    "LoginComponent", typeof(LoginComponent));
+                    "LoginComponent", typeof(LoginComponent)).SetActive(false);
             EngineLoop.Scenes[EUnityScene.StaticLocation.ToString()] = () =>
             {
                 Location(typeof(StaticLocationControllerInitializer), typeof(StaticLocationView));
@@ -78,7 +79,7 @@ namespace Host
             Root("Main Camera", typeof(Camera), typeof(CameraControl)).tag = "MainCamera";
             var canvas = Root("Canvas", typeof(Canvas));
             Child(canvas, "TopPanel", typeof(TopPanelView));
-            Child(canvas, "NpcFaces/ContentMask", typeof(NpcFaceWidgetManager));
+            Child(canvas, "NpcFaces/ContentMask", typeof(NpcFacesGrid), typeof(NpcFaceWidgetManager));
             Child(canvas, "BottomPanel", typeof(BottomPanel));
             Child(canvas, "LeftEnchantmentsPanel/EnchantmentsGrid", typeof(EnchantmentsPanel));
             Child(canvas, "UserCurrencyPanel", typeof(UserCurrencyPanel));

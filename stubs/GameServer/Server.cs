@@ -41,15 +41,15 @@ namespace GameServer
         public int UpdatePort { get { return _updateServer != null ? _updateServer.Port : 0; } }
 
         /// <summary>
-        /// Starts the game server on 127.0.0.1:gamePort with the world from worldFile (default: world.json
+        /// Starts the game server on address:gamePort (a loopback address) with the world from worldFile (default: world.json
         /// beside the program) and, when dataDir is given, the update server on 127.0.0.1:updatePort (0 picks
         /// a free port).
         /// </summary>
-        public static Server Start(int gamePort = GAME_PORT, string dataDir = null, int updatePort = 0, string worldFile = null)
+        public static Server Start(int gamePort = GAME_PORT, string dataDir = null, int updatePort = 0, string worldFile = null, string address = "127.0.0.1")
         {
             var server = new Server();
             server.Game = new Game(World.Load(worldFile ?? Path.Combine(AppContext.BaseDirectory, "world.json")), server);
-            server._listener = new TcpListener(IPAddress.Loopback, gamePort);
+            server._listener = new TcpListener(IPAddress.Parse(address), gamePort);
             server._listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             server._listener.Start();
             new Thread(server.AcceptLoop) { IsBackground = true, Name = "GameServer" }.Start();

@@ -65,9 +65,10 @@ namespace UnityEngine
                 try
                 {
                     url = Map(url);
-                    if (Uri.TryCreate(url, UriKind.Absolute, out var u) && u.IsFile)
+                    if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
                     {
-                        r.data = File.ReadAllBytes(u.LocalPath);
+                        // Unity takes file:///path with any number of slashes before an absolute path
+                        r.data = File.ReadAllBytes("/" + Uri.UnescapeDataString(url.Substring(5)).TrimStart('/'));
                         r.code = 200;
                         return r;
                     }

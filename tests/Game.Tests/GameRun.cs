@@ -1,0 +1,81 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Порт 2000 задан в клиенте, поэтому игровые тесты идут по одному.
+    [CollectionDefinition("Game", DisableParallelization = true)]
+    public class GameCollection
+    {
+    }
+
+    // Заглушка сервера в этом процессе; игра запускается хостом в своём процессе (у клиента статическое
+    // состояние) со свежей папкой запуска и получает команды драйвера на стандартный вход.
+    public sealed class GameRun : IDisposable
+    {
+        public readonly GameServer.Server Server;
+        private readonly string _runFolder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+
+        public GameRun()
+        {
+            Server = GameServer.Server.Start(2000, Path.Combine(ProjectRoot, "data"));
+        }
+
+        public static string ProjectRoot
+        {
+            get
+            {
+                var dir = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "Game.csproj")))
+                    dir = Path.GetDirectoryName(dir);
+                return dir;
+            }
+        }
+
+        // Выполняет команды драйвера (затем quit) и возвращает всё, что игра напечатала.
+        public string Play(params string[] commands)
+        {
+            var start = new ProcessStartInfo("dotnet")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+            };
+            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder,
+                         "--update", "127.0.0.1:" + Server.UpdatePort })
+                start.ArgumentList.Add(arg);
+            using (var process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEndAsync();
+                foreach (var command in commands)
+                    process.StandardInput.WriteLine(command);
+                process.StandardInput.WriteLine("quit");
+                process.StandardInput.Close();
+                if (!process.WaitForExit(300000))
+                    process.Kill(true);
+                return output.Result + error.Result;
+            }
+        }
+
+        // Вход с идентификатором устройства и персонажем из списка, до города.
+        public static readonly string[] SignInToTown =
+        {
+            "until \"Другие способы входа\" 30",
+            "click SceneControllersInitializer/LoginComponent/DeviceIdentificatorButton",
+            "until Aldric 20",
+            "click SceneControllersInitializer/CharacterSelectorComponent/LoginButton",
+            "until Старейшина 20",
+        };
+
+        public void Dispose()
+        {
+            Server.Stop();
+            if (Directory.Exists(_runFolder))
+                Directory.Delete(_runFolder, true);
+        }
+    }
+}
