@@ -18,9 +18,12 @@ namespace Game.Tests
         public readonly GameServer.Server Server;
         private readonly string _runFolder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
 
+        // GAME_ADDRESS (127.0.0.x) даёт нескольким прогонам на одной машине свой адрес для порта 2000.
+        private static readonly string Address = Environment.GetEnvironmentVariable("GAME_ADDRESS") ?? "127.0.0.1";
+
         public GameRun()
         {
-            Server = GameServer.Server.Start(2000, Path.Combine(ProjectRoot, "data"));
+            Server = GameServer.Server.Start(2000, Path.Combine(ProjectRoot, "data"), 0, null, Address);
         }
 
         public static string ProjectRoot
@@ -44,7 +47,7 @@ namespace Game.Tests
                 RedirectStandardError = true,
                 UseShellExecute = false,
             };
-            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder,
+            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder, "--server", Address,
                          "--update", "127.0.0.1:" + Server.UpdatePort })
                 start.ArgumentList.Add(arg);
             using (var process = Process.Start(start))
