@@ -22,14 +22,23 @@ namespace Host
                 Location(typeof(StaticLocationControllerInitializer), typeof(StaticLocationView));
             };
             EngineLoop.Scenes[EUnityScene.ChaoticAnnounceLocation.ToString()] = () =>
-                Child(Location(typeof(ChaoticEnterfightControllerInitializer), typeof(StaticLocationView)),
-                    "MainContainer/ScrollContainerMask/ScrollContainer", typeof(ChaoticEnterfightView));
+            {
+                var view = Announces(typeof(ChaoticEnterfightControllerInitializer), typeof(ChaoticEnterfightView), typeof(ChaoticEnterfightButtonView), true)
+                    .GetComponent<ChaoticEnterfightView>();
+                // Панель создания: в группе значение несёт имя переключателя; кнопки связаны с видом в сцене.
+                var panel = Child(view.gameObject, "CreateAnnouncePanel");
+                Options(panel, "RoundTime", "30", "60", "90");
+                Options(panel, "WaitTime", "1", "3", "5");
+                Options(panel, "MaxPlayers", "4", "6", "8", "10");
+                Child(panel, "Elite", typeof(Toggle));
+                Child(panel, "OkButton", typeof(Button)).GetComponent<Button>().onClick.AddListener(view.CreateAnnounceOkClick);
+                Child(panel, "CancelButton", typeof(Button)).GetComponent<Button>().onClick.AddListener(view.CreateAnnounceCancelClick);
+                panel.SetActive(false);
+            };
             EngineLoop.Scenes[EUnityScene.QuestAnnounceLocation.ToString()] = () =>
-                Child(Location(typeof(QuestEnterFightControllerInitializer), typeof(StaticLocationView)),
-                    "MainContainer/ScrollContainerMask/ScrollContainer", typeof(QuestEnterFightView));
+                Announces(typeof(QuestEnterFightControllerInitializer), typeof(QuestEnterFightView), typeof(QuestCombatButtonView), true);
             EngineLoop.Scenes[EUnityScene.TeamAnnounceLocation.ToString()] = () =>
-                Child(Location(typeof(TeamEnterFightControllerInitializer), typeof(StaticLocationView)),
-                    "MainContainer/ScrollContainerMask/ScrollContainer", typeof(TeamEnterfightView));
+                Announces(typeof(TeamEnterFightControllerInitializer), typeof(TeamEnterfightView), typeof(QuestCombatButtonView), false);
             EngineLoop.Scenes[EUnityScene.ChaoticWait.ToString()] = () =>
             {
                 Root("SceneControllersInitializer", typeof(ChaoticWaitControllerInitializer));
@@ -41,17 +50,31 @@ namespace Host
             EngineLoop.Scenes[EUnityScene.QuestCombatWait.ToString()] = () =>
             {
                 Root("SceneControllersInitializer", typeof(QuestWaitCombatControllerInitializer));
-                Root("Canvas", typeof(Canvas), typeof(QuestWaitCombatView));
+                var canvas = Root("Canvas", typeof(Canvas), typeof(QuestWaitCombatView));
+                var start = Child(canvas, "StartCombatButton", typeof(Button));
+                Child(start, "Text", typeof(Text));
+                start.SetActive(false);
                 Lobby();
             };
             EngineLoop.Scenes[EUnityScene.GlobalMapLocation.ToString()] = () =>
             {
                 Location(typeof(GlobalMapControllerInitialized), typeof(GlobalMapLocationView));
+                // Вершины карты (в игре они в бандле карты): имя = id вершины, дети selection и monster_container.
+                for (int i = 0; i < 8; i++)
+                {
+                    var vertex = Root(i.ToString(), typeof(BoxCollider));
+                    vertex.transform.position = new Vector3(i * 10, 0, 0);
+                    Child(vertex, "selection", typeof(SpriteRenderer));
+                    Child(vertex, "monster_container");
+                }
             };
             EngineLoop.Scenes[EUnityScene.CombatLocation.ToString()] = Combat;
             EngineLoop.Scenes[EUnityScene.CreateCharacter.ToString()] = () =>
             {
-                Root("SceneControllersInitializer", typeof(CreateCharacterControllerInitializer), typeof(CreateCharacterView));
+                var view = Root("SceneControllersInitializer", typeof(CreateCharacterControllerInitializer), typeof(CreateCharacterView));
+                // Переключатели пола (мужской включён) и расы/класса в своих группах, как в сцене.
+                Toggles(Child(view, "GenderSelector", typeof(ToggleGroup)), 2, typeof(DefaultButtonViewImpl));
+                Toggles(Child(view, "RaceClassSelectorPanel", typeof(ToggleGroup)), 6, typeof(RoundButtonWithSelection), typeof(CreateCharacterSelectorButton));
                 Root("Canvas", typeof(Canvas));
                 Root("Main Camera", typeof(Camera), typeof(Animator)).tag = "MainCamera";
             };
@@ -66,10 +89,30 @@ namespace Host
             Root("NetworkConnection", typeof(NetworkConnection), typeof(IndestructibleObject));
             Root("AssetLoader", typeof(AssetLoader), typeof(IndestructibleObject));
             Root("RemoteImageLoader", typeof(RemoteImageLoader), typeof(IndestructibleObject));
-            Root("VisualPrefabsHolder", typeof(VisualPrefabsHolder), typeof(IndestructibleObject));
+            var prefabs = Root("VisualPrefabsHolder", typeof(VisualPrefabsHolder), typeof(IndestructibleObject)).GetComponent<VisualPrefabsHolder>();
+            // Окна помощника ищутся по абстрактному HelperBase: у заготовок свой наследник.
+            prefabs.HelperBigPrefab = Prefab("HelperBigPrefab", typeof(RectTransform), typeof(HelperBig));
+            prefabs.HelperSmallPrefab = Prefab("HelperSmallPrefab", typeof(RectTransform), typeof(HelperSmall));
+            // Окно чата целое (не пустышка): снимок фона ищет канвасы, а окно панель получателя, через GetComponent(InChildren).
+            prefabs.ChatWindowPrefab = Prefab("ChatWindowPrefab", typeof(RectTransform), typeof(ChatWindow), typeof(BackgroundScreenshotMaker));
+            Child(prefabs.ChatWindowPrefab, "ChatInputGroup", typeof(RectTransform));
+            // Строки чата: текст со ссылками на имена и невидимая кнопка над ним, что ловит касание ссылки.
+            prefabs.ChatPanelContentPrefab = Prefab("ChatPanelContentPrefab", typeof(RectTransform), typeof(ChatPanelContent));
+            var scroller = Child(prefabs.ChatPanelContentPrefab, "TextScroller", typeof(RectTransform), typeof(TextScroller));
+            var lines = Child(scroller, "Text", typeof(TextWithEvents));
+            ((RectTransform)lines.transform).sizeDelta = ((RectTransform)scroller.transform).sizeDelta = new Vector2(800, 400);
+            Child(lines, "TextButton", typeof(TextButton));
+            // Панель умений: деревья классовых (8 узлов, 7 связей) и элитных (6 узлов, 5 связей) умений — отдельные префабы.
+            var skills = Prefab("UserMenuSkillPanelContentPrefab", typeof(RectTransform), typeof(UserMenuSkillPanelContent));
+            EngineLoop.SetPlaceholder(skills, true);
+            SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "ClassSkillsTreePanelPrefab", SkillTree(8, ESkillTopology.ClassSkills));
+            SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "EliteSkillsTreePanelPrefab", SkillTree(6, ESkillTopology.EliteSkills));
+            prefabs.UserMenuSkillPanelContentPrefab = skills;
             Root("AudioManager", typeof(AudioManager), typeof(IndestructibleObject));
             Root("IndicatorsRegenerationSchedule", typeof(IndicatorsRegenerationScheduler), typeof(IndestructibleObject));
             Root("HintManager", typeof(HintPrefabsHolder), typeof(IndestructibleObject));
+            Root("DebugMonitoring", typeof(DebugMonitoring), typeof(IndestructibleObject));
+            Root("EventSystem", typeof(UnityEngine.EventSystems.EventSystem), typeof(IndestructibleObject));
         }
 
         // Общее для локаций после входа: инициализатор, вид и холст с верхней и нижней панелями.
@@ -82,15 +125,47 @@ namespace Host
             Child(canvas, "NpcFaces/ContentMask", typeof(NpcFacesGrid), typeof(NpcFaceWidgetManager));
             Child(canvas, "BottomPanel", typeof(BottomPanel));
             Child(canvas, "LeftEnchantmentsPanel/EnchantmentsGrid", typeof(EnchantmentsPanel));
+            // Префабы иконок гридов.
+            Child(canvas, "NpcFaces/ContentMask/ItemRendererPrefab", typeof(Button), typeof(NpcFaceWidget));
+            Child(canvas, "LeftEnchantmentsPanel/EnchantmentsGrid/ItemRendererPrefab", typeof(Button), typeof(EnchantmentsPanelItem));
             Child(canvas, "UserCurrencyPanel", typeof(UserCurrencyPanel));
             return canvas;
         }
 
+        // Зал заявок: список (вид) с образцом строки WidgetPrefab и кнопкой входа; кнопка создания связана с видом.
+        private static GameObject Announces(Type initializer, Type view, Type widget, bool create)
+        {
+            var list = Child(Location(initializer, typeof(StaticLocationView)), "MainContainer/ScrollContainerMask/ScrollContainer", view);
+            var row = Child(list, "WidgetPrefab", typeof(RectTransform), widget, typeof(CountdownTimer));
+            Child(row, "EnterButton", typeof(Button), typeof(Image));
+            if (create)
+                Child(list.transform.root.gameObject, "CreateButton", typeof(Button)).GetComponent<Button>().onClick
+                    .AddListener(list.GetComponent<BaseEnterfightView>().OnCreateButtonClick);
+            return list;
+        }
+
+        private static void Options(GameObject panel, string group, params string[] values)
+        {
+            var toggles = Child(panel, group, typeof(ToggleGroup));
+            foreach (var value in values)
+            {
+                var toggle = Child(toggles, value, typeof(Toggle)).GetComponent<Toggle>();
+                toggle.group = toggles.GetComponent<ToggleGroup>();
+                toggle.isOn = value == values[0];
+            }
+        }
+
         private static void Combat()
         {
-            Root("SceneControllersInitializer", typeof(CombatLocationControllerInitializer), typeof(CombatLocationView));
-            Root("Main Camera", typeof(Camera)).tag = "MainCamera";
-            Root("HexGrid", typeof(HexGrid), typeof(HexGridControl), typeof(CameraControl));
+            // Сетка — ребёнок HexGrid вида боя; GameObject.Find("HexGrid") находит её же.
+            var scene = Root("SceneControllersInitializer");
+            var grid = Child(scene, "HexGrid", typeof(MeshFilter), typeof(MeshRenderer), typeof(HexGrid), typeof(HexGridControl), typeof(CameraControl));
+            scene.AddComponent(typeof(CombatLocationControllerInitializer));
+            scene.AddComponent(typeof(CombatLocationView));
+            var camera = Root("Main Camera", typeof(Camera));
+            camera.tag = "MainCamera";
+            // Сетку снимает и касания по ней считает главная камера; её ставит ограничение карты.
+            grid.GetComponent<HexGridControl>().gridCamera = grid.GetComponent<CameraControl>().gridCamera = camera.GetComponent<Camera>();
             Root("PhaseTimer", typeof(PhaseTimerScript));
             Root("TargetEffects", typeof(TargetMagicSelector));
             Root("LifeManaPanel");
@@ -102,13 +177,22 @@ namespace Host
             Child(panel, "SpellsButton", typeof(Button), typeof(ComplexSectorButtonSelector));
             Child(canvas, "EndPhaseButton", typeof(Button), typeof(EndPhaseButton));
             var bar = Child(canvas, "TimerBar");
-            Child(bar, "TimeBarWrapper", typeof(ThreeStateBarIndicator));
+            Child(Child(bar, "TimeBarWrapper", typeof(ThreeStateBarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));
             Child(bar, "PhaseText", typeof(Text));
             var confirm = Child(canvas, "ConfirmActionDialog", typeof(ConfirmActionDialog));
             Child(confirm, "CancelButton", typeof(Button), typeof(ButtonClickCallback));
             Child(confirm, "ConfirmButton", typeof(Button), typeof(ButtonClickCallback));
-            Child(canvas, "MyCharacterPlaceHolder", typeof(AbstractCharacterPanel));
-            Child(canvas, "SelectedCharacterPlaceHolder", typeof(AbstractCharacterPanel));
+            // Панели персонажей ищут своих детей по имени.
+            foreach (var name in new[] { "MyCharacterPlaceHolder", "SelectedCharacterPlaceHolder" })
+            {
+                var holder = Child(canvas, name);
+                Child(holder, "AvatarImage", typeof(Image));
+                Child(holder, "BackgroundImage", typeof(Image));
+                Child(holder, "EnergyText", typeof(Text));
+                foreach (var indicator in new[] { "LifeProgress", "ManaProgress", "StaminaProgress" })
+                    Child(holder, indicator, typeof(BarIndicator));
+                holder.AddComponent(typeof(AbstractCharacterPanel));
+            }
         }
 
         // Места персонажей в зале ожидания: дети "chars" с именами вида p1.
@@ -117,6 +201,48 @@ namespace Host
             var chars = Root("chars");
             for (int i = 1; i <= 6; i++)
                 Child(chars, "p" + i);
+        }
+
+        private static void Toggles(GameObject group, int count, params Type[] components)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                var toggle = Child(group, "Toggle" + i, components).AddComponent<Toggle>();
+                toggle.isOn = i == 0;
+                toggle.group = group.GetComponent<ToggleGroup>();
+            }
+        }
+
+        private static GameObject SkillTree(int nodes, ESkillTopology topology)
+        {
+            var go = Prefab(topology + "TreePanelPrefab", typeof(RectTransform), typeof(SkillTree), typeof(ToggleGroup));
+            EngineLoop.SetPlaceholder(go, true);
+            var tree = go.GetComponent<SkillTree>();
+            tree.Nodes = new InteractiveIcon[nodes];
+            tree.Links = new Image[nodes - 1];
+            for (int i = 0; i < nodes; i++)
+            {
+                var node = Child(go, "Node" + i, typeof(RectTransform), typeof(InteractiveIcon), typeof(Toggle));
+                EngineLoop.SetPlaceholder(node, true);
+                tree.Nodes[i] = node.GetComponent<InteractiveIcon>();
+                if (i > 0)
+                    tree.Links[i - 1] = Child(go, "Link" + i, typeof(Image)).GetComponent<Image>();
+            }
+            SetField(tree, "SkillTopology", topology);
+            return go;
+        }
+
+        // Защищённое сериализованное поле, которое в игре заполняет префаб.
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        private static GameObject Prefab(string name, params Type[] components)
+        {
+            var go = new GameObject(name, components);
+            EngineLoop.MakePrefab(go);
+            return go;
         }
 
         private static GameObject Root(string name, params Type[] components)

@@ -266,6 +266,15 @@ public class EnchantmentsPanelItem : ItemRenderer<IEnchantmentData>
 
 	private IEnchantmentData _data;
 
+	protected void Awake()
+	{
+		var button = GetComponent<Button>();
+		if (button != null)
+		{
+			button.onClick.AddListener(FireItemClick);
+		}
+	}
+
 	public override IEnchantmentData Data
 	{
 		get

@@ -27,14 +27,15 @@ public class PaymentDialogModel : IPaymentDialogModel
     }
 
     /// <summary>
-    /// An unknown dialog type gives an empty list.
+    /// Null while the buttons are still loading: before 426, and for gold until the store has
+    /// reported its prices (the dialog then waits and shows the store's error).
     /// </summary>
     public List<PaymentDialogButtonMessage> GetPaymentDialogButtons(EPaymentDialogType dialogType)
     {
         List<PaymentDialogButtonMessage> buttons;
-        if (!_buttons.TryGetValue(dialogType, out buttons))
+        if (!_buttons.TryGetValue(dialogType, out buttons) || (dialogType == EPaymentDialogType.DIALOG_TYPE_GOLD && !IsPriceUpdated()))
         {
-            return new List<PaymentDialogButtonMessage>();
+            return null;
         }
         if (dialogType == EPaymentDialogType.DIALOG_TYPE_GOLD)
         {

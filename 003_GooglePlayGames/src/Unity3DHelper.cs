@@ -37,7 +37,7 @@ public static class Unity3DHelper
     /// </summary>
     public static GameObject FindInChild(GameObject gameObject, string name)
     {
-        var transform = FindTransformInChild(gameObject, name);
+        var transform = FindTransformInChild(gameObject, name) ?? gameObject.transform.Find(name);
         return transform != null ? transform.gameObject : null;
     }
 

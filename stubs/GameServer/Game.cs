@@ -36,9 +36,16 @@ namespace GameServer
         {
             World = world;
             _server = server;
+            foreach (var a in world.Announces)
+                AddAnnounce(a["hall"], world.Characters.First(c => c.Id == a["leader"]), a["players"], a["wait"], a["round"], a["claim"]);
         }
 
         public World World { get; private set; }
+
+        /// <summary>
+        /// Tests turn this off to let keep-alive requests (378) go unanswered.
+        /// </summary>
+        public bool AnswerKeepAlive = true;
 
         public void Handle(Session s, short id, byte cb, object body)
         {
@@ -56,7 +63,10 @@ namespace GameServer
         private void Dispatch(Session s, short id, byte cb, object body)
         {
             if (id == 378)
-                s.Send(414, new EmptyMessage(), cb);
+            {
+                if (AnswerKeepAlive)
+                    s.Send(414, new EmptyMessage(), cb);
+            }
             else if (!HandleAuth(s, id, cb, body) && !(s.Character != null && (HandleWorld(s, id, cb, body) || HandleThings(s, id, cb, body) ||
                                                                                HandleUser(s, id, cb, body) || HandleCombat(s, id, cb, body))))
                 if (_unanswered.Add(id))
@@ -326,7 +336,7 @@ namespace GameServer
             s.Character = c;
             c.LastEnter = Now();
             s.Send(2, new BooleanStringMessage(true), cb);
-            s.Send(6, new UserInfoResponceMessage(c.Id, c.Login, c.Level, c.Avatar ?? "", c.Race, false, false, true, true, true, true, true, true, c.Vip, c.Gender, c.Class, false)
+            s.Send(6, new UserInfoResponceMessage(c.Id, c.Login, c.Level, c.Avatar ?? "", c.Race, false, false, true, true, true, true, true, true, c.Vip, c.Gender, c.Class, c.Clan != null)
             {
                 NeedAddLinkToAccounts = account.Email == null && account.Networks.Count == 0
             });
@@ -334,8 +344,19 @@ namespace GameServer
             SendIndicators(s);
             s.Send(357, new ChangeVipResponseMessage(c.Vip, c.Vip ? 12 : 10));
             SendSpellbook(s);
-            s.Send(376, new RefreshEnchantmentsPanelResponseMessage());
+            var enchantments = new RefreshEnchantmentsPanelResponseMessage();
+            foreach (var e in c.Enchantments)
+                enchantments.Enchantments.Add(new EnchantmentData(e, true, 1));
+            s.Send(376, enchantments);
             SendNpcFaces(s);
+            if (c.PendingLevels > 0)
+                s.Send(306, new EmptyMessage());
+            // The daily bonus is offered once a day (373: the day of logins in a row, 443: show the chest).
+            if (c.BonusDay != DateTime.UtcNow.Date)
+            {
+                s.Send(373, new SingleIntMessage(c.BonusDays + 1));
+                s.Send(443, new BooleanStringMessage(true));
+            }
             var location = World.Location(c.Location) ?? World.Locations.First();
             EnterLocation(s, location);
         }
@@ -378,6 +399,8 @@ namespace GameServer
                                     (s.Location.Objects.Any(o => Str(o, "type") == "Link" && Int(o, "id") == target.Id) || m.Value2 == 1 || s.Combat != null);
                     if (m.Value1 == 0 && s.Combat != null)
                         target = World.Location(s.Combat.ReturnLocation);
+                    else if (m.Value1 == 0 && s.Location != null && s.Location.Kind == "wait")
+                        target = World.Location(c.Location);
                     else if (!reachable)
                     {
                         EnterLocation(s, s.Location ?? World.Location(c.Location));
@@ -388,6 +411,7 @@ namespace GameServer
                         var cost = new Cash { Talls = World.TravelCost };
                         if (!Pay(s, cb, cost))
                             return true;
+                        SendPanel(s);
                     }
                     EnterLocation(s, target);
                     return true;
@@ -437,7 +461,7 @@ namespace GameServer
         {
             Leave(s);
             s.Location = location;
-            if (location.Kind != "combat")
+            if (location.Kind != "combat" && location.Kind != "wait")
                 s.Character.Location = location.Id;
             s.Send(301, new TwoIntMessage(location.Id, location.Map));
             s.Send(7, new LocationResponseMessage(LocationXml(location), false));
@@ -452,6 +476,8 @@ namespace GameServer
                 return;
             foreach (var other in Others(s))
                 other.Send(5, new GamersUpdateResponseMessage(s.Character.Id, 2));
+            if (s.Location.Kind == "wait")
+                _waiting.Remove(s);
             s.Location = null;
         }
 
@@ -477,9 +503,9 @@ namespace GameServer
             }
             if (s.Location.Kind == "globalmap")
                 SendGlobalPosition(s);
-            if (s.Location.Kind == "announces")
-                foreach (var announce in _announces)
-                    s.Send(17, announce);
+            int waited;
+            foreach (var announce in _announces.Where(a => s.Location.Kind == "announces" ? _halls[a.Id] == s.Location.Id : _waiting.TryGetValue(s, out waited) && waited == a.Id))
+                s.Send(17, Announce(announce));
         }
 
         private static UserRowInfoMessage RowInfo(Character c)
@@ -674,9 +700,11 @@ namespace GameServer
                 to = Enumerable.Empty<Session>();
             else if (type == 0)
                 to = Others(s);
+            else if (type == 4 || type == 6)
+                to = _server.Sessions().Where(x => x.Character != null && x.Character.Clan == c.Clan);
             else
                 to = _server.Sessions().Where(x => x != s && x.Character != null);
-            foreach (var other in to)
+            foreach (var other in to.Where(x => x != s))
                 other.Send(4, message);
             s.Send(4, message);
         }

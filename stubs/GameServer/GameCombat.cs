@@ -36,6 +36,9 @@ namespace GameServer
     {
         private const int MOVEMENT_UNITS = 6, ACTION_UNITS = 4, MAX_UNITS = 10;
         private readonly List<FightAnnounce> _announces = new List<FightAnnounce>();
+        private readonly Dictionary<int, int> _halls = new Dictionary<int, int>();
+        private readonly Dictionary<int, long> _deadlines = new Dictionary<int, long>();
+        private readonly Dictionary<Session, int> _waiting = new Dictionary<Session, int>();
 
         // ---------------------------------------------------------------- global map
 
@@ -55,6 +58,8 @@ namespace GameServer
                         move.Transitions.Add(new Transition(path[i], path[i + 1], map.Edges.First(e => (e[0] == path[i] && e[1] == path[i + 1]) || (e[1] == path[i] && e[0] == path[i + 1]))[2]));
                     if (path.Count > 1)
                         c.MapPosition = path[path.Count - 1];
+                    else
+                        move.Transitions.Add(new Transition(c.MapPosition, c.MapPosition, 0));
                     s.Send(427, move, cb);
                     return true;
                 }
@@ -146,24 +151,30 @@ namespace GameServer
             switch (id)
             {
                 case 246:
-                case 72:
                     if (combat == null)
                         StartCombat(s, -1);
                     return true;
+                case 72:
+                {
+                    int waited;
+                    var announce = _waiting.TryGetValue(s, out waited) ? _announces.FirstOrDefault(a => a.Id == waited) : null;
+                    if (announce != null && announce.LeaderId == s.Character.Id)
+                        StartAnnounced(announce);
+                    else if (combat == null && announce == null)
+                        StartCombat(s, -1);
+                    return true;
+                }
                 case 15:
                 {
-                    var announce = _announces.FirstOrDefault(a => a.Id == Body<SingleIntMessage>(body).Value);
-                    if (combat != null || announce == null)
+                    var announce = _announces.FirstOrDefault(a => a.Id == Body<SingleIntMessage>(body).Value && _halls[a.Id] == s.Character.Location);
+                    if (combat != null || announce == null || _waiting.Count(w => w.Value == announce.Id) >= announce.MaxCount)
                     {
-                        s.Send(16, new TextMessage("The fight is gone"), cb);
+                        s.Send(16, new TextMessage(announce == null ? "The fight is gone" : "The fight is full"), cb);
                         return true;
                     }
-                    _announces.Remove(announce);
-                    announce.Type = 2;
-                    foreach (var other in _server.Sessions().Where(x => x.Location == s.Location))
-                        other.Send(17, announce);
+                    _waiting[s] = announce.Id;
                     s.Send(16, new TextMessage(""), cb);
-                    StartCombat(s, -1);
+                    EnterLocation(s, World.Locations.First(l => l.Kind == "wait" && l.Scene == (announce.ClaimType == 0 ? "ChaoticWait" : "QuestCombatWait")));
                     return true;
                 }
                 case 43:
@@ -171,14 +182,9 @@ namespace GameServer
                 {
                     var m = id == 43 ? Body<ChaoticAnnounceRequestMessage>(body) : new ChaoticAnnounceRequestMessage(30, 300, 2, false);
                     var c = s.Character;
-                    var announce = new FightAnnounce(_announces.Select(a => a.Id).DefaultIfEmpty(0).Max() + 1, 1, Math.Max(2, m.FighterCount), 1, 99,
-                                                     Math.Min(900000, Math.Max(1, m.Time) * 1000), m.Timeout, 0)
-                    {
-                        LeaderId = c.Id, LeaderLogin = c.Login, LeaderAvatar = c.Avatar ?? ""
-                    };
-                    _announces.Add(announce);
-                    foreach (var other in _server.Sessions().Where(x => x.Location == s.Location))
-                        other.Send(17, announce, other == s ? cb : (byte)0);
+                    if (s.Location == null || s.Location.Kind != "announces")
+                        return true;
+                    AddAnnounce(s.Location.Id, c, Math.Max(2, m.FighterCount), Math.Min(900, Math.Max(1, m.Time)), m.Timeout, id == 43 ? 0 : 1);
                     return true;
                 }
                 case 221:
@@ -282,6 +288,51 @@ namespace GameServer
             return false;
         }
 
+        // ---------------------------------------------------------------- fight announces and waiting rooms
+
+        /// <summary>
+        /// An announce belongs to its hall; claim type 0 is chaotic (its fight starts when the wait ends), others wait for the leader.
+        /// </summary>
+        private void AddAnnounce(int hall, Character leader, int players, int waitSeconds, int roundTime, int claimType)
+        {
+            var announce = new FightAnnounce(_announces.Select(a => a.Id).DefaultIfEmpty(0).Max() + 1, 1, players, 1, 99, waitSeconds * 1000, roundTime, claimType)
+            {
+                LeaderId = leader.Id, LeaderLogin = leader.Login, LeaderAvatar = leader.Avatar ?? ""
+            };
+            _announces.Add(announce);
+            _halls[announce.Id] = hall;
+            _deadlines[announce.Id] = Now() + waitSeconds * 1000L;
+            foreach (var other in _server.Sessions().Where(x => x.Location != null && x.Location.Id == hall))
+                other.Send(17, Announce(announce));
+            if (claimType == 0)
+                new Timer(_ => { lock (World) StartAnnounced(announce); }, null, waitSeconds * 1000L, Timeout.Infinite);
+        }
+
+        private FightAnnounce Announce(FightAnnounce a, int type = 1)
+        {
+            return new FightAnnounce(a.Id, type, a.MaxCount, a.MinLevel, a.MaxLevel, (int)Math.Max(1, _deadlines[a.Id] - Now()), a.RoundTimeout, a.ClaimType)
+            {
+                LeaderId = a.LeaderId, LeaderLogin = a.LeaderLogin, LeaderAvatar = a.LeaderAvatar
+            };
+        }
+
+        /// <summary>
+        /// Ends an announce: it leaves its hall's list, and its waiting players go to the fight.
+        /// </summary>
+        private void StartAnnounced(FightAnnounce announce)
+        {
+            if (!_announces.Remove(announce))
+                return;
+            foreach (var other in _server.Sessions().Where(x => x.Location != null && x.Location.Id == _halls[announce.Id]))
+                other.Send(17, Announce(announce, 2));
+            foreach (var waiting in _waiting.Where(w => w.Value == announce.Id).Select(w => w.Key).ToList())
+            {
+                _waiting.Remove(waiting);
+                if (waiting.Combat == null && waiting.Character != null)
+                    StartCombat(waiting, -1);
+            }
+        }
+
         private bool Passable(int x, int y)
         {
             return x >= 1 && y >= 1 && x <= World.Arena.Size && y <= World.Arena.Size;
@@ -329,7 +380,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// After the combat scene is loaded (MapLoaded): fighters, wear, buttons, then round 1.
+        /// After the combat scene is loaded (MapLoaded): fighters, buttons, then round 1 (wear follows the walk round).
         /// </summary>
         private void StartCombatRound(Session s)
         {
@@ -341,13 +392,6 @@ namespace GameServer
             players.Players.Add(new PlayerDescMessage(10, c.Level, 1, c.Id, c.Gender, c.Race, false, combat.X, combat.Y) { Login = c.Login, Avatar = c.Avatar ?? "" });
             players.Players.Add(new PlayerDescMessage(11, combat.Bot.Level, 2, Combat.BOT_ID, 1, combat.Bot.Race, true, combat.BotX, combat.BotY) { Login = combat.Bot.Login, Avatar = "" });
             s.Send(23, players);
-            var wear = new WearResponseMessage(c.Id);
-            foreach (var item in c.Inventory.Where(i => i.Slot != 0))
-            {
-                var t = World.Thing(item.Thing);
-                wear.Slots.Add(new InventorySlotMessage(item.Slot, t.Skin ?? "") { InventoryId = item.Inv, Subtype = t.SubType, Range = t.Range });
-            }
-            s.Send(36, wear);
             var dodges = new UpdateButtonsResponseMessage();
             foreach (var dodge in c.Dodges)
                 dodges.Buttons.Add(new UpdateButtonMessage(dodge, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Recharge = 0, Count = 1 });
@@ -410,6 +454,17 @@ namespace GameServer
             var combat = s.Combat;
             if (combat.Type == Combat.WALK)
             {
+                // The client dresses only characters it has built, frames after 23 (their bundles load first).
+                if (combat.Round == 1)
+                {
+                    var wear = new WearResponseMessage(c.Id);
+                    foreach (var item in c.Inventory.Where(i => i.Slot != 0))
+                    {
+                        var t = World.Thing(item.Thing);
+                        wear.Slots.Add(new InventorySlotMessage(item.Slot, t.Skin ?? "") { InventoryId = item.Inv, Subtype = t.SubType, Range = t.Range });
+                    }
+                    s.Send(36, wear);
+                }
                 BotWalk(s);
                 NewRound(s, Combat.FIGHT);
                 return;

@@ -29,6 +29,8 @@ namespace GameServer
         private const int PUT_IN_BOX = -100, PUT_ON_MARKET = -103, INVENTORY = -104, BY_LOCATION = -105, OWN_OFFERS = -107;
         private const int DRESS = 1, TAKE_OFF = 4, BUY = 8, SELL = 16, USE = 32, REMOVE_FROM_SALE = 64, LEARN_MAGIC = 1024,
                           SHOW_PROPOSALS = 2048, PLACE_ON_MARKET = 4096, REPAIR = 8192, GET_FROM_BOX = 16384, PUT_TO_BOX = 32768;
+        // Spell school tabs follow EThingTabType.ALL (18): white 19, black 20, astral 21.
+        private const int SPELL_TAB = 18;
         private const int REPAIR_ALL = 22, REPAIR_WORN = 23, REPAIR_SOME = 26, TALLS_REPARTITION = 25;
 
         private bool HandleThings(Session s, short id, byte cb, object body)
@@ -39,7 +41,7 @@ namespace GameServer
                 case 339:
                 {
                     var window = Body<GetThingsTabsByLocationRequestMessage>(body).WindowId ?? BY_LOCATION;
-                    var tabs = new ThingTypeTabsResponseMessage(window);
+                    var tabs = new ThingTypeTabsResponseMessage(Window(s, window));
                     tabs.TabIds.AddRange(Tabs(s, window));
                     s.Send(359, tabs, cb);
                     return true;
@@ -156,6 +158,12 @@ namespace GameServer
             return false;
         }
 
+        // The client matches a by-location window against its current location id.
+        private static int Window(Session s, int window)
+        {
+            return window == BY_LOCATION && s.Location != null ? s.Location.Id : window;
+        }
+
         private static Cash Scaled(Cash price, float factor)
         {
             return new Cash { Talls = price.Talls * factor, Gold = price.Gold * factor, Crystals = (int)(price.Crystals * factor) };
@@ -228,7 +236,7 @@ namespace GameServer
             else if (window == OWN_OFFERS)
                 things = World.Market.Where(l => l.Seller == c.Id).Select(l => l.Thing);
             else if (kind == "magic")
-                return s.Location.Goods.Select(World.Spell).Where(x => x != null).Select(x => x.Side).Distinct().OrderBy(x => x);
+                return s.Location.Goods.Select(World.Spell).Where(x => x != null).Select(x => SPELL_TAB + x.Side).Distinct().OrderBy(x => x);
             else if (kind == "shop")
                 things = s.Location.Goods;
             else if (kind == "market")
@@ -260,8 +268,8 @@ namespace GameServer
             }
             if (window == BY_LOCATION && kind == "magic")
             {
-                var magic = new ShopMagicContentResponseMessage(tab, window);
-                foreach (var spell in s.Location.Goods.Select(World.Spell).Where(x => x != null && x.Side == tab && !c.Spells.Contains(x.Id)))
+                var magic = new ShopMagicContentResponseMessage(tab, Window(s, window));
+                foreach (var spell in s.Location.Goods.Select(World.Spell).Where(x => x != null && SPELL_TAB + x.Side == tab && !c.Spells.Contains(x.Id)))
                 {
                     var effect = new ActionEffectDescriptionMessage();
                     effect.ActionEffectItems.Add(new ActionEffectDescriptionMessageItem(1, spell.Damage, spell.Damage));
@@ -270,7 +278,7 @@ namespace GameServer
                 s.Send(56, magic, cb);
                 return;
             }
-            var shop = new ShopTabContentResponseMessage(window, false) { TabId = tab };
+            var shop = new ShopTabContentResponseMessage(Window(s, window), false) { TabId = tab };
             short response = 378;
             if (window == OWN_OFFERS)
             {

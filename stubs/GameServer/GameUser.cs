@@ -20,7 +20,7 @@ namespace GameServer
 {
     public partial class Game
     {
-        private const int REPARTITION_CLASS_MASTERY = 2, ABILITY_STUDY = 27;
+        private const int REPARTITION_CLASS_MASTERY = 2, ABILITY_STUDY = 27, BONUS_THING = 105;
         private static readonly string[] STATS = { "Strength", "Dexterity", "Constitution", "Intelligence", "Wisdom", "Luck", "Reaction" };
 
         private bool HandleUser(Session s, short id, byte cb, object body)
@@ -36,16 +36,16 @@ namespace GameServer
                     return true;
                 case 13:
                 {
-                    var skill = World.Skills.FirstOrDefault(x => x.Id == Body<SingleIntMessage>(body).Value);
+                    var skill = World.Skills.FirstOrDefault(x => x.Id == Body<SingleIntMessage>(body).Value && x.Class == c.Class);
                     int level;
                     c.Masteries.TryGetValue(skill != null ? skill.Id : 0, out level);
-                    if (skill == null || c.FreeSkills <= 0 || level >= skill.Max)
+                    if (skill == null || c.FreeSkills <= level || level >= skill.Max)
                     {
                         s.Send(77, new BooleanStringMessage(false) { Message = "The skill cannot be raised" }, cb);
                         return true;
                     }
                     c.Masteries[skill.Id] = level + 1;
-                    c.FreeSkills--;
+                    c.FreeSkills -= level + 1;
                     s.Send(77, new BooleanStringMessage(true), cb);
                     return true;
                 }
@@ -54,8 +54,11 @@ namespace GameServer
                     Cash price;
                     if (World.Prices.TryGetValue(REPARTITION_CLASS_MASTERY, out price) && !Pay(s, cb, price))
                         return true;
-                    c.FreeSkills += c.Masteries.Values.Sum();
-                    c.Masteries.Clear();
+                    foreach (var skill in World.Skills.Where(x => x.Class == c.Class && c.Masteries.ContainsKey(x.Id)))
+                    {
+                        c.FreeSkills += Enumerable.Range(1, c.Masteries[skill.Id]).Sum();
+                        c.Masteries.Remove(skill.Id);
+                    }
                     s.Send(77, new BooleanStringMessage(true), cb);
                     SendPanel(s);
                     return true;
@@ -131,6 +134,9 @@ namespace GameServer
                     {
                         DStrength = 1, DDexterity = 1, DConstitution = 1, DIntelligence = 1, DWisdom = 1, DLuck = 1, DReaction = 1
                     };
+                    // A waiting level offers the skills that can still grow (the skill id stands for the mastery id).
+                    foreach (var skill in World.Skills.Where(x => x.Class == 0 && c.PendingLevels > 0 && (c.Masteries.ContainsKey(x.Id) ? c.Masteries[x.Id] : 0) < x.Max))
+                        dialog.SelectableMasteries.Add(new UserMasteryMessage(skill.Id, skill.Id, (c.Masteries.ContainsKey(skill.Id) ? c.Masteries[skill.Id] : 0) + 1));
                     s.Send(333, dialog, cb);
                     return true;
                 }
@@ -141,6 +147,9 @@ namespace GameServer
                         return true;
                     }
                     c.PendingLevels--;
+                    var chosen = World.Skills.FirstOrDefault(x => x.Id == Body<SingleIntMessage>(body).Value);
+                    if (chosen != null)
+                        c.Masteries[chosen.Id] = (c.Masteries.ContainsKey(chosen.Id) ? c.Masteries[chosen.Id] : 0) + 1;
                     foreach (var stat in STATS)
                         c.Stats[stat] = (c.Stats.ContainsKey(stat) ? c.Stats[stat] : 0) + 1;
                     s.Send(335, new BooleanStringMessage(true), cb);
@@ -148,7 +157,37 @@ namespace GameServer
                 case 349:
                 {
                     var m = Body<TwoIntMessage>(body);
-                    s.Send(377, new EnchantmentHintByGroupResponseMessage(m.Value1, m.Value2, true, 0), cb);
+                    var hint = new EnchantmentHintByGroupResponseMessage(m.Value1, m.Value2, true, 1);
+                    if (c.Enchantments.Contains(m.Value2))
+                    {
+                        var item = new Transport.Messages.Responses.User.Enchantments.EnchantmentHintItem(m.Value2);
+                        item.Actions.Add(new EnchantmentHintAction(m.Value2, true) { Value = 10 });
+                        item.Times.Add(3660);
+                        hint.Items.Add(item);
+                    }
+                    s.Send(377, hint, cb);
+                    return true;
+                }
+                case 442:
+                {
+                    // Day n's chest holds n potions; the other days are shown as a preview.
+                    var reward = new Transport.Messages.Responses.Gui.Logon.Chests.GetDailyRewardResponseMessage();
+                    for (var day = 1; day <= 5; day++)
+                        (day == c.BonusDays + 1 ? reward.CurrentChestItems : reward.PreviewItems).Add(new TwoIntMessage(BONUS_THING, day));
+                    s.Send(444, reward, cb);
+                    return true;
+                }
+                case 347:
+                {
+                    var taken = new TwoIntMessageList();
+                    if (c.BonusDay != DateTime.UtcNow.Date)
+                    {
+                        c.BonusDays = c.BonusDays % 5 + 1;
+                        c.BonusDay = DateTime.UtcNow.Date;
+                        AddItem(c, BONUS_THING, c.BonusDays);
+                        taken.Item.Add(new TwoIntMessage(BONUS_THING, c.BonusDays));
+                    }
+                    s.Send(374, taken, cb);
                     return true;
                 }
                 case 444:
@@ -257,15 +296,15 @@ namespace GameServer
         {
             var c = s.Character;
             var message = new UserAvailableMasteryResponseMessage(c.FreeSkills);
-            foreach (var skill in World.Skills)
+            // General skills learned; class skills of the character's trees learned and still to raise.
+            foreach (var skill in World.Skills.Where(x => x.Class == 0 || x.Class == c.Class))
             {
                 int level;
                 c.Masteries.TryGetValue(skill.Id, out level);
                 var mastery = new UserMasteryMessage(skill.Mastery, skill.Id, level);
-                message.ClassMasteries.Add(mastery);
                 if (level > 0)
-                    message.Masteries.Add(mastery);
-                if (c.FreeSkills > 0 && level < skill.Max)
+                    (skill.Class == 0 ? message.Masteries : message.ClassMasteries).Add(mastery);
+                if (skill.Class != 0 && c.FreeSkills > level && level < skill.Max)
                     message.AvailableClassMasteries.Add(new UserMasteryMessage(skill.Mastery, skill.Id, level + 1));
             }
             s.Send(11, message, cb);

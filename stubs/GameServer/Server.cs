@@ -40,6 +40,8 @@ namespace GameServer
         /// </summary>
         public int UpdatePort { get { return _updateServer != null ? _updateServer.Port : 0; } }
 
+        public UpdateServer UpdateServer { get { return _updateServer; } }
+
         /// <summary>
         /// Starts the game server on address:gamePort (a loopback address) with the world from worldFile (default: world.json
         /// beside the program) and, when dataDir is given, the update server on 127.0.0.1:updatePort (0 picks
@@ -67,6 +69,24 @@ namespace GameServer
                     session.Close();
             if (_updateServer != null)
                 _updateServer.Stop();
+        }
+
+        /// <summary>
+        /// Sends a message unasked to every logged-in player (server messages, chat from elsewhere).
+        /// </summary>
+        public void Push(short id, object message)
+        {
+            foreach (var session in Sessions().Where(x => x.Character != null))
+                session.Send(id, message);
+        }
+
+        /// <summary>
+        /// Closes every client connection; the listeners stay up.
+        /// </summary>
+        public void DropConnections()
+        {
+            foreach (var session in Sessions())
+                session.Close();
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace GameServer
     public class Character
     {
         public int Id, Race, Gender, Class, Level, Location, Life, MaxLife, Mana, MaxMana, Energy, MaxEnergy, FreeSkills, PendingLevels;
-        public string Login, Account, Avatar;
+        public string Login, Account, Avatar, Clan;
         public long Exp, NextExp, LastEnter;
         public bool Vip;
         public Cash Cash = new Cash();
@@ -40,7 +40,9 @@ namespace GameServer
         public List<int> Spells = new List<int>(), Dodges = new List<int>(), Completed = new List<int>();
         public Dictionary<int, int> Masteries = new Dictionary<int, int>(), Professions = new Dictionary<int, int>();
         public Dictionary<int, int> Quests = new Dictionary<int, int>(), Tasks = new Dictionary<int, int>();
-        public int MapPosition;
+        public int MapPosition, BonusDays;
+        public System.DateTime BonusDay;
+        public List<int> Enchantments = new List<int>();
     }
 
     public class Thing
@@ -130,7 +132,7 @@ namespace GameServer
 
     public class Skill
     {
-        public int Mastery, Id, Max;
+        public int Mastery, Id, Max, Class; // Class: the class whose tree holds the skill, 0 for a general one
     }
 
     public class Profession
@@ -160,6 +162,7 @@ namespace GameServer
         public List<string> RandomLogins = new List<string>();
         public Dictionary<string, int> NewCharacter = new Dictionary<string, int>();
         public List<int> StartThings = new List<int>();
+        public List<Dictionary<string, int>> Announces = new List<Dictionary<string, int>>();
 
         public static World Load(string path)
         {

@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Game.Tests
@@ -18,8 +21,13 @@ namespace Game.Tests
         public readonly GameServer.Server Server;
         private readonly string _runFolder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
 
+        public string RunFolder { get { return _runFolder; } }
+
         // GAME_ADDRESS (127.0.0.x) даёт нескольким прогонам на одной машине свой адрес для порта 2000.
         private static readonly string Address = Environment.GetEnvironmentVariable("GAME_ADDRESS") ?? "127.0.0.1";
+
+        // Адреса, которые получает игра; тест ставит пустой адрес, чтобы сервера не было.
+        public string GameAddress = Address, UpdateAddress;
 
         public GameRun()
         {
@@ -47,8 +55,8 @@ namespace Game.Tests
                 RedirectStandardError = true,
                 UseShellExecute = false,
             };
-            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder, "--server", Address,
-                         "--update", "127.0.0.1:" + Server.UpdatePort })
+            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder, "--server", GameAddress,
+                         "--update", UpdateAddress ?? "127.0.0.1:" + Server.UpdatePort })
                 start.ArgumentList.Add(arg);
             using (var process = Process.Start(start))
             {
@@ -62,6 +70,17 @@ namespace Game.Tests
                     process.Kill(true);
                 return output.Result + error.Result;
             }
+        }
+
+        // Как Play, но когда сервер получит запрос requestId, выполняет act (сервер шлёт что-то сам или рвёт связь).
+        public string Play(short requestId, Action act, params string[] commands)
+        {
+            var run = Task.Run(() => Play(commands));
+            var deadline = DateTime.Now.AddSeconds(120);
+            while (!run.IsCompleted && DateTime.Now < deadline && !Server.Received().Any(r => r.Id == requestId))
+                Thread.Sleep(50);
+            act();
+            return run.Result;
         }
 
         // Вход с идентификатором устройства и персонажем из списка, до города.

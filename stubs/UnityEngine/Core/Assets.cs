@@ -147,7 +147,22 @@ namespace UnityEngine
             var natural = NaturalType(file);
             if (wanted == null || wanted == typeof(Object) || wanted.IsAssignableFrom(natural)) wanted = natural;
             if (wanted == typeof(TextAsset)) return new TextAsset(data) { name = name };
-            if (wanted == typeof(GameObject)) return Placeholders.BlankAsset(name);
+            if (wanted == typeof(GameObject))
+            {
+                // a .prefab entry may list child paths, one a line, that the model carries (as "saddle"),
+                // and serialized values of its components, as "Type.field=1,2,3"
+                var go = Placeholders.BlankAsset(name);
+                foreach (var line in Encoding.UTF8.GetString(data).Split('\n').Select(l => l.Trim()))
+                {
+                    int eq = line.IndexOf('='), dot = line.IndexOf('.');
+                    if (eq < 0 || dot < 0 || dot > eq) { go.transform.Find(line, true); continue; }
+                    var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).First(t => t != null);
+                    var field = type.GetField(line.Substring(dot + 1, eq - dot - 1));
+                    var v = line.Substring(eq + 1).Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                    field.SetValue(go.GetComponent(type) ?? go.AddComponent(type), field.FieldType == typeof(Vector3) ? new Vector3(v[0], v[1], v[2]) : Convert.ChangeType(v[0], field.FieldType));
+                }
+                return go;
+            }
             if (wanted == typeof(Texture2D) && natural == typeof(Texture2D)) return Texture(data, name);
             if (wanted == typeof(Sprite) && natural == typeof(Texture2D))
             {

@@ -120,7 +120,12 @@ namespace UnityEngine
         internal static void Wake(MonoBehaviour mb)
         {
             if (!mb.awoken) { mb.awoken = true; Send(mb, "Awake"); }
-            if (mb.enabledFlag && !mb.destroyed && mb.go.activeInHierarchy) Send(mb, "OnEnable");
+            if (mb.enabledFlag && !mb.destroyed && mb.go.activeInHierarchy)
+            {
+                Send(mb, "OnEnable");
+                // the layout pass of an enabled UI object reports its rect
+                if (mb.transform is RectTransform && !mb.destroyed) Send(mb, "OnRectTransformDimensionsChange");
+            }
         }
 
         internal static void Activate(GameObject go)
@@ -160,13 +165,17 @@ namespace UnityEngine
 
         internal static void ProcessDestroys()
         {
-            KeyValuePair<Object, float>[] due;
-            lock (pendingDestroy)
+            // what OnDestroy destroys in turn goes in the same pass
+            for (KeyValuePair<Object, float>[] due; ; )
             {
-                due = pendingDestroy.Where(p => p.Value <= Time.time).ToArray();
-                pendingDestroy.RemoveAll(p => p.Value <= Time.time);
+                lock (pendingDestroy)
+                {
+                    due = pendingDestroy.Where(p => p.Value <= Time.time).ToArray();
+                    pendingDestroy.RemoveAll(p => p.Value <= Time.time);
+                }
+                if (due.Length == 0) break;
+                foreach (var p in due) DestroyNow(p.Key);
             }
-            foreach (var p in due) DestroyNow(p.Key);
         }
 
         internal static void DestroyNow(Object obj)

@@ -26,7 +26,7 @@ namespace UnityEngine
         public static bool DebugBuild { get; set; }
         public static int ScreenWidth { get; set; } = 1280;
         public static int ScreenHeight { get; set; } = 720;
-        public static int PlaceholderDepth { get; set; } = 3;
+        public static int PlaceholderDepth { get; set; } = 4;
         public static float FrameSeconds { get; set; } = 1f / 60f;
         public static bool PrintLogs { get; set; } = true;
         public static bool QuitOnEndOfInput { get; set; } = true;
@@ -130,13 +130,15 @@ namespace UnityEngine
                 switch (verb)
                 {
                     case "show": Print(Show(Unquote(rest))); break;
-                    case "click": Click(Target(Unquote(rest))); break;
+                    case "click": ClickAt(rest); break;
+                    case "hold": { SplitFirst(rest, out var p, out var t); Click(Target(p), Number(t)); break; }
                     case "toggle": ToggleAt(Target(Unquote(rest))); break;
+                    case "tap": TapText(rest); break;
                     case "type": TypeText(rest); break;
                     case "wait": Wait(Number(rest)); break;
                     case "until": Until(rest); break;
                     case "quit": QuitRequested = true; break;
-                    default: Print("unknown command: " + verb + " (show, click, type, toggle, wait, until, quit)"); break;
+                    default: Print("unknown command: " + verb + " (show, click [X Y Z], hold, tap, type, toggle, wait, until, quit)"); break;
                 }
             }
             catch (DriverException e) { Print(verb + ": " + e.Message); }
@@ -171,9 +173,26 @@ namespace UnityEngine
         private static GameObject Target(string path)
         {
             if (path.Length == 0) throw new DriverException("no path");
-            var go = GameObject.Find(path);
+            var go = path.Contains('[') ? Indexed(path) : GameObject.Find(path);
             if (go == null) throw new DriverException("no active object " + path);
             return go;
+        }
+
+        // a path whose steps may name the n-th active namesake (from 1), as in buttonsPanel/buttonPrefab(Clone)[3]/button
+        private static GameObject Indexed(string path)
+        {
+            GameObject found = null;
+            IEnumerable<GameObject> level = Engine.SceneObjects(false);
+            foreach (var step in path.Trim('/').Split('/'))
+            {
+                int open = step.EndsWith("]") ? step.LastIndexOf('[') : -1;
+                string name = open < 0 ? step : step.Substring(0, open);
+                int n = open < 0 ? 1 : int.Parse(step.Substring(open + 1, step.Length - open - 2));
+                found = level.Where(g => g.name == name && g.activeInHierarchy).Skip(n - 1).FirstOrDefault();
+                if (found == null) return null;
+                level = found.transform.children.Select(t => t.gameObject);
+            }
+            return found;
         }
 
         public static string PathOf(GameObject go)
@@ -202,6 +221,7 @@ namespace UnityEngine
                     if (Read(c, "text") is string text) sb.Append(" text=\"").Append(text.Replace("\n", "\\n")).Append('"');
                     if (Read(c, "isOn") is bool on) sb.Append(" isOn=").Append(on);
                     if (Read(c, "interactable") is bool i && !i) sb.Append(" interactable=False");
+                    if (c is Animator a) sb.Append(a.Described());
                 }
                 sb.AppendLine();
             }
@@ -234,12 +254,47 @@ namespace UnityEngine
 
         private static PointerEventData Pointer() => new PointerEventData(EventSystem.current);
 
-        private static void Click(GameObject go)
+        // hold: the pointer stays down for SECONDS of frames before it is released (a long tap)
+        private static void Click(GameObject go, float hold = 0f)
         {
             var e = Pointer();
             Dispatch<IPointerDownHandler>(go, h => h.OnPointerDown(e));
+            Wait(hold);
             Dispatch<IPointerUpHandler>(go, h => h.OnPointerUp(e));
             if (!Dispatch<IPointerClickHandler>(go, h => h.OnPointerClick(e))) Print("click: nothing handles a click on " + PathOf(go));
+        }
+
+        // click PATH X Y Z: a tap on the object's point X Y Z (its own space), seen through the main camera
+        private static void ClickAt(string rest)
+        {
+            var w = rest.Split(' ');
+            if (w.Length < 4 || !w.Skip(w.Length - 3).All(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out _)))
+            {
+                Click(Target(Unquote(rest)));
+                return;
+            }
+            var go = Target(Unquote(string.Join(" ", w.Take(w.Length - 3))));
+            var p = w.Skip(w.Length - 3).Select(Number).ToArray();
+            var camera = Camera.main ?? throw new DriverException("no main camera");
+            Input.mousePosition = camera.WorldToScreenPoint(go.transform.TransformPoint(new Vector3(p[0], p[1], p[2])));
+            Click(go);
+        }
+
+        // tap PATH TEXT: a touch on the first TEXT in the Text at PATH; the raycast filters under it pick who gets the click
+        private static void TapText(string rest)
+        {
+            SplitFirst(rest, out var path, out var word);
+            word = Unquote(word);
+            var go = Target(path);
+            var label = go.components.OfType<Text>().FirstOrDefault() ?? throw new DriverException("no Text on " + PathOf(go));
+            int i = label.text.IndexOf(word, StringComparison.Ordinal);
+            var verts = label.cachedTextGenerator.verts;
+            if (i < 0 || i * 4 + 2 >= verts.Count) throw new DriverException("no \"" + word + "\" shown in " + PathOf(go));
+            var local = (verts[i * 4].position + verts[i * 4 + 2].position) * 0.5f;
+            var screen = (Vector2)label.rectTransform.TransformPoint(local);
+            foreach (var target in Engine.Subtree(go, false))
+                if (target.components.OfType<ICanvasRaycastFilter>().Any(f => f.IsRaycastLocationValid(screen, null))) { Click(target); return; }
+            throw new DriverException("nothing takes a tap on \"" + word + "\" in " + PathOf(go));
         }
 
         private static void ToggleAt(GameObject go)

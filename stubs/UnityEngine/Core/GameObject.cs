@@ -96,8 +96,15 @@ namespace UnityEngine
         {
             foreach (var c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            if (mayAdd && placeholder && Placeholders.CanAdd(type)) return AddComponent(type);
+            if (mayAdd && placeholder && Placeholders.CanAdd(Placeholders.Concrete(type))) return Asked(Placeholders.Concrete(type));
             return null;
+        }
+
+        // what the game asks a placeholder for is filled as a prefab of its own (depth 1)
+        private Component Asked(Type type)
+        {
+            placeholderDepth = Math.Min(placeholderDepth, 1);
+            return AddComponent(type);
         }
 
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
@@ -112,7 +119,7 @@ namespace UnityEngine
         {
             var found = GetComponentsInChildren<T>(includeInactive);
             if (found.Length > 0) return found[0];
-            if (mayAdd && placeholder && Placeholders.CanAdd(typeof(T))) return (T)(object)AddComponent(typeof(T));
+            if (mayAdd && placeholder && Placeholders.CanAdd(Placeholders.Concrete(typeof(T)))) return (T)(object)Asked(Placeholders.Concrete(typeof(T)));
             return default(T);
         }
 

@@ -15,6 +15,23 @@ namespace UnityEngine
         internal static bool CanAdd(Type t) =>
             typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters;
 
+        private static readonly Dictionary<Type, Type> concrete = new Dictionary<Type, Type>();
+
+        // Unity attaches no generic behaviour: a prefab asked for one holds its only non-generic subclass
+        internal static Type Concrete(Type t)
+        {
+            if (!t.IsGenericType) return t;
+            lock (concrete)
+            {
+                if (!concrete.TryGetValue(t, out var c))
+                {
+                    var subs = t.Assembly.GetTypes().Where(x => !x.IsAbstract && !x.IsGenericType && t.IsAssignableFrom(x)).Take(2).ToArray();
+                    concrete[t] = c = subs.Length == 1 ? subs[0] : t;
+                }
+                return c;
+            }
+        }
+
         internal static GameObject NewChild(Transform parent, string name)
         {
             var go = new GameObject(name, true, parent) { placeholder = true, placeholderDepth = parent.gameObject.placeholderDepth + 1 };
@@ -73,7 +90,7 @@ namespace UnityEngine
                 var ft = f.FieldType;
                 object v = null;
                 if (ft == typeof(string)) v = "";
-                else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
+                else if (ft.IsArray) v = WiredArray(ft.GetElementType(), f.Name, owner) ?? Array.CreateInstance(ft.GetElementType(), 0);
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(ft);
                 else if (typeof(Object).IsAssignableFrom(ft)) { if (owner != null) v = Make(ft, f.Name, owner); }
                 else if (!ft.IsAbstract && ft.Assembly != typeof(object).Assembly && (ft.IsSerializable || typeof(UnityEventBase).IsAssignableFrom(ft)) &&
@@ -81,6 +98,18 @@ namespace UnityEngine
                     try { v = Activator.CreateInstance(ft); } catch (Exception) { }
                 if (v != null) f.SetValue(target, v);
             }
+        }
+
+        // an array the scene wired: the children of a child named after the field, in order
+        private static Array WiredArray(Type et, string name, GameObject owner)
+        {
+            var holder = owner == null ? null : owner.transform.Cast<Transform>().FirstOrDefault(t => t.name == name);
+            if (holder == null || !(et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et))) return null;
+            var items = holder.Cast<Transform>().ToArray();
+            var a = Array.CreateInstance(et, items.Length);
+            for (var i = 0; i < items.Length; i++)
+                a.SetValue(et == typeof(GameObject) ? items[i].gameObject : (object)items[i].gameObject.Get(et, true), i);
+            return a;
         }
 
         private static Object Make(Type ft, string name, GameObject owner)
@@ -112,6 +141,9 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var root = CloneTree(src.transform, parent, map);
             root.name = src.name + "(Clone)";
+            // an instance of a blank prefab is filled as a prefab of its own: its depth starts again at 1
+            if (src.placeholderDepth > 1)
+                foreach (var go in Engine.Subtree(root)) go.placeholderDepth -= src.placeholderDepth - 1;
             if (parent == null) Engine.AddRoot(root);
             else if (worldStays) { var t = root.transform; t.position = src.transform.position; t.rotation = src.transform.rotation; }
             place?.Invoke(root.transform);

@@ -24,12 +24,13 @@ namespace UnityEngine
         public string stringParameter { get; set; }
     }
 
-    // With no state machine data the animator sits in an unnamed, untagged state (as Unity does
-    // with no controller); parameters are kept.
+    // Nothing plays, so an animation ends as it starts: the animator stays in its resting state,
+    // tagged "idle" as the code's idle states are; parameters are kept.
     public class Animator : Behaviour
     {
+        private static readonly AnimatorStateInfo Resting = new AnimatorStateInfo { tagHash = StringToHash("idle") };
         private readonly Dictionary<int, object> _parameters = new Dictionary<int, object>();
-        private AnimatorStateInfo _state;
+        private AnimatorStateInfo _state = Resting;
 
         public Avatar avatar { get; set; }
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -49,7 +50,20 @@ namespace UnityEngine
             return (int)~crc;
         }
 
-        public void SetBool(string name, bool value) => _parameters[StringToHash(name)] = value;
+        private readonly Dictionary<int, string> _names = new Dictionary<int, string>();
+
+        public void SetBool(string name, bool value) => _parameters[Named(name)] = value;
+
+        private int Named(string name) { var h = StringToHash(name); _names[h] = name; return h; }
+
+        // the driver's show lists the bools set by name, e.g. " anim=True"
+        internal string Described()
+        {
+            var sb = new System.Text.StringBuilder();
+            foreach (var p in _parameters)
+                if (p.Value is bool && _names.TryGetValue(p.Key, out var n)) sb.Append(' ').Append(n).Append('=').Append(p.Value);
+            return sb.ToString();
+        }
         public void SetInteger(string name, int value) => _parameters[StringToHash(name)] = value;
         public void SetTrigger(string name) => _parameters[StringToHash(name)] = true;
 
@@ -61,7 +75,7 @@ namespace UnityEngine
         public void Rebind()
         {
             _parameters.Clear();
-            _state = new AnimatorStateInfo();
+            _state = Resting;
         }
     }
 

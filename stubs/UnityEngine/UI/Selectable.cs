@@ -26,10 +26,10 @@ namespace UnityEngine.UI
             }
         }
 
-        // the editor points an unset target at the control's own graphic
+        // the editor points an unset target at the control's own graphic (a blank control gets the Image a UI button is made with)
         public Graphic targetGraphic
         {
-            get => m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = GetComponent<Graphic>();
+            get => m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = GetComponent<Graphic>() ?? (gameObject.placeholder ? gameObject.AddComponent<Image>() : null);
             set => m_TargetGraphic = value;
         }
 
