@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -108,6 +109,16 @@ namespace Host
             SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "ClassSkillsTreePanelPrefab", SkillTree(8, ESkillTopology.ClassSkills));
             SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "EliteSkillsTreePanelPrefab", SkillTree(6, ESkillTopology.EliteSkills));
             prefabs.UserMenuSkillPanelContentPrefab = skills;
+            // Окно привязки почты без подтверждения пароля: эти поля в префабе не заданы (ссылки равны null).
+            var mail = Prefab("RegistrationAccountWithoutConfirmPasswordDialog", typeof(RectTransform), typeof(RegistrationAccountDialog));
+            EngineLoop.SetPlaceholder(mail, true);
+            var unset = new GameObject("Unset", typeof(Text), typeof(InputField));
+            var dialog = mail.GetComponent<RegistrationAccountDialog>();
+            SetField(dialog, "PasswordCheckLabelText", unset.GetComponent<Text>());
+            SetField(dialog, "PasswordCheckValidationText", unset.GetComponent<Text>());
+            SetField(dialog, "PasswordCheckInputField", unset.GetComponent<InputField>());
+            UnityEngine.Object.DestroyImmediate(unset);
+            prefabs.RegistrationAccountWithoutConfirmPasswordDialog = mail;
             Root("AudioManager", typeof(AudioManager), typeof(IndestructibleObject));
             Root("IndicatorsRegenerationSchedule", typeof(IndicatorsRegenerationScheduler), typeof(IndestructibleObject));
             Root("HintManager", typeof(HintPrefabsHolder), typeof(IndestructibleObject));
@@ -180,8 +191,14 @@ namespace Host
             Child(Child(bar, "TimeBarWrapper", typeof(ThreeStateBarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));
             Child(bar, "PhaseText", typeof(Text));
             var confirm = Child(canvas, "ConfirmActionDialog", typeof(ConfirmActionDialog));
-            Child(confirm, "CancelButton", typeof(Button), typeof(ButtonClickCallback));
-            Child(confirm, "ConfirmButton", typeof(Button), typeof(ButtonClickCallback));
+            // Кнопки диалога зовут свой ButtonClickCallback; кнопка подтверждения — его ConfirmButtonButton.
+            Button button = null;
+            foreach (var name in new[] { "CancelButton", "ConfirmButton" })
+            {
+                var callback = Child(confirm, name, typeof(Button), typeof(ButtonClickCallback)).GetComponent<ButtonClickCallback>();
+                (button = callback.GetComponent<Button>()).onClick.AddListener(callback.OnClick);
+            }
+            typeof(ConfirmActionDialog).GetField("ConfirmButtonButton", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(confirm.GetComponent<ConfirmActionDialog>(), button);
             // Панели персонажей ищут своих детей по имени.
             foreach (var name in new[] { "MyCharacterPlaceHolder", "SelectedCharacterPlaceHolder" })
             {

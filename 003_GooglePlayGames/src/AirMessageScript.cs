@@ -80,6 +80,12 @@ public class AirMessageScript : MonoBehaviour
 			AirMessageScript componentInChildren = gameObject.GetComponentInChildren<AirMessageScript>();
 			componentInChildren._message = ResourceStrings.GetString(message, messageArgs);
 			componentInChildren._color = color;
+			// After Start the text no longer reads the fields, so it takes the new message here.
+			if (componentInChildren._childText != null)
+			{
+				componentInChildren._childText.text = componentInChildren._message;
+				componentInChildren._childText.color = color;
+			}
 		}
 	}
 

@@ -24,6 +24,10 @@ public class TcpOwnThreadSocketTransportSenderQueue : IDisposable
 
     private volatile bool _disposed;
 
+    private readonly Thread _thread;
+
+    private readonly ManualResetEvent _stopped = new ManualResetEvent(false);
+
     /// <summary>
     /// Подпись (handshake) и результат подключения отправляет сам транспорт, очередь только пишет запросы
     /// </summary>
@@ -34,7 +38,8 @@ public class TcpOwnThreadSocketTransportSenderQueue : IDisposable
         _connectionWaitHandle = connectionWaitHandle;
         _pbSerializator = pbSerializator;
         _onSendException = onSendException;
-        new Thread(SendLoop) {IsBackground = true}.Start();
+        _thread = new Thread(SendLoop) {IsBackground = true};
+        _thread.Start();
     }
 
     /// <summary>
@@ -61,7 +66,8 @@ public class TcpOwnThreadSocketTransportSenderQueue : IDisposable
             while (!_disposed)
             {
                 _requestEvent.WaitOne();
-                while (!_disposed)
+                // После Dispose очередь дописывается до конца: запрос выхода уходит до закрытия сокета
+                while (true)
                 {
                     BaseRequest request;
                     lock (_requests)
@@ -78,6 +84,10 @@ public class TcpOwnThreadSocketTransportSenderQueue : IDisposable
         {
             if (!_disposed)
                 _onSendException(ex);
+        }
+        finally
+        {
+            _stopped.Set();
         }
     }
 
@@ -106,5 +116,8 @@ public class TcpOwnThreadSocketTransportSenderQueue : IDisposable
     {
         _disposed = true;
         _requestEvent.Set();
+        // Транспорт закрывает сокет сразу после Dispose; ждём, пока очередь допишется
+        if (Thread.CurrentThread != _thread)
+            _stopped.WaitOne(1000);
     }
 }

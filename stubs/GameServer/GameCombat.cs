@@ -218,7 +218,17 @@ namespace GameServer
                     if (combat.Type == Combat.FIGHT && m.RoundNum == combat.Round)
                         foreach (var kick in m.Kicks.Where(k => combat.Action >= 2))
                         {
-                            combat.Kicks.Add(kick);
+                            // A spell in a fight round comes as a kick of action type 1.
+                            var spell = kick.ActionType == 1 ? World.Spell(kick.SpellId ?? 0) : null;
+                            if (kick.ActionType == 1 && (spell == null || !s.Character.Spells.Contains(spell.Id) || s.Character.Mana < spell.Mana))
+                                continue;
+                            if (spell != null)
+                            {
+                                s.Character.Mana -= spell.Mana;
+                                combat.Casts.Add(spell.Id);
+                            }
+                            else
+                                combat.Kicks.Add(kick);
                             combat.Action -= 2;
                         }
                     s.Send(336, new RefreshTimeUnitsResponseMessage(combat.Movement, combat.Action, MAX_UNITS));

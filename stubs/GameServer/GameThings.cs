@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Transport.Messages.Common;
+using Transport.Messages.Common.Descriptions.Dialogs;
 using Transport.Messages.Common.Descriptions.Effects;
 using Transport.Messages.Common.List;
 using Transport.Messages.Common.Single;
@@ -20,6 +21,7 @@ using Transport.Messages.Responses.Things.Thinginfo.Contextinfo;
 using Transport.Messages.Responses.Things.Thinginfo.Generalinfo;
 using Transport.Messages.Responses.Things.Thingtabs;
 using Transport.Messages.Responses.User.Inventory;
+using Transport.Messages.Responses.User.Professions;
 
 namespace GameServer
 {
@@ -27,7 +29,7 @@ namespace GameServer
     {
         // Thing context windows (EThingContextWindow) and actions (EThingActionType).
         private const int PUT_IN_BOX = -100, PUT_ON_MARKET = -103, INVENTORY = -104, BY_LOCATION = -105, OWN_OFFERS = -107;
-        private const int DRESS = 1, TAKE_OFF = 4, BUY = 8, SELL = 16, USE = 32, REMOVE_FROM_SALE = 64, LEARN_MAGIC = 1024,
+        private const int DRESS = 1, TAKE_OFF = 4, BUY = 8, SELL = 16, USE = 32, REMOVE_FROM_SALE = 64, CRAFT = 128, LEARN_MAGIC = 1024,
                           SHOW_PROPOSALS = 2048, PLACE_ON_MARKET = 4096, REPAIR = 8192, GET_FROM_BOX = 16384, PUT_TO_BOX = 32768;
         // Spell school tabs follow EThingTabType.ALL (18): white 19, black 20, astral 21.
         private const int SPELL_TAB = 18;
@@ -55,7 +57,9 @@ namespace GameServer
                 case 351:
                 {
                     var thing = World.Thing(Body<SingleIntMessage>(body).Value);
-                    if (thing != null)
+                    if (thing != null && thing.Recipe != null)
+                        s.Send(388, RecipeInfo(thing), cb);
+                    else if (thing != null)
                         s.Send(385, ThingInfo(thing), cb);
                     return true;
                 }
@@ -171,7 +175,26 @@ namespace GameServer
 
         private int CanUse(Character c, Thing thing)
         {
-            return thing.Level > c.Level ? 1 : 0;
+            return (thing.Level > c.Level ? 1 : 0) | (thing.Recipe != null && Profession(c, thing.Recipe.Profession) < thing.Recipe.Value ? 256 : 0);
+        }
+
+        private static int Profession(Character c, int id)
+        {
+            int level;
+            c.Professions.TryGetValue(id, out level);
+            return level;
+        }
+
+        // A recipe's hint (388): its result and the components one craft takes.
+        private GeneralPrescriptionInfoMessage RecipeInfo(Thing t)
+        {
+            var r = t.Recipe;
+            var result = World.Thing(r.Result);
+            var info = new GeneralPrescriptionInfoMessage(t.Id, t.SubType, t.Image, t.Rarity, r.Profession, r.Value, r.Success, r.Cost,
+                result.Id, result.Image, r.Count, result.SubType, result.Level, result.Rarity);
+            foreach (var part in r.Components.Select(p => new { Thing = World.Thing(p.Key), Count = p.Value }))
+                info.Components.Add(new GeneralPrescriptionInfoComponentMessage(part.Thing.Id, part.Thing.Image, part.Count, part.Thing.SubType, part.Thing.Level, part.Thing.Rarity));
+            return info;
         }
 
         private Item AddItem(Character c, int thing, int qty)
@@ -348,6 +371,8 @@ namespace GameServer
                     }
                     if (kind == "blacksmith" && item.Wear > 0)
                         actions |= REPAIR;
+                    if (t.Recipe != null && item.Slot == 0)
+                        actions |= CRAFT;
                 }
                 else if (m.ContextWindow == PUT_IN_BOX && item.Slot == 0)
                     actions = PUT_TO_BOX;
@@ -357,10 +382,17 @@ namespace GameServer
             if (item == null)
                 return;
             var thing = World.Thing(item.Thing);
-            s.Send(387, new ContextInventoryThingHintResponseMessage(item.Inv, CanUse(c, thing), actions)
+            var hint = new ContextInventoryThingHintResponseMessage(item.Inv, CanUse(c, thing), actions)
             {
                 Wear = item.Wear, Bound = false, SellPrice = sellPrice != null ? CashMessage(sellPrice) : null
-            }, cb);
+            };
+            if (thing.Recipe != null)
+            {
+                hint.PrescriptionResultThingCanUse = CanUse(c, World.Thing(thing.Recipe.Result));
+                foreach (var part in thing.Recipe.Components.Keys)
+                    hint.ComponentsCount.Add(new TwoIntMessage(part, c.Inventory.Where(i => i.Thing == part && i.Slot == 0).Sum(i => i.Qty)));
+            }
+            s.Send(387, hint, cb);
         }
 
         private static ChangesInTabMessage TabChange(Item item, Thing t, int qty, int canUse)
@@ -568,6 +600,47 @@ namespace GameServer
                         to.Add(moved);
                         result.ChangesInTab.Add(TabChange(moved, World.Thing(moved.Thing), 0, 0));
                         result.Success = true;
+                    }
+                    break;
+                }
+                case CRAFT:
+                {
+                    var r = thing != null ? thing.Recipe : null;
+                    if (r == null || item.Slot != 0)
+                        result.ErrorMessage = "This is not a recipe";
+                    else if (Profession(c, r.Profession) < r.Value)
+                        result.ErrorMessage = "Your profession level is too low";
+                    else if (r.Components.Any(p => c.Inventory.Where(i => i.Thing == p.Key && i.Slot == 0).Sum(i => i.Qty) < p.Value * qty))
+                        result.ErrorMessage = "Not enough components";
+                    else if (!Pay(s, cb, new Cash { Talls = r.Cost * qty }))
+                        return;
+                    else
+                    {
+                        foreach (var p in r.Components)
+                            for (var need = p.Value * qty; need > 0;)
+                            {
+                                var part = c.Inventory.First(i => i.Thing == p.Key && i.Slot == 0);
+                                var used = Math.Min(need, part.Qty);
+                                part.Qty -= used;
+                                need -= used;
+                                if (part.Qty == 0)
+                                    c.Inventory.Remove(part);
+                                result.ChangesInTab.Add(TabChange(part, World.Thing(part.Thing), part.Qty, 0));
+                            }
+                        var made = Enumerable.Range(0, qty).Count(_ => _random.Next(100) < r.Success);
+                        var craft = new CraftResultDialogResponseMessage(qty, made);
+                        if (made > 0)
+                        {
+                            var product = World.Thing(r.Result);
+                            var stack = AddItem(c, product.Id, made * r.Count);
+                            result.ChangesInTab.Add(TabChange(stack, product, stack.Qty, CanUse(c, product)));
+                            craft.DialogItems.Add(new DialogDescriptionItemMessage(product.Id, 3, made * r.Count, product.Image) { Thingsubtype = product.SubType, Thinglevel = product.Level });
+                        }
+                        result.Success = true;
+                        s.Send(416, result, cb);
+                        s.Send(442, craft);
+                        SendPanel(s);
+                        return;
                     }
                     break;
                 }

@@ -204,7 +204,7 @@ namespace GameServer
                     return true;
                 }
                 case 445:
-                    s.Send(448, new TwoIntMessage(0, 0), cb);
+                    s.Send(448, new TwoIntMessage(World.AdRewardThing, World.AdReward), cb);
                     return true;
                 case 446:
                     // Ads are unavailable here, so no view is registered.

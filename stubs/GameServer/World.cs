@@ -51,6 +51,14 @@ namespace GameServer
         public string Image, Skin;
         public Cash Price = new Cash();
         public Dictionary<string, int> Params = new Dictionary<string, int>();
+        public Recipe Recipe; // set for a recipe: what crafting it takes and makes
+    }
+
+    public class Recipe
+    {
+        public int Profession, Value, Success, Result, Count = 1;
+        public float Cost; // talls per craft
+        public Dictionary<int, int> Components = new Dictionary<int, int>();
     }
 
     public class Spell
@@ -143,6 +151,7 @@ namespace GameServer
     public class World
     {
         public int ClientVersion, TravelCost;
+        public int AdRewardThing, AdReward; // what a watched rewarded video gives (448)
         public List<Account> Accounts = new List<Account>();
         public List<Character> Characters = new List<Character>();
         public List<Thing> Things = new List<Thing>();

@@ -1,16 +1,16 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): unsupported, no ad is ever ready, Show reports Failed.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): initialized, but no ad is ever ready; Show reports Failed.
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
 		public static bool isSupported
 		{
-			get { return false; }
+			get { return true; }
 		}
 
 		public static bool isInitialized
 		{
-			get { return false; }
+			get { return true; }
 		}
 
 		public static bool isShowing

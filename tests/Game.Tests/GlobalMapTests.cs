@@ -10,7 +10,7 @@ namespace Game.Tests
         private const string Gate = "click Canvas/BottomPanel/buttonsPanel/buttonPrefab(Clone)[8]/button";
         private const string Scouting = "ModalWindowCanvasGroup/ModalWindowCanvas/ScoutingDialog(Clone)";
 
-        // Из города на карту: герой на коне; шаг к вершине 1 кончается действием (390) на ней;
+        // Из города на карту: герой на коне, заставка загрузки закрыта; шаг к вершине 1 кончается действием (390) на ней;
         // долгое нажатие на бой показывает разведку (раса и добыча из баз); на вершине 2 нападение (392).
         [Fact]
         public void MoveScoutAndAttack()
@@ -20,7 +20,7 @@ namespace Game.Tests
                 var output = game.Play(GameRun.SignInToTown.Concat(new[]
                 {
                     Gate, "wait 4",
-                    "show CharacterContainer",
+                    "show",
                     "click 1", "wait 2",
                     "hold 4 0.7", "until Разведка 5",
                     "show " + Scouting,
@@ -30,6 +30,7 @@ namespace Game.Tests
                 }).ToArray());
 
                 Assert.Contains("horse_brown(Clone)/saddle/container_Aldric", output);
+                Assert.DoesNotContain("ScenePreloaderPrefab(Clone)", output);
                 Assert.Contains("HeaderCaptionText [CanvasRenderer, Text] text=\"Разведка\"", output);
                 Assert.Contains("NameText [CanvasRenderer, Text] text=\"Серый волк\"", output);
                 Assert.Contains("until: \"Нападение\"", output);

@@ -132,5 +132,34 @@ namespace Game.Tests
                 Assert.DoesNotContain(game.Server.Received(), r => r.Id == 442);
             }
         }
+
+        // Ежедневные задания с кнопки меню (444 → 445); отказ от задания (443) ставит на его место
+        // новое; видео за награду (445 → 448) — роликов нет: ожидание, затем сообщение; щелчок закрывает окно.
+        [Fact]
+        public void DailyTasksRefuseOneAndFindNoVideo()
+        {
+            const string window = "daily_tasks_scene(Clone)";
+            using (var game = new GameRun())
+            {
+                var output = game.Play(Commands(
+                    "click SceneControllersInitializer/LeftBottomMenuScript/DailyQuestsButton",
+                    "until Охотник 10",
+                    "click " + window + "/Scrolls/Scroll1/RefuseTaskButton",
+                    "until Разминка 5",
+                    "show " + window + "/Scrolls/Scroll1",
+                    "click " + window + "/UnityAdsButton",
+                    "until \"нет видео\" 35",
+                    "click MessageBoxCanvasGroup/MessageBoxCanvas/MessageBox(Clone)/MbOkButton",
+                    "click " + window,
+                    "wait 1",
+                    "show " + window));
+
+                Assert.Contains("until: \"Разминка\" at " + window + "/Scrolls/Scroll1/ScrollHeaderText", output);
+                Assert.DoesNotContain(window + "/Scrolls/Scroll1/RefuseTaskButton", output.Substring(output.IndexOf("until: \"Разминка")));
+                Assert.Equal(1, (game.Server.Received().Single(r => r.Id == 443).Body as Transport.Messages.Common.Single.SingleIntMessage).Value);
+                Assert.Contains("until: \"нет видео\"", output);
+                Assert.Contains("show: no active object " + window, output);
+            }
+        }
     }
 }

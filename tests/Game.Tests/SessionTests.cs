@@ -72,11 +72,12 @@ namespace Game.Tests
                 {
                     "click SceneControllersInitializer/LeftBottomMenuScript/SetupMenuButton", "wait 0.5",
                     "click ModalWindowCanvasGroup/ModalWindowCanvas/SettingsMenuDialog(Clone)/SupportButton", "wait 0.5",
-                    "type " + Form + "MessageInputField Не открывается чат", "click " + Form + "MbOkButton", "wait 3"
+                    "type " + Form + "MessageInputField Не открывается чат", "click " + Form + "MbOkButton", "until \"номер обращения 1\" 5"
                 }).ToArray());
 
                 Assert.Contains("Unity3DLocalNotification.shedule(100, , Ежедневный бонус, Ваш бонус ждёт вас!, 129600000)", output);
                 Assert.Equal(4, output.Split("Unity3DLocalNotification.shedule(").Length - 1);
+                Assert.Contains("until: \"номер обращения 1\"", output);
                 var log = File.ReadAllText(Path.Combine(game.RunFolder, "logs", "log.txt"));
                 Assert.Contains("Player 1001 (login: 'Aldric') successfully logged", log);
                 var form = System.Text.Encoding.Latin1.GetString(game.Server.UpdateServer.Feedback.Single());

@@ -56,6 +56,27 @@ namespace Game.Tests
             }
         }
 
+        // Вкладка рецептов, подсказка рецепта (388) с компонентами, «Создать» дважды (количество, затем 379): итог ремесла (442).
+        [Fact]
+        public void ARecipeCraftsAndShowsTheResult()
+        {
+            using (var game = new GameRun())
+            {
+                const string craft = "click ModalWindowCanvasGroup/ModalWindowCanvas/PrescriptionHintPrefab(Clone)/ActionButtonsParent/GreenButtonPrefab(Clone)";
+                var output = game.Play(Open(
+                    "click " + Window + "[2]/TabPanel/TabButton(Clone)[2]", "wait 1.5",
+                    "click " + Things + "/Button", "until \"3/2\"", craft, "wait 0.5", craft, "until \"Создано: 1 из 1\""));
+
+                Assert.Contains("until: \"3/2\" at ModalWindowCanvasGroup/ModalWindowCanvas/PrescriptionHintPrefab(Clone)", output);
+                Assert.Contains("until: \"Создано: 1 из 1\" at ModalWindowCanvasGroup/ModalWindowCanvas/CraftResultDialogPrefab(Clone)", output);
+                Assert.Equal(new[] { 128 }, Actions(game));
+                var c = game.Server.Game.World.Characters.First(x => x.Id == 1001);
+                Assert.Equal(1, c.Inventory.First(i => i.Thing == 105).Qty);
+                Assert.Equal(1, c.Inventory.First(i => i.Thing == 111).Qty);
+                Assert.Equal(495, c.Cash.Talls);
+            }
+        }
+
         [Fact]
         public void StatsShowTheCharacterParameters()
         {

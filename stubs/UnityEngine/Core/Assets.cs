@@ -150,18 +150,38 @@ namespace UnityEngine
             if (wanted == typeof(GameObject))
             {
                 // a .prefab entry may list child paths, one a line, that the model carries (as "saddle"),
-                // and serialized values of its components, as "Type.field=1,2,3"
+                // an engine component on a child, as "part:SkinnedMeshRenderer" (a renderer with a blank mesh),
+                // and serialized values of its components, as "Type.field=1,2,3";
+                // "#complete": the root holds only what it is given (it adds no component asked for)
                 var go = Placeholders.BlankAsset(name);
+                var complete = false;
                 foreach (var line in Encoding.UTF8.GetString(data).Split('\n').Select(l => l.Trim()))
                 {
-                    int eq = line.IndexOf('='), dot = line.IndexOf('.');
+                    if (line == "#complete") { complete = true; continue; }
+                    int eq = line.IndexOf('='), dot = line.IndexOf('.'), colon = line.IndexOf(':');
+                    if (colon > 0)
+                    {
+                        var part = go.transform.Find(line.Substring(0, colon), true).gameObject;
+                        var added = part.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + line.Substring(colon + 1), true));
+                        if (added is SkinnedMeshRenderer smr) smr.sharedMesh = new Mesh();
+                        continue;
+                    }
                     if (eq < 0 || dot < 0 || dot > eq) { go.transform.Find(line, true); continue; }
                     var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).First(t => t != null);
                     var field = type.GetField(line.Substring(dot + 1, eq - dot - 1));
                     var v = line.Substring(eq + 1).Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
                     field.SetValue(go.GetComponent(type) ?? go.AddComponent(type), field.FieldType == typeof(Vector3) ? new Vector3(v[0], v[1], v[2]) : Convert.ChangeType(v[0], field.FieldType));
                 }
+                go.placeholder = !complete;
                 return go;
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(wanted) && data.Length > 0)
+            {
+                // a ScriptableObject entry (.asset) holds its public fields as JSON
+                var so = (Object)JsonUtility.FromJson(Text(data), wanted);
+                so.name = name;
+                Placeholders.Fill(so, null);
+                return so;
             }
             if (wanted == typeof(Texture2D) && natural == typeof(Texture2D)) return Texture(data, name);
             if (wanted == typeof(Sprite) && natural == typeof(Texture2D))

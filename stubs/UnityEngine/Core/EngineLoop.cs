@@ -309,7 +309,10 @@ namespace UnityEngine
             SplitFirst(rest, out var path, out var text);
             var go = Target(path);
             var field = go.GetComponent<InputField>();
-            if (field == null) throw new DriverException("no InputField on " + PathOf(go));
+            var slider = field == null ? go.GetComponent<Slider>() : null;
+            // a slider is dragged to the value typed
+            if (slider != null) { slider.value = Number(Unquote(text)); return; }
+            if (field == null) throw new DriverException("no InputField or Slider on " + PathOf(go));
             field.OnPointerClick(Pointer());
             if (!field.isFocused) throw new DriverException(PathOf(go) + " is not interactable");
             field.text = Unquote(text);
