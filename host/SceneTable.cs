@@ -203,12 +203,15 @@ namespace Host
             foreach (var name in new[] { "MyCharacterPlaceHolder", "SelectedCharacterPlaceHolder" })
             {
                 var holder = Child(canvas, name);
+                Child(Child(holder, "enchantmentsPanel", typeof(EnchantmentsPanel)), "ItemRendererPrefab", typeof(Button), typeof(EnchantmentsPanelItem));
                 Child(holder, "AvatarImage", typeof(Image));
                 Child(holder, "BackgroundImage", typeof(Image));
-                Child(holder, "EnergyText", typeof(Text));
+                foreach (var text in new[] { "EnergyText", "LoginText", "LevelText", "LifeText", "ManaText" })
+                    Child(holder, text, typeof(Text));
+                Child(holder, "ChargesImage", typeof(Image));
                 foreach (var indicator in new[] { "LifeProgress", "ManaProgress", "StaminaProgress" })
-                    Child(holder, indicator, typeof(BarIndicator));
-                holder.AddComponent(typeof(AbstractCharacterPanel));
+                    Child(Child(holder, indicator, typeof(RectTransform), typeof(BarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));
+                holder.AddComponent(name == "MyCharacterPlaceHolder" ? typeof(MyCharacterPanel) : typeof(CharacterPanel));
             }
         }
 

@@ -24,8 +24,9 @@ namespace GameServer
     public class Combat
     {
         public const int BOT_ID = 900001, WALK = 1, FIGHT = 2;
-        public int Round, Type, ReturnLocation, Vertex = -1, X, Y, BotX, BotY, BotLife, Movement, Action, Time = 30;
-        public bool AwaitAnimation, Over;
+        public int Round, Type, ReturnLocation, Vertex = -1, X, Y, BotX, BotY, BotLife, Movement, Action, Expower, Time = 30;
+        // First: the tutorial's first fight (246).
+        public bool AwaitAnimation, Over, First;
         public Bot Bot;
         public readonly List<KickMessage> Kicks = new List<KickMessage>();
         public readonly List<int> Casts = new List<int>();
@@ -34,7 +35,7 @@ namespace GameServer
 
     public partial class Game
     {
-        private const int MOVEMENT_UNITS = 6, ACTION_UNITS = 4, MAX_UNITS = 10;
+        private const int MOVEMENT_UNITS = 6, ACTION_UNITS = 4, MAX_UNITS = 10, MAX_EXPOWER = 10, EXPOWER_PRICE = 5, SUMMON_ENABLE = 2;
         private readonly List<FightAnnounce> _announces = new List<FightAnnounce>();
         private readonly Dictionary<int, int> _halls = new Dictionary<int, int>();
         private readonly Dictionary<int, long> _deadlines = new Dictionary<int, long>();
@@ -152,7 +153,7 @@ namespace GameServer
             {
                 case 246:
                     if (combat == null)
-                        StartCombat(s, -1);
+                        StartCombat(s, -1, true);
                     return true;
                 case 72:
                 {
@@ -191,10 +192,14 @@ namespace GameServer
                     if (combat != null)
                         EndCombat(s, false);
                     return true;
+                case 313:
+                    // Nobody here summons, so every invitation is already over.
+                    s.Send(327, new BooleanStringMessage(false) { Message = "The invitation is over" }, cb);
+                    return true;
             }
             if (combat == null || combat.Over)
                 return id == 25 || id == 27 || id == 28 || id == 30 || id == 52 || id == 138 || id == 308 || id == 335 || id == 96 || id == 309 ||
-                       id == 164 || id == 166 || id == 168 || id == 313 || id == 372 || id == 108 || id == 373;
+                       id == 164 || id == 166 || id == 168 || id == 372 || id == 108 || id == 373;
             switch (id)
             {
                 case 25:
@@ -210,6 +215,8 @@ namespace GameServer
                     }
                     s.Send(26, new ConfirmMoveResponseMessage(s.Character.Id, ok) { X = combat.X, Y = combat.Y, Haunting = true }, cb);
                     s.Send(336, new RefreshTimeUnitsResponseMessage(combat.Movement, combat.Action, MAX_UNITS));
+                    if (ok && combat.First)
+                        EndRound(s);
                     return true;
                 }
                 case 28:
@@ -232,6 +239,8 @@ namespace GameServer
                             combat.Action -= 2;
                         }
                     s.Send(336, new RefreshTimeUnitsResponseMessage(combat.Movement, combat.Action, MAX_UNITS));
+                    if (combat.First && combat.Kicks.Count > 0 && !combat.AwaitAnimation)
+                        EndRound(s);
                     return true;
                 }
                 case 52:
@@ -259,6 +268,9 @@ namespace GameServer
                 {
                     var m = Body<UseQuickButtonRequestMessage>(body);
                     var type = id == 308 ? 1 : id == 138 ? 3 : 4;
+                    var skill = id == 138 ? World.Skills.FirstOrDefault(x => x.Id == m.ButtonId) : null;
+                    if (skill != null && combat.Expower >= skill.Expower)
+                        combat.Expower -= skill.Expower;
                     s.Send(139, new UseButtonResponseMessage(m.Round, type, m.ButtonId, false), cb);
                     return true;
                 }
@@ -273,27 +285,58 @@ namespace GameServer
                     return true;
                 }
                 case 309:
-                    s.Send(318, new BuyExpowerResponseMessage(0) { Error = "Not available in this fight" }, cb);
+                {
+                    // Charge is bought up to its maximum at the price of key 5.
+                    Cash price;
+                    if (!World.Prices.TryGetValue(EXPOWER_PRICE, out price) || !Pay(s, cb, price))
+                        return true;
+                    combat.Expower = MAX_EXPOWER;
+                    s.Send(318, new BuyExpowerResponseMessage(combat.Expower), cb);
+                    SendCombatIndicators(s, 352);
+                    SendPanel(s);
                     return true;
+                }
                 case 96:
-                    s.Send(231, new BooleanStringMessage(false) { Message = "Nobody to haunt" }, cb);
+                    // Haunting the bot is on with its id and off with 0.
+                    s.Send(231, new BooleanStringMessage(Body<SingleIntMessage>(body).Value == Combat.BOT_ID), cb);
                     return true;
                 case 164:
-                    s.Send(165, new MercenaryListResponceMessage(false), cb);
+                {
+                    // Characters of other accounts can be summoned.
+                    var list = new MercenaryListResponceMessage(false);
+                    foreach (var other in World.Characters.Where(x => x.Account != s.Character.Account))
+                        list.Users.Add(RowInfo(other));
+                    s.Send(165, list, cb);
                     return true;
+                }
                 case 166:
-                    s.Send(167, new BooleanStringMessage(false) { Message = "Nobody can be summoned" }, cb);
+                {
+                    var ok = World.Characters.Any(x => x.Id == Body<SingleIntMessage>(body).Value && x.Account != s.Character.Account);
+                    s.Send(167, new BooleanStringMessage(ok) { Message = ok ? null : "Nobody can be summoned" }, cb);
                     return true;
+                }
                 case 168:
-                case 313:
-                    s.Send(id == 168 ? (short)169 : (short)327, id == 168 ? (object)new SingleIntMessage(0) : new BooleanStringMessage(false) { Message = "The invitation is over" }, cb);
+                    s.Send(169, new SingleIntMessage(SUMMON_ENABLE), cb);
                     return true;
                 case 372:
-                    s.Send(408, new StateGroupsOnUserResponseMessage(Body<SingleIntMessage>(body).Value), cb);
+                {
+                    // The character's enchantments are its state groups; the bot has none.
+                    var user = Body<SingleIntMessage>(body).Value;
+                    var groups = new StateGroupsOnUserResponseMessage(user);
+                    foreach (var e in user == s.Character.Id ? s.Character.Enchantments : new List<int>())
+                        groups.Groups.Add(new StateGroup(e, 1, 1));
+                    s.Send(408, groups, cb);
                     return true;
+                }
                 case 108:
-                    s.Send(109, new UserEnchantmentsResponseMessage(Body<SingleSignIntMessage>(body).Value), cb);
+                {
+                    var user = Body<SingleSignIntMessage>(body).Value;
+                    var items = new UserEnchantmentsResponseMessage(user);
+                    foreach (var e in user == s.Character.Id ? s.Character.Enchantments : new List<int>())
+                        items.Items.Add(new UserEnchantmentsResponseItem(e, 1, 1, 3) { Sources = { new UserEnchantmentsResponseSource(user, 10) } });
+                    s.Send(109, items, cb);
                     return true;
+                }
             }
             return false;
         }
@@ -367,12 +410,16 @@ namespace GameServer
             return (step > 0 ? garant + ways : 0) + Math.Abs(dx - dy);
         }
 
-        private void StartCombat(Session s, int vertex)
+        /// <summary>
+        /// In the first fight the bot stands one walk away, a round ends on the hero's move or blow, and each round's
+        /// blow takes half the bot's life, so the fight lasts the tutorial's two fight rounds.
+        /// </summary>
+        private void StartCombat(Session s, int vertex, bool first = false)
         {
             var c = s.Character;
             var arena = World.Arena;
             var middle = (arena.Size + 1) / 2;
-            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = arena.Size - 1, BotY = middle };
+            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first };
             s.Combat = combat;
             var elements = new List<Dictionary<string, string>>
             {
@@ -406,7 +453,10 @@ namespace GameServer
             foreach (var dodge in c.Dodges)
                 dodges.Buttons.Add(new UpdateButtonMessage(dodge, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Recharge = 0, Count = 1 });
             s.Send(314, dodges);
-            s.Send(315, new UpdateButtonsResponseMessage());
+            var skills = new UpdateButtonsResponseMessage();
+            foreach (var skill in World.Skills.Where(x => x.Expower > 0 && c.Masteries.ContainsKey(x.Id)))
+                skills.Buttons.Add(new UpdateButtonMessage(skill.Id, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Target = 4, ExpowerCost = skill.Expower });
+            s.Send(315, skills);
             var slots = new UpdateButtonsResponseMessage();
             foreach (var item in c.Inventory.Where(i => i.Slot == 0 && World.Thing(i.Thing) != null && World.Thing(i.Thing).Use != 0))
                 slots.Buttons.Add(new UpdateButtonMessage(item.Inv, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Count = item.Qty });
@@ -417,6 +467,7 @@ namespace GameServer
             s.Send(316, book);
             s.Send(358, new SingleBoolMessage(false));
             SendCombatIndicators(s, 353);
+            s.Send(169, new SingleIntMessage(SUMMON_ENABLE));
             NewRound(s, Combat.WALK);
             s.Send(415, new EmptyMessage());
         }
@@ -426,7 +477,7 @@ namespace GameServer
             var c = s.Character;
             var combat = s.Combat;
             var message = new IndicatorsResponseMessage();
-            message.Indicators.Add(new CharacterIndicatorsMessage(c.Id, c.Life, c.MaxLife, c.Mana, c.MaxMana, c.Energy, c.MaxEnergy, 0, 10) { Dead = c.Life <= 0 });
+            message.Indicators.Add(new CharacterIndicatorsMessage(c.Id, c.Life, c.MaxLife, c.Mana, c.MaxMana, c.Energy, c.MaxEnergy, combat.Expower, MAX_EXPOWER) { Dead = c.Life <= 0 });
             message.Indicators.Add(new CharacterIndicatorsMessage(Combat.BOT_ID, combat.BotLife, combat.Bot.Life, combat.Bot.Mana, combat.Bot.Mana, 0, 0, 0, 0) { Dead = combat.BotLife <= 0 });
             s.Send(id, message);
         }
@@ -474,6 +525,9 @@ namespace GameServer
                         wear.Slots.Add(new InventorySlotMessage(item.Slot, t.Skin ?? "") { InventoryId = item.Inv, Subtype = t.SubType, Range = t.Range });
                     }
                     s.Send(36, wear);
+                    // The character's enchantments show as states once it is built.
+                    if (c.Enchantments.Count > 0)
+                        s.Send(407, new Transport.Messages.Common.List.ListIntMessage { Value = { c.Id } });
                 }
                 BotWalk(s);
                 NewRound(s, Combat.FIGHT);
@@ -483,11 +537,11 @@ namespace GameServer
             var weapon = c.Inventory.Where(i => i.Slot == 11 || i.Slot == 12).Select(i => World.Thing(i.Thing)).FirstOrDefault(t => t != null);
             var range = weapon != null && weapon.Range > 0 ? weapon.Range : 1;
             var distance = HexRange(combat.X, combat.Y, combat.BotX, combat.BotY);
-            foreach (var kick in combat.Kicks)
+            foreach (var kick in combat.Kicks.Take(combat.First ? 1 : combat.Kicks.Count))
             {
                 if (combat.BotLife <= 0 || kick.Target != Combat.BOT_ID || distance > range)
                     continue;
-                var damage = Damage(c, weapon);
+                var damage = combat.First ? (combat.Bot.Life + 1) / 2 : Damage(c, weapon);
                 combat.BotLife = Math.Max(0, combat.BotLife - damage);
                 animation.Groups.Add(Hit(kick.ActionType == 4 ? 3 : 2, c.Id, Combat.BOT_ID, "attack", damage));
             }
@@ -612,7 +666,7 @@ namespace GameServer
             foreach (var item in c.Inventory.Where(i => i.Slot != 0 && World.Thing(i.Thing).Durability > 0))
             {
                 item.Wear = Math.Min(World.Thing(item.Thing).Durability, item.Wear + 1);
-                if (item.Wear * 2 >= World.Thing(item.Thing).Durability)
+                if (item.Wear * 5 >= World.Thing(item.Thing).Durability)
                 {
                     var t = World.Thing(item.Thing);
                     result.WearWarningInventory.Add(new DialogDescriptionItemMessage(t.Id, 1, item.Wear, t.Image) { InventoryId = item.Inv, SlotId = item.Slot });

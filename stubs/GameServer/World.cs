@@ -140,7 +140,7 @@ namespace GameServer
 
     public class Skill
     {
-        public int Mastery, Id, Max, Class; // Class: the class whose tree holds the skill, 0 for a general one
+        public int Mastery, Id, Max, Class, Expower; // Class: the class whose tree holds the skill, 0 for a general one; Expower: its charge cost in combat
     }
 
     public class Profession

@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Linq;
+using Transport.Messages.Common.Single;
 using Transport.Messages.Requests.Combat.Actions;
 using Xunit;
 
@@ -12,6 +13,7 @@ namespace Game.Tests
         private const string Panel = "Canvas/CombatCommandPanel";
         private const string Scouting = "ModalWindowCanvasGroup/ModalWindowCanvas/ScoutingDialog(Clone)";
         private const string Result = "ModalWindowCanvasGroup/ModalWindowCanvas/CombatResultsPrefab(Clone)";
+        private const string Box = "MessageBoxCanvasGroup/MessageBoxCanvas/";
 
         // Из города на карту и в бой на вершине 2 (392).
         private static readonly string[] ToTheFight = GameRun.SignInToTown.Concat(new[]
@@ -42,7 +44,7 @@ namespace Game.Tests
 
         // Шаг по сетке (25), конец фазы (27); в бою уворот (308) и склянка из быстрого слота (335)
         // через диалог с ценой (373), заклинание и удар (28), конец анимации (30); волк побеждён,
-        // итоги боя (351), закрытие ведёт обратно на карту.
+        // итоги боя (351) с починкой изношенного меча по цене (440, 441), закрытие ведёт обратно на карту.
         [Fact]
         public void FightWonByMoveAttackAndSpell()
         {
@@ -68,7 +70,10 @@ namespace Game.Tests
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
                 }).Concat(FightRound).Concat(FightRound).Concat(FightRound).Concat(new[]
                 {
-                    "until Победа 5", "show " + Result,
+                    "until Победа 5",
+                    "click " + Result + "/CloseWithRepairButton", "until \"Починить износ?\" 5",
+                    "click " + Box + "PriceConfirmMessageBoxRefreshByNetwork(Clone)/MbOkButton", "until \"Вещи починены\" 5",
+                    "show " + Result,
                     "click " + Result + "/DownCloseDialogButton", "wait 4",
                     "show SceneControllersInitializer",
                 });
@@ -90,6 +95,68 @@ namespace Game.Tests
                 Assert.Contains(BaseRequest.USE_DODGE_REQUEST, ids);
                 Assert.Contains(BaseRequest.USE_QUICK_SLOT_REQUEST, ids);
                 Assert.Contains(BaseRequest.GET_ACTION_EFFECT_DESCRIPTION_REQUEST, ids);
+                Assert.Contains(received, r => r.Id == 441 && ((Transport.Messages.Common.List.TwoIntMessageList)r.Body).Item.Single().Value1 == 1);
+                Assert.Contains("until: \"Вещи починены\"", output);
+            }
+        }
+
+        // Приглашение в бой в городе (325) принято (313), но уже закрыто. В бою 12-го уровня: призыв наёмника
+        // из быстрого слота (164, 166) и его отмена (168); преследование волка (96); владение мечом без заряда
+        // предлагает купить заряд (309), затем идёт в ход (138); состояния героя (407, 372) и их подсказка (108).
+        // После удара заклинание отказано на экране: на него не хватает очков действия, запроса нет.
+        [Fact]
+        public void FightActionsSummonStatesAndARefusedSpell()
+        {
+            using (var game = new GameRun())
+            {
+                game.Server.Game.World.Characters.First(c => c.Id == 1001).Level = 12;
+                const string summon = "ModalWindowCanvasGroup/ModalWindowCanvas/SummonPlayerDialog(Clone)";
+                var commands = GameRun.SignInToTown.Concat(new[]
+                {
+                    "until \"Призыв в бой\" 10", "click " + Box + "ConfirmMessageBox(Clone)/MbOkButton", "until \"The invitation is over\" 5",
+                }).Concat(ToTheFight.Skip(GameRun.SignInToTown.Length)).Concat(new[]
+                {
+                    Tap(5, 4), "wait 1",
+                    "click " + Panel + "/UsedThingsButton/Button", "wait 0.5",
+                    "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
+                    "click " + summon + "/WidgetManager/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)/SelectionButton",
+                    "click " + summon + "/Button", "wait 0.5",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Призыв отправлен\" 5",
+                    "click " + Panel + "/UsedThingsButton/Button", "wait 0.5",
+                    "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 0.5",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Призыв отменён\" 5",
+                    "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
+                    "click " + Panel + "/DodgesButton/Button", "wait 0.5",
+                    "click " + Panel + "/DodgesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 0.5",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
+                    "click " + Panel + "/MasteriesButton/Button", "wait 0.5",
+                    "click " + Panel + "/MasteriesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Купить заряд?\" 5",
+                    "click " + Box + "PriceConfirmMessageBoxRefreshByNetwork(Clone)/MbOkButton", "wait 1",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
+                    "show Canvas/MyCharacterPlaceHolder",
+                    "click Canvas/MyCharacterPlaceHolder/enchantmentsPanel/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)", "wait 1",
+                    "click " + Panel + "/AttackButton/Button", "wait 0.5",
+                    "show " + Panel + "/SpellsButton",
+                    "click " + Panel + "/SpellsButton/Button", "wait 0.5",
+                    "show " + Panel + "/SpellsButton",
+                });
+                var output = game.Play(BaseRequest.MAP_LOADED_REQUEST,
+                    () => game.Server.Push(325, new Transport.Messages.Responses.Combat.Summon.NewMercenaryInvitationResponseMessage(7, "Trader", false)),
+                    commands.ToArray());
+
+                Assert.Contains("until: \"The invitation is over\"", output);
+                Assert.Contains("until: \"Призыв отменён\"", output);
+                Assert.Contains(Panel + "/SpellsButton/Button [Button] interactable=False", output);
+                var received = game.Server.Received();
+                Assert.Contains(received, r => r.Id == BaseRequest.JOIN_MERCENARY_INVITATION_REQUEST);
+                Assert.Contains(received, r => r.Id == BaseRequest.MERCENARY_INVITATION_REQUEST && ((SingleIntMessage)r.Body).Value == 1900);
+                Assert.Contains(received, r => r.Id == BaseRequest.HAUNTING_REQUEST && ((SingleIntMessage)r.Body).Value == GameServer.Combat.BOT_ID);
+                var ids = received.Select(r => r.Id).ToList();
+                Assert.True(ids.IndexOf(BaseRequest.BUY_EXPOWER_INCOMBAT_REQUEST) >= 0 && ids.IndexOf(BaseRequest.BUY_EXPOWER_INCOMBAT_REQUEST) < ids.IndexOf(BaseRequest.USE_SKILL_REQUEST));
+                foreach (var id in new[] { BaseRequest.MERCENARY_LIST_REQUEST, BaseRequest.CANCEL_MERCENARY_INVITATION_REQUEST, BaseRequest.GET_STATE_GROUPS_ON_USER_REQUEST, BaseRequest.USER_ENCHANTMENTS_REQUEST })
+                    Assert.Contains(id, ids);
+                Assert.DoesNotContain(received.Select(r => r.Body).OfType<CombatRequestMessage>().SelectMany(m => m.Kicks), k => k.ActionType == 1);
             }
         }
     }

@@ -14,6 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
+        private static readonly List<MonoBehaviour> layoutPending = new List<MonoBehaviour>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static bool building;   // a scene is being built: life cycle waits until it is complete
         internal static readonly List<Component> built = new List<Component>();
@@ -123,8 +124,8 @@ namespace UnityEngine
             if (mb.enabledFlag && !mb.destroyed && mb.go.activeInHierarchy)
             {
                 Send(mb, "OnEnable");
-                // the layout pass of an enabled UI object reports its rect
-                if (mb.transform is RectTransform && !mb.destroyed) Send(mb, "OnRectTransformDimensionsChange");
+                // the layout pass of an enabled UI object reports its rect, after LateUpdate as the canvas rebuild does
+                if (mb.transform is RectTransform && !mb.destroyed) layoutPending.Add(mb);
             }
         }
 
@@ -276,6 +277,10 @@ namespace UnityEngine
             SendAll("Update", true);
             Coroutines.Resume(Coroutines.Phase.Update);
             SendAll("LateUpdate", true);
+            var layout = layoutPending.ToArray();
+            layoutPending.Clear();
+            foreach (var mb in layout)
+                if (!mb.destroyed && mb.go.activeInHierarchy) Send(mb, "OnRectTransformDimensionsChange");
             ProcessDestroys();
             Coroutines.Resume(Coroutines.Phase.EndOfFrame);
             frameCount++;
