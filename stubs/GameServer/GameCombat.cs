@@ -28,6 +28,8 @@ namespace GameServer
         // First: the tutorial's first fight (246).
         public bool AwaitAnimation, Over, First;
         public Bot Bot;
+        // Rival: in a chaotic fight another character of the world, played by the server like the bot.
+        public Character Rival;
         public readonly List<KickMessage> Kicks = new List<KickMessage>();
         public readonly List<int> Casts = new List<int>();
         public Timer Timer;
@@ -40,6 +42,11 @@ namespace GameServer
         private readonly Dictionary<int, int> _halls = new Dictionary<int, int>();
         private readonly Dictionary<int, long> _deadlines = new Dictionary<int, long>();
         private readonly Dictionary<Session, int> _waiting = new Dictionary<Session, int>();
+
+        /// <summary>
+        /// Tests shorten a chaotic announce's wait to this many seconds (0: as asked).
+        /// </summary>
+        public int ChaoticWait;
 
         // ---------------------------------------------------------------- global map
 
@@ -358,7 +365,7 @@ namespace GameServer
             foreach (var other in _server.Sessions().Where(x => x.Location != null && x.Location.Id == hall))
                 other.Send(17, Announce(announce));
             if (claimType == 0)
-                new Timer(_ => { lock (World) StartAnnounced(announce); }, null, waitSeconds * 1000L, Timeout.Infinite);
+                new Timer(_ => { lock (World) StartAnnounced(announce); }, null, (ChaoticWait > 0 ? ChaoticWait : waitSeconds) * 1000L, Timeout.Infinite);
         }
 
         private FightAnnounce Announce(FightAnnounce a, int type = 1)
@@ -382,7 +389,7 @@ namespace GameServer
             {
                 _waiting.Remove(waiting);
                 if (waiting.Combat == null && waiting.Character != null)
-                    StartCombat(waiting, -1);
+                    StartCombat(waiting, -1, false, announce.ClaimType == 0);
             }
         }
 
@@ -414,17 +421,20 @@ namespace GameServer
         /// In the first fight the bot stands one walk away, a round ends on the hero's move or blow, and each round's
         /// blow takes half the bot's life, so the fight lasts the tutorial's two fight rounds.
         /// </summary>
-        private void StartCombat(Session s, int vertex, bool first = false)
+        private void StartCombat(Session s, int vertex, bool first = false, bool pvp = false)
         {
             var c = s.Character;
+            var rival = pvp ? World.Characters.FirstOrDefault(x => x.Account != c.Account) : null;
             var arena = World.Arena;
             var middle = (arena.Size + 1) / 2;
-            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first };
+            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first, Rival = rival };
             s.Combat = combat;
             var elements = new List<Dictionary<string, string>>
             {
                 new Dictionary<string, string> { { "id", "10" }, { "path", "" }, { "fighter", "1" }, { "race", c.Race.ToString() }, { "gender", c.Gender.ToString() } },
-                new Dictionary<string, string> { { "id", "11" }, { "path", combat.Bot.Path }, { "fighter", "1" }, { "bot", "1" }, { "race", combat.Bot.Race.ToString() } }
+                rival != null
+                    ? new Dictionary<string, string> { { "id", "11" }, { "path", "" }, { "fighter", "1" }, { "race", rival.Race.ToString() }, { "gender", rival.Gender.ToString() } }
+                    : new Dictionary<string, string> { { "id", "11" }, { "path", combat.Bot.Path }, { "fighter", "1" }, { "bot", "1" }, { "race", combat.Bot.Race.ToString() } }
             };
             var passable = arena.Elements.Where(e => Int(e, "passable") != 0).Select(e => Int(e, "id")).FirstOrDefault();
             var parts = new List<int[]>();
@@ -447,7 +457,10 @@ namespace GameServer
                 return;
             var players = new PlayersDescResponseMessage();
             players.Players.Add(new PlayerDescMessage(10, c.Level, 1, c.Id, c.Gender, c.Race, false, combat.X, combat.Y) { Login = c.Login, Avatar = c.Avatar ?? "" });
-            players.Players.Add(new PlayerDescMessage(11, combat.Bot.Level, 2, Combat.BOT_ID, 1, combat.Bot.Race, true, combat.BotX, combat.BotY) { Login = combat.Bot.Login, Avatar = "" });
+            var rival = combat.Rival;
+            players.Players.Add(rival != null
+                ? new PlayerDescMessage(11, rival.Level, 2, Combat.BOT_ID, rival.Gender, rival.Race, false, combat.BotX, combat.BotY) { Login = rival.Login, Avatar = rival.Avatar ?? "" }
+                : new PlayerDescMessage(11, combat.Bot.Level, 2, Combat.BOT_ID, 1, combat.Bot.Race, true, combat.BotX, combat.BotY) { Login = combat.Bot.Login, Avatar = "" });
             s.Send(23, players);
             var dodges = new UpdateButtonsResponseMessage();
             foreach (var dodge in c.Dodges)
@@ -646,7 +659,7 @@ namespace GameServer
                 combat.Timer.Dispose();
             var result = new CombatResultResponseMessage(won ? 1 : 2);
             result.Participants.Add(new CombatParticipantResultMessage(c.Id, c.Login, 1, won ? combat.Bot.Reward.Talls : 0, won ? combat.Bot.Exp : 0));
-            result.Participants.Add(new CombatParticipantResultMessage(Combat.BOT_ID, combat.Bot.Login, 2, 0, 0));
+            result.Participants.Add(new CombatParticipantResultMessage(Combat.BOT_ID, combat.Rival != null ? combat.Rival.Login : combat.Bot.Login, 2, 0, 0));
             if (won)
             {
                 c.Cash.Add(combat.Bot.Reward);

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Transport.Messages.Common.Single;
 using Transport.Messages.Requests.Combat.Actions;
@@ -97,6 +98,39 @@ namespace Game.Tests
                 Assert.Contains(BaseRequest.GET_ACTION_EFFECT_DESCRIPTION_REQUEST, ids);
                 Assert.Contains(received, r => r.Id == 441 && ((Transport.Messages.Common.List.TwoIntMessageList)r.Body).Item.Single().Value1 == 1);
                 Assert.Contains("until: \"Вещи починены\"", output);
+            }
+        }
+
+        // Хаотичный бой на арене (заявка 43, вход 15) против игрока Trader: после победы 8-й уровень в PvP
+        // при закрытии итогов спрашивает оценку; «Позже» запомнено в PlayerPrefs, затем обратно в зал арены.
+        [Fact]
+        public void PvpWinAtLevel8AsksToRate()
+        {
+            const string hall = "Canvas/MainContainer/ScrollContainerMask/ScrollContainer";
+            const string rate = "ModalWindowCanvasGroup/ModalWindowCanvas/RateDialogPrefab(Clone)";
+            using (var game = new GameRun())
+            {
+                game.Server.Game.World.Characters.First(c => c.Id == 1001).Level = 8;
+                game.Server.Game.World.Bot.Life = 1;
+                game.Server.Game.ChaoticWait = 2;
+                var output = game.Play(GameRun.SignInToTown.Concat(new[]
+                {
+                    "click Canvas/BottomPanel/buttonsPanel/buttonPrefab(Clone)[7]/button", "wait 3",
+                    "click Canvas/CreateButton", "click " + hall + "/CreateAnnouncePanel/OkButton", "wait 1",
+                    "click " + hall + "/WidgetPrefab(Clone)/EnterButton", "wait 6",
+                    Tap(5, 4), "wait 1",
+                    "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
+                    "click " + Panel + "/AttackButton/Button", "wait 0.5",
+                    "click Canvas/EndPhaseButton/EndButton", "until Победа 15", "wait 2",
+                    "click " + Result + "/DownCloseDialogButton", "wait 1",
+                    "show " + rate + "/CaptionText",
+                    "click " + rate + "/LaterButton", "wait 4",
+                    "show SceneControllersInitializer",
+                }).ToArray());
+
+                Assert.Contains(rate + "/CaptionText [CanvasRenderer, Text] text=\"Оцените игру\"", output);
+                Assert.Contains("SceneControllersInitializer [ChaoticEnterfightControllerInitializer", output.Substring(output.IndexOf("until: \"Победа\"")));
+                Assert.Contains("\"rateLater\":\"i:1\"", File.ReadAllText(Path.Combine(game.RunFolder, "PlayerPrefs.json")));
             }
         }
 
