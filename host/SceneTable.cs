@@ -104,11 +104,30 @@ namespace Host
             ((RectTransform)lines.transform).sizeDelta = ((RectTransform)scroller.transform).sizeDelta = new Vector2(800, 400);
             Child(lines, "TextButton", typeof(TextButton));
             // Панель умений: деревья классовых (8 узлов, 7 связей) и элитных (6 узлов, 5 связей) умений — отдельные префабы.
-            var skills = Prefab("UserMenuSkillPanelContentPrefab", typeof(RectTransform), typeof(UserMenuSkillPanelContent));
+            var skills = Prefab("UserMenuSkillPanelContent", typeof(RectTransform), typeof(UserMenuSkillPanelContent));
             EngineLoop.SetPlaceholder(skills, true);
             SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "ClassSkillsTreePanelPrefab", SkillTree(8, ESkillTopology.ClassSkills));
             SetField(skills.GetComponent<UserMenuSkillPanelContent>(), "EliteSkillsTreePanelPrefab", SkillTree(6, ESkillTopology.EliteSkills));
             prefabs.UserMenuSkillPanelContentPrefab = skills;
+            // Меню персонажа: обучение умениям класса ищет вкладки по номерам детей (окно → 1 → 0 → 1).
+            var window = Prefab("UserMenuPanelContentWindowPrefab", typeof(RectTransform), typeof(BasePanelContentWindow));
+            EngineLoop.SetPlaceholder(window, true);
+            Child(window, "Background", typeof(Image));
+            prefabs.UserMenuPanelContentWindowPrefab = window;
+            var panel = Prefab("StandardContentWindowPanelPrefab", typeof(RectTransform), typeof(StandardContentWindowPanel), typeof(LayoutElement));
+            EngineLoop.SetPlaceholder(panel, true);
+            Child(panel, "PanelContentBackgroundImage", typeof(Image));
+            prefabs.StandardContentWindowPanelPrefab = panel;
+            // Внутренность сундука ежедневного бонуса: места вещей и анимация открытия, что их показывает.
+            var inside = Prefab("ChestInsidePrefab", typeof(ChestInside), typeof(Animator));
+            EngineLoop.SetPlaceholder(inside, true);
+            for (int i = 1; i <= 5; i++)
+                Child(inside, "Parts/Part" + i);
+            inside.GetComponent<Animator>().runtimeAnimatorController = JsonUtility.FromJson<RuntimeAnimatorController>(
+                "{\"states\":[{\"name\":\"closed\",\"on\":{\"open\":\"open\"}},{\"name\":\"open\",\"length\":1,\"events\":[" +
+                "{\"time\":0.2,\"functionName\":\"Callback\",\"stringParameter\":\"things_show\"}," +
+                "{\"time\":1,\"functionName\":\"Callback\",\"stringParameter\":\"after_open_chest_things_set_position\"}]}]}");
+            prefabs.ChestInsidePrefab = inside;
             // Окно привязки почты без подтверждения пароля: эти поля в префабе не заданы (ссылки равны null).
             var mail = Prefab("RegistrationAccountWithoutConfirmPasswordDialog", typeof(RectTransform), typeof(RegistrationAccountDialog));
             EngineLoop.SetPlaceholder(mail, true);
@@ -171,6 +190,16 @@ namespace Host
             // Сетка — ребёнок HexGrid вида боя; GameObject.Find("HexGrid") находит её же.
             var scene = Root("SceneControllersInitializer");
             var grid = Child(scene, "HexGrid", typeof(MeshFilter), typeof(MeshRenderer), typeof(HexGrid), typeof(HexGridControl), typeof(CameraControl));
+            var canvas = Root("Canvas", typeof(Canvas), typeof(CombatInterfaceView));
+            var panel = Child(canvas, "CombatCommandPanel");
+            // Кнопка команды нажимается сама: её Button — своя. Кнопки стартуют раньше инициализатора, что прячет панель
+            // до начала боя: обучение слушает кнопку уклонений после неё.
+            var commands = new System.Collections.Generic.List<GameObject> { Child(panel, "AttackButton", typeof(Button), typeof(AttackButton)) };
+            foreach (var name in new[] { "DodgesButton", "MasteriesButton", "UsedThingsButton" })
+                commands.Add(Child(panel, name, typeof(Button), typeof(SimpleSectorButtonSelector)));
+            commands.Add(Child(panel, "SpellsButton", typeof(Button), typeof(ComplexSectorButtonSelector)));
+            foreach (var command in commands)
+                SetField(command.GetComponent<BaseStateButton>(), "Button", command.GetComponent<Button>());
             scene.AddComponent(typeof(CombatLocationControllerInitializer));
             scene.AddComponent(typeof(CombatLocationView));
             var camera = Root("Main Camera", typeof(Camera));
@@ -180,12 +209,6 @@ namespace Host
             Root("PhaseTimer", typeof(PhaseTimerScript));
             Root("TargetEffects", typeof(TargetMagicSelector));
             Root("LifeManaPanel");
-            var canvas = Root("Canvas", typeof(Canvas), typeof(CombatInterfaceView));
-            var panel = Child(canvas, "CombatCommandPanel");
-            Child(panel, "AttackButton", typeof(Button), typeof(AttackButton));
-            foreach (var name in new[] { "DodgesButton", "MasteriesButton", "UsedThingsButton" })
-                Child(panel, name, typeof(Button), typeof(SimpleSectorButtonSelector));
-            Child(panel, "SpellsButton", typeof(Button), typeof(ComplexSectorButtonSelector));
             Child(canvas, "EndPhaseButton", typeof(Button), typeof(EndPhaseButton));
             var bar = Child(canvas, "TimerBar");
             Child(Child(bar, "TimeBarWrapper", typeof(ThreeStateBarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));

@@ -4,5 +4,5 @@
 /// </summary>
 public enum EMob
 {
-    UNDERGROUND_SKELETON_WARRIOR = 101
+    UNDERGROUND_SKELETON_WARRIOR = 102
 }

@@ -354,7 +354,7 @@ namespace GameServer
             // The daily bonus is offered once a day (373: the day of logins in a row, 443: show the chest).
             if (c.BonusDay != DateTime.UtcNow.Date)
             {
-                s.Send(373, new SingleIntMessage(c.BonusDays + 1));
+                s.Send(373, new SingleIntMessage(c.BonusDays % 5 + 1));
                 s.Send(443, new BooleanStringMessage(true));
             }
             var location = World.Location(c.Location) ?? World.Locations.First();

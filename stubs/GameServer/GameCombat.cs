@@ -80,7 +80,7 @@ namespace GameServer
                         EnterLocation(s, World.Location(vertex.Location));
                     else if (vertex.Type == "Combat" && !c.Completed.Contains(vertex.Id))
                     {
-                        var bot = World.Bot;
+                        var bot = World.GlobalMap.Bot ?? World.Bot;
                         var scouting = new ScoutingResponseMessage(bot.Rating, bot.Exp, bot.Reward.Talls);
                         foreach (var race in vertex.Monsters.GroupBy(r => r))
                             scouting.Monsters.Add(new RaceInfo(race.Key, race.Count()));
@@ -427,7 +427,8 @@ namespace GameServer
             var rival = pvp ? World.Characters.FirstOrDefault(x => x.Account != c.Account) : null;
             var arena = World.Arena;
             var middle = (arena.Size + 1) / 2;
-            var combat = new Combat { Bot = World.Bot, BotLife = World.Bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first, Rival = rival };
+            var bot = vertex >= 0 && World.GlobalMap.Bot != null ? World.GlobalMap.Bot : World.Bot;
+            var combat = new Combat { Bot = bot, BotLife = bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first, Rival = rival };
             s.Combat = combat;
             var elements = new List<Dictionary<string, string>>
             {
@@ -443,6 +444,7 @@ namespace GameServer
                     parts.Add(new[] { passable, x, y });
             Leave(s);
             s.Location = arena;
+            s.Send(301, new Transport.Messages.Common.List.TwoIntMessage(arena.Id, vertex >= 0 && World.GlobalMap.CombatMap != 0 ? World.GlobalMap.CombatMap : arena.Map));
             s.Send(7, new LocationResponseMessage(LocationXml(arena, elements, parts), false));
         }
 

@@ -170,10 +170,11 @@ namespace GameServer
                 }
                 case 442:
                 {
-                    // Day n's chest holds n potions; the other days are shown as a preview.
+                    // Day n's chest holds n potions; each of the five chests shows its own as a preview.
                     var reward = new Transport.Messages.Responses.Gui.Logon.Chests.GetDailyRewardResponseMessage();
                     for (var day = 1; day <= 5; day++)
-                        (day == c.BonusDays + 1 ? reward.CurrentChestItems : reward.PreviewItems).Add(new TwoIntMessage(BONUS_THING, day));
+                        reward.PreviewItems.Add(new TwoIntMessage(BONUS_THING, day));
+                    reward.CurrentChestItems.Add(new TwoIntMessage(BONUS_THING, c.BonusDays % 5 + 1));
                     s.Send(444, reward, cb);
                     return true;
                 }

@@ -107,7 +107,9 @@ namespace GameServer
 
     public class GlobalMap
     {
-        public int Location;
+        // CombatMap: the map id a fight at a vertex reports (301); Bot: who fights there.
+        public int Location, CombatMap;
+        public Bot Bot;
         public List<Vertex> Vertices = new List<Vertex>();
         public List<int[]> Edges = new List<int[]>();
     }

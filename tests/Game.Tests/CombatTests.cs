@@ -1,6 +1,7 @@
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Transport.Messages.Common.Single;
 using Transport.Messages.Requests.Combat.Actions;
 using Xunit;
@@ -34,17 +35,17 @@ namespace Game.Tests
         // Раунд боя: заклинание через диалог подтверждения, удар; второй удар без очков действия заперт.
         private static readonly string[] FightRound =
         {
-            "click " + Panel + "/SpellsButton/Button", "wait 0.5",
+            "click " + Panel + "/SpellsButton", "wait 0.5",
             "click " + Panel + "/SpellsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
             "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
-            "click " + Panel + "/AttackButton/Button", "wait 0.5",
-            "click " + Panel + "/AttackButton/Button", "wait 0.5",
+            "click " + Panel + "/AttackButton", "wait 0.5",
+            "click " + Panel + "/AttackButton", "wait 0.5",
             "click Canvas/EndPhaseButton/EndButton", "until \"Закончить ход\" 15",
             "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
         };
 
         // Шаг по сетке (25), конец фазы (27); в бою уворот (308) и склянка из быстрого слота (335)
-        // через диалог с ценой (373), заклинание и удар (28), конец анимации (30); волк побеждён,
+        // через диалог с ценой (373), заклинание и удар (28), конец анимации (30); скелет побеждён,
         // итоги боя (351) с починкой изношенного меча по цене (440, 441), закрытие ведёт обратно на карту.
         [Fact]
         public void FightWonByMoveAttackAndSpell()
@@ -55,17 +56,17 @@ namespace Game.Tests
                 {
                     Tap(5, 4), "wait 1",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
-                    "click " + Panel + "/DodgesButton/Button", "wait 0.5",
+                    "click " + Panel + "/DodgesButton", "wait 0.5",
                     "click " + Panel + "/DodgesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)[2]/ActionButton", "wait 1",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
-                    "click " + Panel + "/UsedThingsButton/Button", "wait 0.5",
+                    "click " + Panel + "/UsedThingsButton", "wait 0.5",
                     "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
-                    "click " + Panel + "/SpellsButton/Button", "wait 0.5",
+                    "click " + Panel + "/SpellsButton", "wait 0.5",
                     "click " + Panel + "/SpellsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
                     "show Canvas/ConfirmActionDialog",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
-                    "click " + Panel + "/AttackButton/Button", "wait 0.5",
+                    "click " + Panel + "/AttackButton", "wait 0.5",
                     "show " + Panel + "/AttackButton",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить ход\" 15",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
@@ -81,7 +82,7 @@ namespace Game.Tests
                 var output = game.Play(commands.ToArray());
 
                 Assert.Contains("ActionNameText [CanvasRenderer, Text] text=\"ЛУЧ СВЕТА\"", output);
-                Assert.Contains(Panel + "/AttackButton/Button [Button] interactable=False", output);
+                Assert.Matches(Regex.Escape(Panel + "/AttackButton [") + @"[^\]]*\] interactable=False", output);
                 Assert.Contains("CombatResultsPrefab(Clone)/Experience/ValueText [CanvasRenderer, Text] text=\"+120\"", output);
                 Assert.Contains("SceneControllersInitializer/CenterButton", output.Substring(output.IndexOf("until: \"Победа\"")));
                 var received = game.Server.Received();
@@ -120,7 +121,7 @@ namespace Game.Tests
                     "click " + hall + "/WidgetPrefab(Clone)/EnterButton", "wait 6",
                     Tap(5, 4), "wait 1",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
-                    "click " + Panel + "/AttackButton/Button", "wait 0.5",
+                    "click " + Panel + "/AttackButton", "wait 0.5",
                     "click Canvas/EndPhaseButton/EndButton", "until Победа 15", "wait 2",
                     "click " + Result + "/DownCloseDialogButton", "wait 1",
                     "show " + rate + "/CaptionText",
@@ -135,7 +136,7 @@ namespace Game.Tests
         }
 
         // Приглашение в бой в городе (325) принято (313), но уже закрыто. В бою 12-го уровня: призыв наёмника
-        // из быстрого слота (164, 166) и его отмена (168); преследование волка (96); владение мечом без заряда
+        // из быстрого слота (164, 166) и его отмена (168); преследование скелета (96); владение мечом без заряда
         // предлагает купить заряд (309), затем идёт в ход (138); состояния героя (407, 372) и их подсказка (108).
         // После удара заклинание отказано на экране: на него не хватает очков действия, запроса нет.
         [Fact]
@@ -151,28 +152,28 @@ namespace Game.Tests
                 }).Concat(ToTheFight.Skip(GameRun.SignInToTown.Length)).Concat(new[]
                 {
                     Tap(5, 4), "wait 1",
-                    "click " + Panel + "/UsedThingsButton/Button", "wait 0.5",
+                    "click " + Panel + "/UsedThingsButton", "wait 0.5",
                     "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
                     "click " + summon + "/WidgetManager/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)/SelectionButton",
                     "click " + summon + "/Button", "wait 0.5",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Призыв отправлен\" 5",
-                    "click " + Panel + "/UsedThingsButton/Button", "wait 0.5",
+                    "click " + Panel + "/UsedThingsButton", "wait 0.5",
                     "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 0.5",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Призыв отменён\" 5",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
-                    "click " + Panel + "/DodgesButton/Button", "wait 0.5",
+                    "click " + Panel + "/DodgesButton", "wait 0.5",
                     "click " + Panel + "/DodgesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 0.5",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
-                    "click " + Panel + "/MasteriesButton/Button", "wait 0.5",
+                    "click " + Panel + "/MasteriesButton", "wait 0.5",
                     "click " + Panel + "/MasteriesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "until \"Купить заряд?\" 5",
                     "click " + Box + "PriceConfirmMessageBoxRefreshByNetwork(Clone)/MbOkButton", "wait 1",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
                     "show Canvas/MyCharacterPlaceHolder",
                     "click Canvas/MyCharacterPlaceHolder/enchantmentsPanel/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)", "wait 1",
-                    "click " + Panel + "/AttackButton/Button", "wait 0.5",
+                    "click " + Panel + "/AttackButton", "wait 0.5",
                     "show " + Panel + "/SpellsButton",
-                    "click " + Panel + "/SpellsButton/Button", "wait 0.5",
+                    "click " + Panel + "/SpellsButton", "wait 0.5",
                     "show " + Panel + "/SpellsButton",
                 });
                 var output = game.Play(BaseRequest.MAP_LOADED_REQUEST,
@@ -181,7 +182,7 @@ namespace Game.Tests
 
                 Assert.Contains("until: \"The invitation is over\"", output);
                 Assert.Contains("until: \"Призыв отменён\"", output);
-                Assert.Contains(Panel + "/SpellsButton/Button [Button] interactable=False", output);
+                Assert.Matches(Regex.Escape(Panel + "/SpellsButton [") + @"[^\]]*\] interactable=False", output);
                 var received = game.Server.Received();
                 Assert.Contains(received, r => r.Id == BaseRequest.JOIN_MERCENARY_INVITATION_REQUEST);
                 Assert.Contains(received, r => r.Id == BaseRequest.MERCENARY_INVITATION_REQUEST && ((SingleIntMessage)r.Body).Value == 1900);

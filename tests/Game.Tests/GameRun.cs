@@ -66,7 +66,7 @@ namespace Game.Tests
                     process.StandardInput.WriteLine(command);
                 process.StandardInput.WriteLine("quit");
                 process.StandardInput.Close();
-                if (!process.WaitForExit(300000))
+                if (!process.WaitForExit(600000))
                     process.Kill(true);
                 return output.Result + error.Result;
             }

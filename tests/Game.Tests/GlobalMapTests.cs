@@ -32,7 +32,7 @@ namespace Game.Tests
                 Assert.Contains("horse_brown(Clone)/saddle/container_Aldric", output);
                 Assert.DoesNotContain("ScenePreloaderPrefab(Clone)", output);
                 Assert.Contains("HeaderCaptionText [CanvasRenderer, Text] text=\"Разведка\"", output);
-                Assert.Contains("NameText [CanvasRenderer, Text] text=\"Серый волк\"", output);
+                Assert.Contains("NameText [CanvasRenderer, Text] text=\"Скелет-воин\"", output);
                 Assert.Contains("until: \"Нападение\"", output);
                 var ids = game.Server.Received().Select(r => r.Id).ToList();
                 var move = game.Server.Received().First(r => r.Id == BaseRequest.BEGIN_MOVE_REQUEST);

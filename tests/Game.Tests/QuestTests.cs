@@ -116,20 +116,33 @@ namespace Game.Tests
             }
         }
 
-        // Ежедневный бонус после входа (373, 443): кнопка сундука с таймером пяти минут; до конца
-        // таймера нажатие ничего не открывает.
+        // Ежедневный бонус после входа (373, 443): кнопка сундука с таймером пяти минут, до конца таймера
+        // нажатие ничего не открывает; затем окно сундуков (442 → 444): сундуки вертятся и встают, щелчок
+        // открывает сундук дня, «Забрать» закрывает окно и берёт его (347 → 374).
         [Fact]
-        public void DailyBonusChestButtonWaitsForItsTimer()
+        public void DailyBonusChestOpensAfterItsTimer()
         {
+            const string window = "daily_bonus_scene(Clone)";
             using (var game = new GameRun())
             {
                 var output = game.Play(Commands(
                     "until \"4 : 5\" 5",
                     "click OpenDailyChestButton(Clone)/Child0",
-                    "wait 1"));
+                    "wait 1",
+                    "show " + window,
+                    "wait 300",
+                    "click OpenDailyChestButton(Clone)/Child0",
+                    "until \"Нажмите, чтобы открыть\" 10", "wait 3",
+                    "click " + window,
+                    "until Забрать 10",
+                    "click " + window + "/DailyBonusUICanvas/GetThingsButtonContainer/DefaultButtonPrefab(Clone)",
+                    "until Получено 5", "show AirMessageCanvas"));
 
                 Assert.Contains("until: \"4 : 5", output);
-                Assert.DoesNotContain(game.Server.Received(), r => r.Id == 442);
+                Assert.Contains("show: no active object " + window, output);
+                var received = game.Server.Received().Select(r => r.Id).ToList();
+                Assert.True(received.IndexOf(442) > 0 && received.IndexOf(442) < received.IndexOf(347), string.Join(",", received));
+                Assert.Contains("text=\"Получено: Зелье жизни × 1\"", output);
             }
         }
 

@@ -41,9 +41,9 @@ namespace Game.Tests
                     "click Canvas/EndPhaseButton/EndButton", "wait 1", "show Canvas/EndPhaseButton",
                     Tap(4, 4), "until \"Выберите противника\" 10",
                     Tap(5, 4), "until \"Нажмите кнопку атаки\" 5",
-                    "click Canvas/CombatCommandPanel/AttackButton/Button", "until \"Закончите раунд\" 10",
+                    "click Canvas/CombatCommandPanel/AttackButton", "until \"Закончите раунд\" 10",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Добейте\" 10",
-                    "click Canvas/CombatCommandPanel/AttackButton/Button", "until Победа 10", "wait 4",
+                    "click Canvas/CombatCommandPanel/AttackButton", "until Победа 10", "wait 4",
                     "click ModalWindowCanvasGroup/ModalWindowCanvas/CombatResultsPrefab(Clone)/DownCloseDialogButton",
                     "until \"Зайдите в таверну\" 10",
                     "click Canvas/BottomPanel/buttonsPanel/buttonPrefab(Clone)[11]/button", "until \"Поговорите с трактирщицей\" 10",
@@ -63,6 +63,66 @@ namespace Game.Tests
                 var prefs = File.ReadAllText(Path.Combine(game.RunFolder, "PlayerPrefs.json"));
                 Assert.Matches("\"tutorial_state_\\d+\":\"i:14\"", prefs);
             }
+        }
+        // Сохранённое состояние 14: бой на карте подземелья (карта 1003) со скелетом-воином; в раунде боя
+        // скелет рядом — уклонения, первое из них (преследование, 96) и подтверждение завершают обучение (LAST_STATE).
+        [Fact]
+        public void DodgeInTheUndergroundFightEndsTheTutorial()
+        {
+            const string panel = "Canvas/CombatCommandPanel";
+            using (var game = new GameRun())
+            {
+                Prefs(game, "\"tutorial_state_1001\":\"i:14\"");
+                var output = game.Play(GameRun.SignInToTown.Concat(new[]
+                {
+                    "click Canvas/BottomPanel/buttonsPanel/buttonPrefab(Clone)[8]/button", "wait 4",
+                    "click 2", "until Нападение 8",
+                    "click ModalWindowCanvasGroup/ModalWindowCanvas/ScoutingDialog(Clone)/AttackButton", "wait 4",
+                    Tap(5, 4), "wait 1",
+                    "click Canvas/EndPhaseButton/EndButton", "until \"откройте уклонения\" 10",
+                    "click " + panel + "/DodgesButton", "until \"Выберите уклонение\" 5",
+                    "click " + panel + "/DodgesButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
+                    "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 1",
+                }).ToArray());
+
+                Assert.Contains("until: \"Выберите уклонение\" at HelperCanvasGroup", output);
+                Assert.Contains(BaseRequest.HAUNTING_REQUEST, game.Server.Received().Select(r => r.Id));
+                Assert.Contains("\"tutorial_state_1001\":\"i:32767\"", File.ReadAllText(Path.Combine(game.RunFolder, "PlayerPrefs.json")));
+            }
+        }
+
+        // Первое обучение пройдено: классовое начинается, состояние 1 ждёт выбора на новом уровне (335);
+        // состояние 2 ведёт в меню персонажа, на вкладку умений и к ветке класса, закрытие меню его завершает.
+        [Fact]
+        public void ClassSkillTutorialFollowsTheNextLevelUp()
+        {
+            const string levelup = "ModalWindowCanvasGroup/ModalWindowCanvas/LevelupDialog(Clone)";
+            const string window = "UserMenuWindowCanvasGroup/UserMenuWindowCanvas/UserMenuPanelContentWindowPrefab(Clone)/PanelParent/StandardContentWindowPanelPrefab(Clone)";
+            using (var game = new GameRun())
+            {
+                Prefs(game, "\"tutorial_state_1001\":\"i:32767\"");
+                game.Server.Game.World.Characters.First(c => c.Login == "Aldric").PendingLevels = 1;
+                var output = game.Play(GameRun.SignInToTown.Concat(new[]
+                {
+                    "until \"Новый уровень\" 5",
+                    "click " + levelup + "/OptionalSkillsWidgetManager/ContainerPrefab(Clone)[1]/WidgetPrefab(Clone)[1]/Button",
+                    "click " + levelup + "/ConfirmButton", "until \"Откройте меню персонажа\" 5",
+                    "click SceneControllersInitializer/LeftBottomMenuScript/InventoryMenuButton", "until \"Откройте вкладку умений\" 5",
+                    "click " + window + "[1]/TabPanel/TabButton(Clone)[3]", "until \"Выберите ветку\" 5", "show UserMenuWindowCanvasGroup", "show HelperCanvasGroup",
+                    "toggle " + window + "/PanelContentParent/UserMenuSkillPanelContent(Clone)/LeftTreeToggle", "until \"Изучите умение\" 5",
+                    "click UserMenuWindowCanvasGroup/UserMenuWindowCanvas/UserMenuPanelContentWindowPrefab(Clone)/CloseButton", "wait 1",
+                }).ToArray());
+
+                foreach (var text in new[] { "Откройте меню персонажа", "Откройте вкладку умений", "Выберите ветку", "Изучите умение" })
+                    Assert.Contains("until: \"" + text + "\" at HelperCanvasGroup", output);
+                Assert.Contains("\"use_class_skills_tutorial_state_1001\":\"i:32767\"", File.ReadAllText(Path.Combine(game.RunFolder, "PlayerPrefs.json")));
+            }
+        }
+
+        private static void Prefs(GameRun game, string values)
+        {
+            Directory.CreateDirectory(game.RunFolder);
+            File.WriteAllText(Path.Combine(game.RunFolder, "PlayerPrefs.json"), "{" + values + "}");
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Game.Tests
         private const string Window = "UserMenuWindowCanvasGroup/UserMenuWindowCanvas/UserMenuPanelContentWindowPrefab(Clone)/PanelParent/StandardContentWindowPanelPrefab(Clone)";
         private const string Content = Window + "/PanelContentParent/";
         private const string Things = Window + "[2]/PanelContentParent/InventoryPanelContentPrefab(Clone)/GoTabContentGrid/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)";
-        private const string Skills = Content + "UserMenuSkillPanelContentPrefab(Clone)";
+        private const string Skills = Content + "UserMenuSkillPanelContent(Clone)";
         private const string Professions = Content + "UserMenuProfessionsPanelContentPrefab(Clone)";
         private const string Hint = "ModalWindowCanvasGroup/ModalWindowCanvas/ThingHintPrefab(Clone)/";
         private const string Box = "MessageBoxCanvasGroup/MessageBoxCanvas/";

@@ -151,6 +151,7 @@ namespace UnityEngine
             {
                 // a .prefab entry may list child paths, one a line, that the model carries (as "saddle"),
                 // an engine component on a child, as "part:SkinnedMeshRenderer" (a renderer with a blank mesh),
+                // an animator with its controller as JSON, as "part:Animator={"states":[...]}",
                 // and serialized values of its components, as "Type.field=1,2,3";
                 // "#complete": the root holds only what it is given (it adds no component asked for)
                 var go = Placeholders.BlankAsset(name);
@@ -162,8 +163,11 @@ namespace UnityEngine
                     if (colon > 0)
                     {
                         var part = go.transform.Find(line.Substring(0, colon), true).gameObject;
-                        var added = part.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + line.Substring(colon + 1), true));
+                        var spec = line.Substring(colon + 1).Split(new[] { '=' }, 2);
+                        var added = part.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + spec[0], true));
                         if (added is SkinnedMeshRenderer smr) smr.sharedMesh = new Mesh();
+                        if (added is Animator animator && spec.Length > 1)
+                            animator.runtimeAnimatorController = JsonUtility.FromJson<RuntimeAnimatorController>(spec[1]);
                         continue;
                     }
                     if (eq < 0 || dot < 0 || dot > eq) { go.transform.Find(line, true); continue; }
@@ -246,7 +250,7 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromMemory(byte[] binary) => LoadFromMemory(binary, "");
 
-        private static AssetBundle LoadFromMemory(byte[] binary, string name)
+        internal static AssetBundle LoadFromMemory(byte[] binary, string name)
         {
             try
             {
@@ -290,7 +294,9 @@ namespace UnityEngine
             get
             {
                 if (entries == null || entries.Count == 0) return null;
-                var e = entries.Keys.FirstOrDefault(k => k.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) ?? entries.Keys.First();
+                // the entry named as the bundle, else its first prefab
+                var prefabs = entries.Keys.Where(k => k.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)).ToList();
+                var e = prefabs.FirstOrDefault(k => Path.GetFileNameWithoutExtension(k) == Path.GetFileNameWithoutExtension(name)) ?? prefabs.FirstOrDefault() ?? entries.Keys.First();
                 return Load(e, typeof(Object));
             }
         }

@@ -260,7 +260,7 @@ namespace UnityEngine
                 if (Runs(mb)) Send(mb, message, args);
         }
 
-        // one frame: fixed steps, Start, Update, coroutines, LateUpdate, destroys, end of frame
+        // one frame: fixed steps, Start, Update, coroutines, animators, LateUpdate, destroys, end of frame
         internal static void Frame()
         {
             Time.Advance();
@@ -276,6 +276,7 @@ namespace UnityEngine
                 if (Runs(mb) && !mb.started) { mb.started = true; Send(mb, "Start"); }
             SendAll("Update", true);
             Coroutines.Resume(Coroutines.Phase.Update);
+            Animator.Animate(Time.deltaTime);
             SendAll("LateUpdate", true);
             var layout = layoutPending.ToArray();
             layoutPending.Clear();

@@ -117,7 +117,7 @@ namespace UnityEngine
         public string text => Result?.data == null ? "" : Assets.Text(Result.data);
         public Dictionary<string, string> responseHeaders => Result?.headers ?? new Dictionary<string, string>();
         public Texture2D texture => Result?.data == null ? null : Assets.Texture(Result.data, "");
-        public AssetBundle assetBundle => bundle ?? (Result?.data == null ? null : bundle = AssetBundle.LoadFromMemory(Result.data));
+        public AssetBundle assetBundle => bundle ?? (Result?.data == null ? null : bundle = AssetBundle.LoadFromMemory(Result.data, System.IO.Path.GetFileName(new Uri(url).AbsolutePath)));
 
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
