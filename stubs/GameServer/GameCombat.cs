@@ -80,7 +80,7 @@ namespace GameServer
                         EnterLocation(s, World.Location(vertex.Location));
                     else if (vertex.Type == "Combat" && !c.Completed.Contains(vertex.Id))
                     {
-                        var bot = World.GlobalMap.Bot ?? World.Bot;
+                        var bot = MapBot;
                         var scouting = new ScoutingResponseMessage(bot.Rating, bot.Exp, bot.Reward.Talls);
                         foreach (var race in vertex.Monsters.GroupBy(r => r))
                             scouting.Monsters.Add(new RaceInfo(race.Key, race.Count()));
@@ -104,6 +104,12 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        // Who fights at a global map vertex: the map's own bot, else the arena's.
+        private Bot MapBot
+        {
+            get { return World.GlobalMap.Bot ?? World.Bot; }
         }
 
         private void SendGlobalPosition(Session s)
@@ -427,7 +433,7 @@ namespace GameServer
             var rival = pvp ? World.Characters.FirstOrDefault(x => x.Account != c.Account) : null;
             var arena = World.Arena;
             var middle = (arena.Size + 1) / 2;
-            var bot = vertex >= 0 && World.GlobalMap.Bot != null ? World.GlobalMap.Bot : World.Bot;
+            var bot = vertex >= 0 ? MapBot : World.Bot;
             var combat = new Combat { Bot = bot, BotLife = bot.Life, ReturnLocation = c.Location, Vertex = vertex, X = 2, Y = middle, BotX = first ? 5 : arena.Size - 1, BotY = middle, First = first, Rival = rival };
             s.Combat = combat;
             var elements = new List<Dictionary<string, string>>
