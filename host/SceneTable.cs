@@ -142,6 +142,8 @@ namespace Host
             Root("IndicatorsRegenerationSchedule", typeof(IndicatorsRegenerationScheduler), typeof(IndestructibleObject));
             Root("HintManager", typeof(HintPrefabsHolder), typeof(IndestructibleObject));
             Root("DebugMonitoring", typeof(DebugMonitoring), typeof(IndestructibleObject));
+            // The log window: the loader adds it only in a debug build.
+            SetField(Root("DebugWindowLoader", typeof(DebugWindowLoader), typeof(IndestructibleObject)).GetComponent<DebugWindowLoader>(), "OutputEnabled", true);
             Root("EventSystem", typeof(UnityEngine.EventSystems.EventSystem), typeof(IndestructibleObject));
         }
 

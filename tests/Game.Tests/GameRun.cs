@@ -29,6 +29,9 @@ namespace Game.Tests
         // Адреса, которые получает игра; тест ставит пустой адрес, чтобы сервера не было.
         public string GameAddress = Address, UpdateAddress;
 
+        // A debug build (the host's --debug).
+        public bool DebugBuild;
+
         public GameRun()
         {
             Server = GameServer.Server.Start(2000, Path.Combine(ProjectRoot, "data"), 0, null, Address);
@@ -58,6 +61,8 @@ namespace Game.Tests
             foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--run", _runFolder, "--server", GameAddress,
                          "--update", UpdateAddress ?? "127.0.0.1:" + Server.UpdatePort })
                 start.ArgumentList.Add(arg);
+            if (DebugBuild)
+                start.ArgumentList.Add("--debug");
             using (var process = Process.Start(start))
             {
                 var error = process.StandardError.ReadToEndAsync();

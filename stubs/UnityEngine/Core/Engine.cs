@@ -260,7 +260,7 @@ namespace UnityEngine
                 if (Runs(mb)) Send(mb, message, args);
         }
 
-        // one frame: fixed steps, Start, Update, coroutines, animators, LateUpdate, destroys, end of frame
+        // one frame: fixed steps, Start, Update, coroutines, animators, LateUpdate, OnGUI, destroys, end of frame
         internal static void Frame()
         {
             Time.Advance();
@@ -282,6 +282,12 @@ namespace UnityEngine
             layoutPending.Clear();
             foreach (var mb in layout)
                 if (!mb.destroyed && mb.go.activeInHierarchy) Send(mb, "OnRectTransformDimensionsChange");
+            // the GUI pass: each object's drawing replaces its last one; a press the driver made lasts one pass
+            GUI.drawn.Clear();
+            foreach (var mb in behaviours.ToArray())
+                if (Runs(mb) && mb.started) { GUI.drawing = mb.go; Send(mb, "OnGUI"); }
+            GUI.drawing = null;
+            GUI.pressed.Clear();
             ProcessDestroys();
             Coroutines.Resume(Coroutines.Phase.EndOfFrame);
             frameCount++;

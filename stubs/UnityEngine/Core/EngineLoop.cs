@@ -223,6 +223,8 @@ namespace UnityEngine
                     if (Read(c, "interactable") is bool i && !i) sb.Append(" interactable=False");
                     if (c is Animator a) sb.Append(a.Described());
                 }
+                if (GUI.drawn.TryGetValue(go, out var drawn))
+                    foreach (var (text, button) in drawn) sb.Append(button ? " button=\"" : " text=\"").Append(text.Replace("\n", "\\n")).Append('"');
                 sb.AppendLine();
             }
             return sb.ToString().TrimEnd('\n', '\r');
@@ -280,12 +282,15 @@ namespace UnityEngine
             Click(go);
         }
 
-        // tap PATH TEXT: a touch on the first TEXT in the Text at PATH; the raycast filters under it pick who gets the click
+        // tap PATH TEXT: a touch on the first TEXT in the Text at PATH; the raycast filters under it pick who gets the click.
+        // On an object whose OnGUI drew a button TEXT, that button is pressed: GUI.Button returns true in the next pass, which
+        // runs here (the input event), so the frame after it shows the outcome.
         private static void TapText(string rest)
         {
             SplitFirst(rest, out var path, out var word);
             word = Unquote(word);
             var go = Target(path);
+            if (GUI.drawn.TryGetValue(go, out var drawn) && drawn.Contains((word, true))) { GUI.pressed.Add((go, word)); Frame(); return; }
             var label = go.components.OfType<Text>().FirstOrDefault() ?? throw new DriverException("no Text on " + PathOf(go));
             int i = label.text.IndexOf(word, StringComparison.Ordinal);
             var verts = label.cachedTextGenerator.verts;
