@@ -73,7 +73,7 @@ public class CharacterWearEngine
                 // finished first.
                 if (!CharacterAssets.ContainsKey(character.AssetBundlePath))
                 {
-                    CharacterAssets.Add(character.AssetBundlePath, assetData);
+                    CharacterAssets.Add(character.AssetBundlePath, result.Assets[0]);
                 }
                 CharacterAssetBundleAlreadyLoaded(character, priority);
             });

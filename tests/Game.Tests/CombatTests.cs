@@ -77,7 +77,7 @@ namespace Game.Tests
                     "click " + Box + "PriceConfirmMessageBoxRefreshByNetwork(Clone)/MbOkButton", "until \"Вещи починены\" 5",
                     "show " + Result,
                     "click " + Result + "/DownCloseDialogButton", "wait 4",
-                    "show SceneControllersInitializer",
+                    "show SceneControllersInitializer", "show CharacterContainer",
                 });
                 var output = game.Play(commands.ToArray());
 
@@ -85,6 +85,7 @@ namespace Game.Tests
                 Assert.Matches(Regex.Escape(Panel + "/AttackButton [") + @"[^\]]*\] interactable=False", output);
                 Assert.Contains("CombatResultsPrefab(Clone)/Experience/ValueText [CanvasRenderer, Text] text=\"+120\"", output);
                 Assert.Contains("SceneControllersInitializer/CenterButton", output.Substring(output.IndexOf("until: \"Победа\"")));
+                Assert.Contains("horse_brown(Clone)/saddle/container_Aldric/human_man_characterbase(Clone)", output.Substring(output.IndexOf("until: \"Победа\"")));
                 var received = game.Server.Received();
                 var move = received.Select(r => r.Body).OfType<CombatMoveRequestMessage>().Single();
                 Assert.Equal(new[] { 5, 4 }, new[] { move.X, move.Y });
