@@ -200,6 +200,21 @@ namespace Host
             commands.Add(Child(panel, "SpellsButton", typeof(Button), typeof(ComplexSectorButtonSelector)));
             foreach (var command in commands)
                 SetField(command.GetComponent<BaseStateButton>(), "Button", command.GetComponent<Button>());
+            // Панели персонажей ищут своих детей по имени.
+            // They start before the initializer, so they hear a selection before the enchantments controller refreshes its states.
+            foreach (var name in new[] { "MyCharacterPlaceHolder", "SelectedCharacterPlaceHolder" })
+            {
+                var holder = Child(canvas, name);
+                Child(Child(holder, "enchantmentsPanel", typeof(EnchantmentsPanel)), "ItemRendererPrefab", typeof(Button), typeof(EnchantmentsPanelItem));
+                Child(holder, "AvatarImage", typeof(Image));
+                Child(holder, "BackgroundImage", typeof(Image));
+                foreach (var text in new[] { "EnergyText", "LoginText", "LevelText", "LifeText", "ManaText" })
+                    Child(holder, text, typeof(Text));
+                Child(holder, "ChargesImage", typeof(Image));
+                foreach (var indicator in new[] { "LifeProgress", "ManaProgress", "StaminaProgress" })
+                    Child(Child(holder, indicator, typeof(RectTransform), typeof(BarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));
+                holder.AddComponent(name == "MyCharacterPlaceHolder" ? typeof(MyCharacterPanel) : typeof(CharacterPanel));
+            }
             scene.AddComponent(typeof(CombatLocationControllerInitializer));
             scene.AddComponent(typeof(CombatLocationView));
             var camera = Root("Main Camera", typeof(Camera));
@@ -222,20 +237,6 @@ namespace Host
                 (button = callback.GetComponent<Button>()).onClick.AddListener(callback.OnClick);
             }
             typeof(ConfirmActionDialog).GetField("ConfirmButtonButton", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(confirm.GetComponent<ConfirmActionDialog>(), button);
-            // Панели персонажей ищут своих детей по имени.
-            foreach (var name in new[] { "MyCharacterPlaceHolder", "SelectedCharacterPlaceHolder" })
-            {
-                var holder = Child(canvas, name);
-                Child(Child(holder, "enchantmentsPanel", typeof(EnchantmentsPanel)), "ItemRendererPrefab", typeof(Button), typeof(EnchantmentsPanelItem));
-                Child(holder, "AvatarImage", typeof(Image));
-                Child(holder, "BackgroundImage", typeof(Image));
-                foreach (var text in new[] { "EnergyText", "LoginText", "LevelText", "LifeText", "ManaText" })
-                    Child(holder, text, typeof(Text));
-                Child(holder, "ChargesImage", typeof(Image));
-                foreach (var indicator in new[] { "LifeProgress", "ManaProgress", "StaminaProgress" })
-                    Child(Child(holder, indicator, typeof(RectTransform), typeof(BarIndicator)), "IndicatorLine", typeof(RectTransform), typeof(Image));
-                holder.AddComponent(name == "MyCharacterPlaceHolder" ? typeof(MyCharacterPanel) : typeof(CharacterPanel));
-            }
         }
 
         // Места персонажей в зале ожидания: дети "chars" с именами вида p1.

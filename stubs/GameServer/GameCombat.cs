@@ -333,10 +333,10 @@ namespace GameServer
                     return true;
                 case 372:
                 {
-                    // The character's enchantments are its state groups; the bot has none.
+                    // A fighter's enchantments are its state groups.
                     var user = Body<SingleIntMessage>(body).Value;
                     var groups = new StateGroupsOnUserResponseMessage(user);
-                    foreach (var e in user == s.Character.Id ? s.Character.Enchantments : new List<int>())
+                    foreach (var e in Enchantments(s, user))
                         groups.Groups.Add(new StateGroup(e, 1, 1));
                     s.Send(408, groups, cb);
                     return true;
@@ -345,13 +345,23 @@ namespace GameServer
                 {
                     var user = Body<SingleSignIntMessage>(body).Value;
                     var items = new UserEnchantmentsResponseMessage(user);
-                    foreach (var e in user == s.Character.Id ? s.Character.Enchantments : new List<int>())
+                    foreach (var e in Enchantments(s, user))
                         items.Items.Add(new UserEnchantmentsResponseItem(e, 1, 1, 3) { Sources = { new UserEnchantmentsResponseSource(user, 10) } });
                     s.Send(109, items, cb);
                     return true;
                 }
             }
             return false;
+        }
+
+        // The enchantments of a fighter: one's own character, the rival or the bot; none for anyone else.
+        private List<int> Enchantments(Session s, int user)
+        {
+            if (user == s.Character.Id)
+                return s.Character.Enchantments;
+            if (user != Combat.BOT_ID)
+                return new List<int>();
+            return s.Combat.Rival != null ? s.Combat.Rival.Enchantments : s.Combat.Bot.Enchantments;
         }
 
         // ---------------------------------------------------------------- fight announces and waiting rooms

@@ -119,6 +119,7 @@ namespace GameServer
         public int Race, Level, Life, Mana, MinDamage, MaxDamage, Exp, Rating, Loot;
         public string Login, Path;
         public Cash Reward = new Cash();
+        public List<int> Enchantments = new List<int>();
     }
 
     public class Lot

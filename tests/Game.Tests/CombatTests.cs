@@ -175,6 +175,9 @@ namespace Game.Tests
                     "show " + Panel + "/SpellsButton",
                     "click " + Panel + "/SpellsButton", "wait 0.5",
                     "show " + Panel + "/SpellsButton",
+                    "show Canvas/SelectedCharacterPlaceHolder",
+                    Tap(5, 4), "wait 1",
+                    "show Canvas/SelectedCharacterPlaceHolder",
                 });
                 var output = game.Play(BaseRequest.MAP_LOADED_REQUEST,
                     () => game.Server.Push(325, new Transport.Messages.Responses.Combat.Summon.NewMercenaryInvitationResponseMessage(7, "Trader", false)),
@@ -183,6 +186,8 @@ namespace Game.Tests
                 Assert.Contains("until: \"The invitation is over\"", output);
                 Assert.Contains("until: \"Призыв отменён\"", output);
                 Assert.Matches(Regex.Escape(Panel + "/SpellsButton [") + @"[^\]]*\] interactable=False", output);
+                // The selected panel shows the skeleton's two states (selected first), then one's own state.
+                Assert.Equal(3, Regex.Matches(output, Regex.Escape("SelectedCharacterPlaceHolder/enchantmentsPanel/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)/enchantmentImage [CanvasRenderer, Image]")).Count);
                 var received = game.Server.Received();
                 Assert.Contains(received, r => r.Id == BaseRequest.JOIN_MERCENARY_INVITATION_REQUEST);
                 Assert.Contains(received, r => r.Id == BaseRequest.MERCENARY_INVITATION_REQUEST && ((SingleIntMessage)r.Body).Value == 1900);
