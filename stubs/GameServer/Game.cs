@@ -468,14 +468,18 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Takes the player off the players list of the location.
+        /// Takes the player off the players list of the location, and empties the leaver's own list.
         /// </summary>
         private void Leave(Session s)
         {
             if (s.Location == null || s.Character == null)
                 return;
             foreach (var other in Others(s))
+            {
                 other.Send(5, new GamersUpdateResponseMessage(s.Character.Id, 2));
+                s.Send(5, new GamersUpdateResponseMessage(other.Character.Id, 2));
+            }
+            s.Send(5, new GamersUpdateResponseMessage(s.Character.Id, 2));
             if (s.Location.Kind == "wait")
                 _waiting.Remove(s);
             s.Location = null;

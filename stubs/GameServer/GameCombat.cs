@@ -284,6 +284,16 @@ namespace GameServer
                     var skill = id == 138 ? World.Skills.FirstOrDefault(x => x.Id == m.ButtonId) : null;
                     if (skill != null && combat.Expower >= skill.Expower)
                         combat.Expower -= skill.Expower;
+                    // A quick slot's button id is its thing's id; a use spends one of that thing's stack.
+                    var item = id == 335 ? s.Character.Inventory.FirstOrDefault(i => i.Slot == 0 && i.Thing == m.ButtonId) : null;
+                    if (item != null)
+                    {
+                        int life;
+                        World.Thing(item.Thing).Params.TryGetValue("Life", out life);
+                        s.Character.Life = Math.Min(s.Character.MaxLife, s.Character.Life + life);
+                        if (--item.Qty == 0)
+                            s.Character.Inventory.Remove(item);
+                    }
                     s.Send(139, new UseButtonResponseMessage(m.Round, type, m.ButtonId, false), cb);
                     return true;
                 }
@@ -490,7 +500,7 @@ namespace GameServer
             s.Send(315, skills);
             var slots = new UpdateButtonsResponseMessage();
             foreach (var item in c.Inventory.Where(i => i.Slot == 0 && World.Thing(i.Thing) != null && World.Thing(i.Thing).Use != 0))
-                slots.Buttons.Add(new UpdateButtonMessage(item.Inv, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Count = item.Qty });
+                slots.Buttons.Add(new UpdateButtonMessage(item.Thing, 0) { Phase = Combat.FIGHT, Enabled = true, CanActivate = true, Count = item.Qty });
             s.Send(347, slots);
             var book = new RefreshSpellbookResponseMessage();
             foreach (var spell in c.Spells.Select(World.Spell).Where(x => x != null))
@@ -581,7 +591,7 @@ namespace GameServer
                 if (combat.BotLife <= 0)
                     break;
                 combat.BotLife = Math.Max(0, combat.BotLife - spell.Damage);
-                animation.Groups.Add(Hit(1, c.Id, Combat.BOT_ID, "cast", spell.Damage));
+                animation.Groups.Add(Hit(1, c.Id, Combat.BOT_ID, "cast_4", spell.Damage));
             }
             if (combat.BotLife > 0 && distance == 1)
             {

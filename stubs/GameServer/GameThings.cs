@@ -592,13 +592,18 @@ namespace GameServer
                     var from = m.ButtonId == GET_FROM_BOX ? c.Storage : c.Inventory;
                     var to = m.ButtonId == GET_FROM_BOX ? c.Inventory : c.Storage;
                     var moved = from.FirstOrDefault(i => i.Inv == m.Id && i.Slot == 0);
-                    if (moved == null || kind != "storage")
+                    if (moved == null || kind != "storage" || qty > moved.Qty)
                         result.ErrorMessage = "This cannot be moved";
                     else
                     {
-                        from.Remove(moved);
-                        to.Add(moved);
-                        result.ChangesInTab.Add(TabChange(moved, World.Thing(moved.Thing), 0, 0));
+                        // The quantity asked moves; a part of a stack goes as a new stack.
+                        var left = moved.Qty - qty;
+                        if (left == 0)
+                            from.Remove(moved);
+                        else
+                            moved.Qty = left;
+                        to.Add(left == 0 ? moved : new Item { Inv = World.NextInventoryId(), Thing = moved.Thing, Qty = qty });
+                        result.ChangesInTab.Add(TabChange(moved, World.Thing(moved.Thing), left, 0));
                         result.Success = true;
                     }
                     break;

@@ -31,6 +31,7 @@ namespace Game.Tests
                     () => game.Server.Push(4, new ChatResponseMessage("Кто на арену?", 1900, "Trader", 0, "12:00")),
                     GameRun.SignInToTown.Concat(new[]
                     {
+                        "click Canvas/BottomPanel/buttonsPanel/buttonPrefab(Clone)[2]/button", "until Торговать 20",
                         "click " + Menu + "ChatMenuButton", "until \"Trader: Кто на арену?\" 10",
                         Send("Привет всем"), "until \"Aldric: Привет всем\" 10",
                         "tap " + Lines + " Trader", Send("Пойдём", "SendPrivateMessageButton"), "until \"Aldric » Trader: Пойдём\" 10",
@@ -47,6 +48,8 @@ namespace Game.Tests
                 Assert.Contains("TabNameText [CanvasRenderer, Text] text=\"Клан\"", output);
                 Assert.Contains("until: \"Aldric: Сбор в полдень\"", output);
                 Assert.Contains("LoginText [CanvasRenderer, Text] text=\"Aldric\"", output);
+                // Moved from the town to the shop: the list holds one's own row once.
+                Assert.Single(output.Split('\n'), l => l.Contains("ChatUserListPanelContentPrefab(Clone)/") && l.Contains("/LoginText ["));
             }
         }
 

@@ -61,6 +61,7 @@ namespace Game.Tests
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
                     "click " + Panel + "/UsedThingsButton", "wait 0.5",
                     "click " + Panel + "/UsedThingsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
+                    "show Canvas/ConfirmActionDialog",
                     "click Canvas/ConfirmActionDialog/ConfirmButton", "wait 0.5",
                     "click " + Panel + "/SpellsButton", "wait 0.5",
                     "click " + Panel + "/SpellsButton/SubButtonRoot/SubMenuButtonPrefab(Clone)/ActionButton", "wait 1",
@@ -69,6 +70,7 @@ namespace Game.Tests
                     "click " + Panel + "/AttackButton", "wait 0.5",
                     "show " + Panel + "/AttackButton",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить ход\" 15",
+                    "show LifeManaPanel",
                     "click Canvas/EndPhaseButton/EndButton", "until \"Закончить раунд\" 5",
                 }).Concat(FightRound).Concat(FightRound).Concat(FightRound).Concat(new[]
                 {
@@ -82,6 +84,9 @@ namespace Game.Tests
                 var output = game.Play(commands.ToArray());
 
                 Assert.Contains("ActionNameText [CanvasRenderer, Text] text=\"ЛУЧ СВЕТА\"", output);
+                Assert.Contains("ActionNameText [CanvasRenderer, Text] text=\"ЗЕЛЬЕ ЖИЗНИ\"", output);
+                // A spell that hits shows no cast error over the skeleton.
+                Assert.DoesNotContain("combat.cast.error", output);
                 Assert.Matches(Regex.Escape(Panel + "/AttackButton [") + @"[^\]]*\] interactable=False", output);
                 Assert.Contains("CombatResultsPrefab(Clone)/Experience/ValueText [CanvasRenderer, Text] text=\"+120\"", output);
                 Assert.Contains("SceneControllersInitializer/CenterButton", output.Substring(output.IndexOf("until: \"Победа\"")));

@@ -155,7 +155,9 @@ namespace Game.Tests
                     "click " + Trade + "/CloseButton", "wait 0.5",
                     "click " + Bottom + "[2]/button", "until \"Для боя\"", "wait 0.5",
                     "click " + Inventory, "until \"В хранилище\"",
-                    "click " + Hint + "ActionButtonsParent/GreenButtonPrefab(Clone)", "until \"Предмет положен\""));
+                    "type " + Hint + "QuantityInputField/ValueInputField 1",
+                    "click " + Hint + "ActionButtonsParent/GreenButtonPrefab(Clone)", "until \"Предмет положен\"", "wait 0.5",
+                    "show " + ThingGrid));
 
                 Assert.Contains("until: \"Предмет забран\"", output);
                 Assert.Contains("until: \"Предмет положен\"", output);
@@ -163,6 +165,8 @@ namespace Game.Tests
                 var c = game.Server.Game.World.Characters.First(x => x.Id == 1001);
                 Assert.Contains(c.Inventory, i => i.Thing == 107);
                 Assert.Contains(c.Storage, i => i.Thing == 105);
+                // One potion of three was put away: the inventory shows the other two.
+                Assert.Contains("InventoryPanelContentPrefab(Clone)/GoTabContentGrid/RectTransformDimensionsChangeFilter/ItemRendererPrefab(Clone)/CountText [CanvasRenderer, Text] text=\"2\"", output);
             }
         }
     }
