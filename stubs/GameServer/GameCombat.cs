@@ -287,13 +287,7 @@ namespace GameServer
                     // A quick slot's button id is its thing's id; a use spends one of that thing's stack.
                     var item = id == 335 ? s.Character.Inventory.FirstOrDefault(i => i.Slot == 0 && i.Thing == m.ButtonId) : null;
                     if (item != null)
-                    {
-                        int life;
-                        World.Thing(item.Thing).Params.TryGetValue("Life", out life);
-                        s.Character.Life = Math.Min(s.Character.MaxLife, s.Character.Life + life);
-                        if (--item.Qty == 0)
-                            s.Character.Inventory.Remove(item);
-                    }
+                        Use(s.Character, item, World.Thing(item.Thing));
                     s.Send(139, new UseButtonResponseMessage(m.Round, type, m.ButtonId, false), cb);
                     return true;
                 }

@@ -408,6 +408,17 @@ namespace GameServer
             };
         }
 
+        // A use heals by the thing's Life and spends one of the stack.
+        private static void Use(Character c, Item item, Thing thing)
+        {
+            int life;
+            thing.Params.TryGetValue("Life", out life);
+            c.Life = Math.Min(c.MaxLife, c.Life + life);
+            item.Qty--;
+            if (item.Qty == 0)
+                c.Inventory.Remove(item);
+        }
+
         // ---------------------------------------------------------------- thing actions
 
         private void ThingAction(Session s, byte cb, ThingContextActionRequestMessage m)
@@ -510,12 +521,7 @@ namespace GameServer
                         result.ErrorMessage = "This cannot be used";
                     else
                     {
-                        int life;
-                        thing.Params.TryGetValue("Life", out life);
-                        c.Life = Math.Min(c.MaxLife, c.Life + life);
-                        item.Qty--;
-                        if (item.Qty == 0)
-                            c.Inventory.Remove(item);
+                        Use(c, item, thing);
                         result.ChangesInTab.Add(TabChange(item, thing, item.Qty, 0));
                         result.Success = true;
                         SendIndicators(s);
