@@ -84,7 +84,7 @@ namespace GameServer
                     var effect = new ActionEffectDescriptionMessage();
                     if (spell == null)
                     {
-                        s.Send(422, new ContextQuickButtonHintResponseMessage(m.HintType, m.Id, 0, 0, 0, effect), cb);
+                        s.Send(422, new ContextQuickButtonHintResponseMessage(m.HintType, m.Id, c.Dodges.Contains(m.Id) ? Combat.FIGHT : 0, 0, 0, effect) { SubId = m.SubId }, cb);
                         return true;
                     }
                     effect.ActionEffectItems.Add(new ActionEffectDescriptionMessageItem(1, spell.Damage, spell.Damage));

@@ -87,7 +87,7 @@ namespace GameServer
                     var list = new UserSpellbookDodgesListResponseMessage(selector);
                     if (selector == 4)
                         foreach (var dodge in c.Dodges)
-                            list.Items.Add(new ThreeIntMessage(dodge, 1, 0));
+                            list.Items.Add(new ThreeIntMessage(dodge, 1, dodge));
                     else
                         foreach (var spell in c.Spells.Select(World.Spell).Where(x => x != null && x.Side == selector))
                             list.Items.Add(new ThreeIntMessage(spell.Id, spell.Rarity, 0));
