@@ -315,7 +315,10 @@ public abstract class AbstractCharacter
         if (_characterGameObject != null)
         {
             _characterAnimator.SetBool("death", true);
-            _characterAnimationEventHandler.currentItem = new AnimationItem(this);
+            if (_characterAnimationEventHandler != null)
+            {
+                _characterAnimationEventHandler.currentItem = new AnimationItem(this);
+            }
             float volume = GameSettings.Instance.SoundVolume;
             // A volume of zero skips both sound paths. The AudioSource on the object takes
             // priority; otherwise the race's death sound plays, or "death_default" if the race has
@@ -561,7 +564,7 @@ public abstract class AbstractCharacter
     {
         if (_characterAnimator != null)
         {
-            _characterAnimator.SetBool("run", state);
+            _characterAnimator.SetBool(triggerName, state);
         }
     }
 }
