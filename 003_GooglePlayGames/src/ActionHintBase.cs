@@ -68,9 +68,8 @@ public abstract class ActionHintBase<TParams> : BaseModalDialogWithCloseButton<T
             CreateActionButton(EThingActionType.PASS_IN_TREASURY, ResourceStrings.GetString("things.actions.passintreasury"));
         }
 
-        // The return-to-treasury button appears under the same flag as pass-to-treasury, so those
-        // two always show together.
-        if (actionMask.IsPassInTreasury)
+        // The return-to-treasury button appears under its own flag, apart from pass-to-treasury.
+        if (actionMask.IsReturnIntreasury)
         {
             CreateActionButton(EThingActionType.RETURN_IN_TREASURY, ResourceStrings.GetString("things.actions.returnintreasury"));
         }
