@@ -32,7 +32,12 @@ public class AnimationEventHandler : MonoBehaviour
 
     void AttachTrail(GameObject go)
     {
-        TrailArcRender trailArc = go.AddComponent<TrailArcRender>();
+        TrailArcRender trailArc = go.GetComponent<TrailArcRender>();
+        if (trailArc == null)
+        {
+            trailArc = go.AddComponent<TrailArcRender>();
+        }
+        trailArc.emit = true;
 
         // An empty colour array is assigned on purpose; the trail's colouring then depends on
         // TrailArcRender's own handling and the Slash1 material.
@@ -57,8 +62,8 @@ public class AnimationEventHandler : MonoBehaviour
             return;
         }
         TrailArcRender trailArc = sourceWeapon.DefaultGameObject.GetComponent<TrailArcRender>();
-        // Stops emitting but leaves the component on the weapon; a later start adds another
-        // TrailArcRender to the same object.
+        // Stops emitting but leaves the component on the weapon; a later start reuses the same
+        // TrailArcRender on that object.
         trailArc.emit = false;
     }
 
