@@ -29,6 +29,10 @@ public class AnimationGroup
     /// </summary>
     public void check()
     {
+        if (_items.Count == 0)
+        {
+            return;
+        }
         // The first call starts the timer for the item at the head of the queue.
         if (!itemStartTime.HasValue)
         {
@@ -128,8 +132,8 @@ public class AnimationGroup
                 }
             }
             // With nothing else to play, the wounds become the queue; if there are no wounds
-            // either, _items becomes null and Done would throw.
-            if (_items.Count == 0)
+            // either, the queue stays empty and the group is done.
+            if (_items.Count == 0 && _wounds != null)
             {
                 _items = _wounds;
                 _wounds = null;
