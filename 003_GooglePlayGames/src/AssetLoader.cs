@@ -115,7 +115,7 @@ public class AssetLoader : MonoBehaviour
             // Sends a zero progress value before the first asset.
             _current.UpdateAssetsLoadProgress(null, 0, false);
 
-            for (var i = 0; i < assetCount; i++)
+            for (var i = 0; i < assetCount && !_current.Cancel; i++)
             {
                 var assetData = _current.Assets[i];
                 AssetData loadedAssetData;
@@ -149,7 +149,14 @@ public class AssetLoader : MonoBehaviour
                             // The bundle is cached only after a successful download, so a failed
                             // asset is retried on the next request.
                             yield return StartCoroutine(HandleAssetBundle(assetBundle, assetData, timeCounter));
-                            _loadedAssetbundles[assetData.AssetName] = assetData;
+                            if (_current.Cancel)
+                            {
+                                assetData.Unload(true);
+                            }
+                            else
+                            {
+                                _loadedAssetbundles[assetData.AssetName] = assetData;
+                            }
                         }
                         else
                         {
