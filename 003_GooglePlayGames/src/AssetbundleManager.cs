@@ -92,6 +92,7 @@ public abstract class AssetbundleManager<T> where T : Object
             {
                 ForceClear();
             }
+            _assetbundleData = null;
         }
     }
 
