@@ -1,10 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds an axial pair. Because it derives from MonoBehaviour, Unity does not support creating it
-/// with new.
+/// Holds an axial pair. It is a plain class, so it can be created with new.
 /// </summary>
-public class AxialCoord : MonoBehaviour
+public class AxialCoord
 {
     public AxialCoord(int x, int y)
     {
