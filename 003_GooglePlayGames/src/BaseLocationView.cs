@@ -59,8 +59,8 @@ public class BaseLocationView : MonoBehaviour
 	/// <returns>Null if current location is not instance of BaseLocationScript</returns>
 	public static BaseLocationView GetInstance()
 	{
-        // _destroyed is set by whichever instance was destroyed last, so a late OnDestroy from an
-        // old scene also hides a newer instance.
+        // _destroyed is set only when the current instance is destroyed, so a late OnDestroy from an
+        // old scene does not hide a newer instance.
         if (!_destroyed) {
 		    if (_instanceGameObject != null && _instance != null) {
 		        return _instance;
@@ -130,7 +130,8 @@ public class BaseLocationView : MonoBehaviour
     
     protected void OnDestroy()
     {
-        _destroyed = true;
+        if (ReferenceEquals(_instance, this))
+            _destroyed = true;
     }
 	
 	#endregion
