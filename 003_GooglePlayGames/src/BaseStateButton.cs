@@ -78,8 +78,11 @@ public abstract class BaseStateButton : MonoBehaviour
             RefreshImages();
         }
 
-        // Clears the group even if another button is recorded as open there.
-        Group.Clear();
+        // Clears the group only if this button is recorded as open there.
+        if (Group.CurrentOpenedButton == this)
+        {
+            Group.Clear();
+        }
 
         if (OnBaseStateButtonClose != null)
         {
