@@ -95,8 +95,9 @@ public abstract class BaseThingTabPanelResolver<T, TK> : BasePanelContentResolve
         if (PanelActive && CheckResponseByContextWindow(response.WindowId) && _currentPanel != null)
         {
             IList<TabView> tabViews = new List<TabView>();
-            // An empty tab list is replaced by one invisible tab; from then on every tab selection
-            // shows empty content and asks the server for nothing.
+            // An empty tab list is replaced by one invisible tab; until a non-empty list arrives every
+            // tab selection shows empty content and asks the server for nothing.
+            _serverSendEmptyTabList = false;
             if (response.TabIds.Count == 0)
             {
                 response.TabIds.Add((int) EThingTabType.INVISIBLE_TAB_LIST);

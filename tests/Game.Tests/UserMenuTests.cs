@@ -56,6 +56,24 @@ namespace Game.Tests
             }
         }
 
+        // Пустая сумка (сервер шлёт пустой список вкладок): снять меч, уйти на профессии и вернуться (там первая кнопка —
+        // инвентарь): вкладки приходят заново, сетка просит содержимое (340) и показывает меч.
+        [Fact]
+        public void AfterAnEmptyBagTheThingsTabShowsATakenOffThing()
+        {
+            using (var game = new GameRun())
+            {
+                game.Server.Game.World.Characters.First(c => c.Id == 1001).Inventory.RemoveAll(i => i.Slot == 0);
+                var output = game.Play(Open(
+                    "click " + Window + "[1]/PanelContentParent/UserMenuCharacterSlotsPanelContentPrefab(Clone)/WeaponGroup/Child2/Button",
+                    "until Снять", "click " + Hint + "ActionButtonsParent/DefaultButtonPrefab(Clone)", "wait 1.5",
+                    Tab(1), "wait 1.5", Tab(1), "wait 1.5", "click " + Things + "[1]/Button", "until \"Короткий меч\" 3"));
+
+                Assert.Contains("until: \"Короткий меч\" at " + Hint, output);
+                Assert.Contains(game.Server.Received(), r => r.Id == 340);
+            }
+        }
+
         // Вкладка рецептов, подсказка рецепта (388) с компонентами, «Создать» дважды (количество, затем 379): итог ремесла (442).
         [Fact]
         public void ARecipeCraftsAndShowsTheResult()
