@@ -65,13 +65,14 @@ public abstract class BaseURILoader<T> : MonoBehaviour
 
                     loadingInfo.FireResourceLoaded(loader.Value);
 
-                    // On failure the URI stays in the loading table, so later Load calls for it
-                    // only add callbacks and no new fetch starts.
+                    // The URI leaves the loading table once its load finishes, so a later Load
+                    // call for it starts a new fetch if needed.
                     _loadingAssets.Remove(loadingInfo.ResourceURI);
                 }
                 else
                 {
                     Debug.LogError(string.Format("Error loading asset '{0}' with error '{1}'", loadingInfo.ResourceURI, loader.Error));    
+                    _loadingAssets.Remove(loadingInfo.ResourceURI);
                 }
             }
             finally
