@@ -49,8 +49,9 @@ public class BlockScreen : MonoBehaviour
 
     public static void CreateBlockScreen(bool needIndicator)
     {
-        // Replaces the static reference without destroying an earlier blocker, so only the newest
-        // one can be closed by Close.
+        // Destroys an earlier blocker before replacing the static reference, so Close always
+        // removes the one shown.
+        Close();
         _blockScreen = Instantiate(VisualPrefabsHolder.Instance.BlockScreenPrefab);
         _blockScreen.GetComponent<BlockScreen>()._needIndicator = needIndicator;
     }
