@@ -32,6 +32,15 @@ public class AbstractCharacterPanel : MonoBehaviour
 	public void OnDestroy()
 	{
 		_singleImageLoader.Dispose();
+		if (_combatData != null)
+		{
+			_combatData.CharacterSelectionEvent -= OnCharacterSelectionChanged;
+		}
+		if (_character != null)
+		{
+			_character.Indicators.IndicatorsChangedEvent -= OnIndicatorsChanged;
+			_character.CharacterStates.CharacterStatesChangedEvent -= OnCharacterStatesChanged;
+		}
 	}
 
 	/// <summary>
