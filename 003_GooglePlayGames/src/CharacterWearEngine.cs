@@ -116,7 +116,7 @@ public class CharacterWearEngine
     /// </summary>
     private void InternalAddCharacter(AbstractCharacter character)
     {
-        if (_characters.ContainsKey(character.UserId))
+        if (character.IsDisabled || _characters.ContainsKey(character.UserId))
         {
             return;
         }
@@ -157,8 +157,7 @@ public class CharacterWearEngine
             else if (CharacterAssets[part].Empty)
             {
                 filesToLoadCount++;
-                var assetData = new AssetData(part, AssetData.EAssetType.BodyPart);
-                parts.Add(assetData);
+                parts.Add(CharacterAssets[part]);
             }
         }
         // If nothing needs loading, the character is built at once without going through the
@@ -309,14 +308,15 @@ public class CharacterWearEngine
     }
 
     /// <summary>
-    /// Every asset in the result must be in _pendingParts, or the indexer throws.
+    /// Assets not found in _pendingParts (for example after Clear) are skipped.
     /// </summary>
     private void OnAssetsLoaded(AssetLoadResults result)
     {
         HashSet<int> charactersWaitingInstantiate = new HashSet<int>();
         foreach (var assetData in result.Assets)
         {
-            List<int> charactersToLoad = _pendingParts[assetData.AssetName];
+            List<int> charactersToLoad;
+            if (!_pendingParts.TryGetValue(assetData.AssetName, out charactersToLoad)) continue;
             _pendingParts.Remove(assetData.AssetName);
             // On a failed load the waiting characters are not rebuilt and the part gets no cache
             // entry, so a later UpdateWear requests it again.
