@@ -48,7 +48,7 @@ public class ChatUserListPanelResolver : BasePanelContentResolver<object> {
         // The null check makes repeated deactivation harmless; clearing both fields drops the
         // references to the destroyed panel.
         if (_currentPanel != null) {
-            Object.Destroy(_currentPanel);
+            Object.Destroy(_currentPanel.gameObject);
             _currentPanel = null;
             _panelContent = null;
         }
