@@ -81,7 +81,7 @@ public class ColliderNotifyObject : BaseSound, IPointerDownHandler, IPointerUpHa
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        if (PointerMoved())
+        if (_longTapTriggered || PointerMoved())
         {
             return;
         }

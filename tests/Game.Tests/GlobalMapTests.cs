@@ -11,7 +11,7 @@ namespace Game.Tests
         private const string Scouting = "ModalWindowCanvasGroup/ModalWindowCanvas/ScoutingDialog(Clone)";
 
         // Из города на карту: герой на коне, заставка загрузки закрыта; шаг к вершине 1 кончается действием (390) на ней;
-        // долгое нажатие на бой показывает разведку (раса и добыча из баз); на вершине 2 нападение (392).
+        // долгое нажатие на бой показывает разведку (раса и добыча из баз) и не ведёт к вершине 4; на вершине 2 нападение (392).
         [Fact]
         public void MoveScoutAndAttack()
         {
@@ -37,6 +37,7 @@ namespace Game.Tests
                 var ids = game.Server.Received().Select(r => r.Id).ToList();
                 var move = game.Server.Received().First(r => r.Id == BaseRequest.BEGIN_MOVE_REQUEST);
                 Assert.Equal(1, ((SingleIntMessage)move.Body).Value);
+                Assert.DoesNotContain(game.Server.Received(), r => r.Id == BaseRequest.BEGIN_MOVE_REQUEST && ((SingleIntMessage)r.Body).Value == 4);
                 Assert.Contains(BaseRequest.GLOBALMAP_ACTION_REQUEST, ids.Skip(ids.IndexOf(BaseRequest.BEGIN_MOVE_REQUEST)));
                 Assert.Contains(BaseRequest.GLOBAL_MAP_TRANSPORT_REQUEST, ids);
                 Assert.Contains(BaseRequest.GLOBALMAP_COMBAT_REQUEST, ids);
