@@ -357,6 +357,7 @@ public class CombatData : ICombatData, IDependent
 
             if (SelectedCharacter != null && id == SelectedCharacter.UserId)
             {
+                SelectedCharacter = null;
                 SelectNearestEnemy();
             }
 
@@ -553,11 +554,13 @@ public class CombatData : ICombatData, IDependent
         {
             ClearActionSelection();
             MakeWalkSelection();
+            MakeCombatSelection();
         }
         else
         {
             ClearActionSelection();
             MakeWalkSelection();
+            MakeCombatSelection();
         }
     }
 
@@ -811,8 +814,7 @@ public class CombatData : ICombatData, IDependent
     }
 
     /// <summary>
-    /// A mask of 0 clears the effects; any other mask is added with Dictionary.Add, which throws if
-    /// the user already has one stored.
+    /// A mask of 0 clears the effects; any other mask replaces the one stored for the user, if any.
     /// </summary>
     public void HangEffect(int userId, int effectMask)
     {
@@ -823,7 +825,7 @@ public class CombatData : ICombatData, IDependent
         }
         else
         {
-            _characterStateEffects.Add(userId, effectMask);
+            _characterStateEffects[userId] = effectMask;
             ReplaceEffectIcons(userId, effectMask);
         }
     }
