@@ -98,8 +98,10 @@ public class ContextMenu : MonoBehaviour
         if (_contextMenuResolver is IAsyncContextMenuResolver) {
             ((IAsyncContextMenuResolver) _contextMenuResolver).OnItemsReady -= OnItemsReady;
         }
-        // Clears the shared slot even if a newer menu already took it.
-        _currentInstance = null;
+        // Clears the shared slot only if no newer menu has taken it.
+        if (_currentInstance == this) {
+            _currentInstance = null;
+        }
     }
 
     public void Close()
