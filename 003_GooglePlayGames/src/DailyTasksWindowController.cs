@@ -214,9 +214,9 @@ public class DailyTasksWindowController : IDependent
             try
             {
                 float waitTimeout = WAIT_FOR_UNITY_ADS_READY_TIMEOUT;
-                // Polls the default placement, not the zone, for at most 30 seconds of frame time;
+                // Polls the zone for at most 30 seconds of frame time;
                 // the bar fills from 0 to 1, e.g. 0.5 after 15 seconds.
-                while (waitTimeout > 0 && !Advertisement.IsReady())
+                while (waitTimeout > 0 && !Advertisement.IsReady(UNITY_ADS_ZONE_ID))
                 {
                     float indicator = (WAIT_FOR_UNITY_ADS_READY_TIMEOUT - waitTimeout) / WAIT_FOR_UNITY_ADS_READY_TIMEOUT;
                     Preloader.UpdateMainIndicator(indicator);
