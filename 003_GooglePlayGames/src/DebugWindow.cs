@@ -232,9 +232,9 @@ public class DebugWindow : MonoBehaviour {
     /// </summary>
     private void CycleMessage(string message) {
         if (!File.Exists(_path)) {
-            File.WriteAllText(_path, message, Encoding.UTF8);
+            File.WriteAllText(_path, message + Environment.NewLine, Encoding.UTF8);
         } else {
-            File.AppendAllText(_path, message, Encoding.UTF8);
+            File.AppendAllText(_path, message + Environment.NewLine, Encoding.UTF8);
         }
         _messages.Add(message);
         while (_messages.Count > MaxLineCount)
