@@ -162,9 +162,9 @@ public static class DynamicHintHelper
             case EActionParamIconType.RECHARGE:
                 return RechargeToString(value);
             case EActionParamIconType.DURATION:
-                // DURATION also goes through RechargeToString, so it is shown one lower and 1
-                // gives null.
-                return RechargeToString(value);
+                // DURATION goes through DurationToString, so it is shown as stored and 1
+                // gives "1".
+                return DurationToString(value);
             default:
                 return value.ToString();
         }
