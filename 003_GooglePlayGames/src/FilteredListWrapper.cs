@@ -150,12 +150,12 @@ public class FilteredListWrapper<T> : ListWrapper<T>
     }
 
     /// <summary>
-    /// When unfiltered, _filteredContent is the source list, so it is cleared here before
-    /// base.Clear sees the count; base.Clear then finds zero items and sends no event.
+    /// When unfiltered, _filteredContent is the source list, so only base.Clear empties it and
+    /// sends the event; a separate filtered list is cleared here first.
     /// </summary>
     public override void Clear()
     {
-        if (_filteredContent != null)
+        if (_isFiltered && _filteredContent != null)
         {
             _filteredContent.Clear();
         }
