@@ -429,8 +429,8 @@ public class GlobalMapController : IController, IDependent
         visited[curr] = true;
         if (Vertices[curr] != null)
         {
-            // Closed vertices keep their state and are only passed through.
-            if (Vertices[curr].State != EGlobalMapVertexState.Closed)
+            // Completed vertices keep their state; others are updated from the completion bits.
+            if (Vertices[curr].State != EGlobalMapVertexState.Completed)
             {
                 if (_completedVertices.IsSet(curr))
                 {
