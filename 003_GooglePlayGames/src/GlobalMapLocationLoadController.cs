@@ -26,7 +26,7 @@ public class GlobalMapLocationLoadController : IDependent, ILocationLoadControll
     public void OnDestroy() {}
 
     /// <summary>
-    /// Matches by substring of the asset name; the first such asset wins.
+    /// Matches the full asset name built from the model; the first such asset wins.
     /// </summary>
     private UndergroundMonsterAssetData FindAssetData(IList<AssetData> l, string model)
     {
@@ -35,7 +35,7 @@ public class GlobalMapLocationLoadController : IDependent, ILocationLoadControll
             if (ad is UndergroundMonsterAssetData)
             {
                 var md = (UndergroundMonsterAssetData) ad;
-                if (md.AssetName.Contains(model))
+                if (md.AssetName == "/bots/" + model + ".assetbundle")
                 {
                     return md;
                 }
