@@ -230,6 +230,7 @@ public class Grid<T> : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragH
     }
 
     float _gridLayoutStartYpos = 0f;
+    float _gridLayoutScrollOffset = 0f;
 
     int _dataMaxScrollPosition;
 
@@ -313,6 +314,7 @@ public class Grid<T> : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragH
         // the viewport. The setter clamps it to 0.._dataMaxScrollPosition.
         DataScrollPosition = _currentScrollItems >= 2 ? _currentScrollItems - 1 : 0;
 
+        _gridLayoutScrollOffset = a.y - _gridLayoutStartYpos;
         RectTransformDimensionsChangeFilter.transform.position = a;
     }
 
@@ -391,7 +393,7 @@ public class Grid<T> : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragH
     /// <param name="gridLayoutHeight"></param>
     private void RecreateItems(float gridLayoutWidth, float gridLayoutHeight)
     {
-        _gridLayoutStartYpos = RectTransformDimensionsChangeFilter.transform.position.y;
+        _gridLayoutStartYpos = RectTransformDimensionsChangeFilter.transform.position.y - _gridLayoutScrollOffset;
         // Columns is public but gets overwritten on every rebuild. A 350-pixel width with CellX
         // 110 gives 3 columns.
         Columns = (int)(gridLayoutWidth / CellX);
