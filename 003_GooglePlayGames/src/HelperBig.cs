@@ -17,6 +17,8 @@ public class HelperBig : HelperBase
 	protected override void InitializeDialog(HelperData dialogParams)
 	{
 		base.InitializeDialog(dialogParams);
+		foreach (Transform child in ButtonsPanel.transform)
+			Destroy(child.gameObject);
 		// Null means no buttons; an empty list does the same.
 		if (dialogParams.Buttons != null)
 		{
