@@ -219,8 +219,9 @@ public class InteractiveIcon : MonoBehaviour
         {
             Destroy(_selectionTransform.gameObject);
 
-            // _selectionTransform is not reset here, so it still counts as set until Unity
-            // destroys the object at the end of the frame.
+            // _selectionTransform is reset at once, so a new selection can be made in the same
+            // frame.
+            _selectionTransform = null;
             FrameImage.enabled = _frameEnabled;
 
             if (_frameEnabled)
