@@ -132,9 +132,11 @@ public class PaymentsDialog : BaseModalDialogWithCloseButton<EPaymentDialogType>
 		}
 
 		DestroyLoadingIndicator();
-		// All four buttons are made visible even when fewer packages came in, so the extra ones
-		// keep their earlier content.
-		SetButtonVisability(true);
+		// Only the buttons that received a package in this update are made visible.
+		PaymentDialogButton1.gameObject.SetActive(buttons.Count > 0);
+		PaymentDialogButton2.gameObject.SetActive(buttons.Count > 1);
+		PaymentDialogButton3.gameObject.SetActive(buttons.Count > 2);
+		PaymentDialogButton4.gameObject.SetActive(buttons.Count > 3);
 	}
 
 	private void DestroyLoadingIndicator()

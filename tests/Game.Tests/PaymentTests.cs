@@ -23,12 +23,19 @@ namespace Game.Tests
                     "until \"Купить 100 таллов\" 5",
                     "click MessageBoxCanvasGroup/MessageBoxCanvas/PriceConfirmMessageBox(Clone)/MbOkButton",
                     "until \"Покупка прошла успешно\" 5",
-                    "show Canvas/UserCurrencyPanel"
+                    "show Canvas/UserCurrencyPanel",
+                    // Вкладка кристаллов: один пакет, вторая кнопка таллов не остаётся на экране.
+                    "click MessageBoxCanvasGroup/MessageBoxCanvas/MessageBoxWithHeader(Clone)/MbOkButton",
+                    "click " + Dialog + "/TabsPanel/TabButton(Clone)[2]",
+                    "until Кристаллы 5",
+                    "show " + Dialog
                 }).ToArray());
 
                 Assert.Contains("until: \"Покупка прошла успешно\"", output);
                 Assert.Contains("text=\"600\"", output);
                 Assert.Contains("text=\"19\"", output);
+                Assert.Contains("until: \"Кристаллы\" at " + Dialog, output);
+                Assert.DoesNotContain(Dialog + "/PaymentDialogButton2", output);
             }
         }
 
