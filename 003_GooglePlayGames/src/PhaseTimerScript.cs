@@ -18,6 +18,8 @@ public class PhaseTimerScript : MonoBehaviour
 
 	private bool _timerEnabled = true;
 
+	private bool _phaseTimed = true;
+
 	private EndPhaseButton _endPhaseButton;
 
 	private ThreeStateBarIndicator _timerBar;
@@ -41,12 +43,14 @@ public class PhaseTimerScript : MonoBehaviour
 		// Converts milliseconds to whole seconds, e.g. 45500 becomes 45. A negative time shows a
 		// 60-second bar whose expiry does not end the phase.
 		if (roundTime >= 0)
+		{
+			_phaseTimed = true;
 			_maxIndicator = roundTime / 1000;
+		}
 		else
 		{
-			// _timerEnabled is never set back to true here, so after one untimed phase or
-			// DisableTimer, expiry stops ending later phases.
-			_timerEnabled = false;
+			// Only this phase is untimed; DisableTimer stays in force for the whole combat.
+			_phaseTimed = false;
 			_maxIndicator = 60;
 		}
 
@@ -73,7 +77,7 @@ public class PhaseTimerScript : MonoBehaviour
 			{
 				_roundTime = 0;
 				_timeEnd = true;
-				if (_timerEnabled)
+				if (_timerEnabled && _phaseTimed)
 					EndPhase();
 			}
 
