@@ -193,6 +193,7 @@ public class QuestDialog : BaseModalDialogWithCloseButton<QuestDialogData> {
 	/// </summary>
 	public void ActivateTravelButton(Action clickCallback) {
 		TravelButton.onClick.RemoveAllListeners();
+		TravelButton.interactable = true;
 		TravelButton.onClick.AddListener(() =>
 		{
 			clickCallback();
