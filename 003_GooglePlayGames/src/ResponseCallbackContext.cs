@@ -42,7 +42,7 @@ public class ResponseCallbackContext
 
         public void Dispose()
         {
-            ResponseCallbackIdGenerator.Release();
+            ResponseCallbackIdGenerator.Release(_callbackId);
         }
     }
 

@@ -21,6 +21,7 @@ public static class ResponseCallbackIdGenerator
     
     private static byte _currentCallbackId;
     private static byte _busyCallbackCount;
+    private static int _busyIds;
 
     public static byte Get()
     {
@@ -28,14 +29,17 @@ public static class ResponseCallbackIdGenerator
         {
             if (_busyCallbackCount < MAX_BUSY_CALLBACKS_COUNT)
             {
-                // Ids cycle through 1..6 and never reach 0, which means no callback. Six ids for
-                // five slots means that after a wrap an id can match one still pending, for
-                // example 6,1,2,3,4 pending, 4 released, the next Get gives 1 again.
-                if (_currentCallbackId >= MAX_CALLBACK_ID)
+                // Ids cycle through 1..6 and never reach 0, which means no callback. Ids still
+                // pending are skipped; with five slots for six ids one is always free.
+                do
                 {
-                    _currentCallbackId = 0;
-                }
-                ++_currentCallbackId;
+                    if (_currentCallbackId >= MAX_CALLBACK_ID)
+                    {
+                        _currentCallbackId = 0;
+                    }
+                    ++_currentCallbackId;
+                } while ((_busyIds & (1 << _currentCallbackId)) != 0);
+                _busyIds |= 1 << _currentCallbackId;
                 ++_busyCallbackCount;
                 return _currentCallbackId;
             }
@@ -46,13 +50,14 @@ public static class ResponseCallbackIdGenerator
         }
     }
 
-    public static void Release()
+    public static void Release(byte callbackId)
     {
         lock (LOCK)
         {
-            // Never goes below zero, so an extra Release cannot unlock more than five slots.
-            if (_busyCallbackCount >= 1)
+            // Only a pending id is freed, so an extra Release cannot unlock more than five slots.
+            if ((_busyIds & (1 << callbackId)) != 0)
             {
+                _busyIds &= ~(1 << callbackId);
                 --_busyCallbackCount;
             }
         }
