@@ -22,10 +22,13 @@ public class RoundButtonWithSelection : MonoBehaviour
 
     public void ClearSelection()
     {
-        // Destroy runs at the end of the frame, but Unity's null check on the destroyed object
-        // reports null after that, which lets SetSelection create a new one.
+        // Destroy runs at the end of the frame, so the field is cleared at once, which lets
+        // SetSelection create a new one within the same frame.
         if (_selection != null)
+        {
             Destroy(_selection);
+            _selection = null;
+        }
     }
 
     public bool Selected
