@@ -10,6 +10,7 @@ public class SingleImageLoader : IDisposable
 {
     private readonly Image _image;
     private bool _loadCanceled;
+    private int _loadVersion;
     private readonly Vector2 _referenceImageSize;
 
     public SingleImageLoader(Image image)
@@ -22,11 +23,18 @@ public class SingleImageLoader : IDisposable
     public void RemoteLoad(string remotePath, Action afterSuccessLoaded = null)
     {
         // Cancels before clearing the flag again; a callback still pending from an earlier load
-        // can then still land.
+        // is ignored because its version no longer matches.
         Clear();
 
         _loadCanceled = false;
-        RemoteImageLoader.Instance.Load(remotePath, (sprite) => OnAssetsLoaded(sprite, afterSuccessLoaded));
+        var version = ++_loadVersion;
+        RemoteImageLoader.Instance.Load(remotePath, (sprite) =>
+        {
+            if (version == _loadVersion)
+            {
+                OnAssetsLoaded(sprite, afterSuccessLoaded);
+            }
+        });
     }
 
     public void LoadAvatarImage(int race, string spriteName, Action afterSuccessLoaded = null, bool roundAvatar = true)
