@@ -315,16 +315,16 @@ public class TcpOwnThreadSocketTransport : BaseTransport
     }
 
     /// <summary>
-    /// The socket is closed before the callback runs and _connected is cleared only after it, so
-    /// the read loop's own checks do not report a second disconnect.
+    /// _connected is cleared before the socket is closed and the callback runs, so the read
+    /// loop's own checks do not report a second disconnect.
     /// </summary>
     private void InternalDisconnect(bool disconnectByError, string errorMessage)
     {
-        //NOTICE Оповещаем обработчик дисконнекта до обнуления состояния чтобы не допустить внутренней многопоточности
+        //NOTICE Сбрасываем состояние до закрытия сокета, чтобы поток чтения не оповестил о дисконнекте повторно
+        _connected = false;
         CloseTcpClient();
         if (DisconnectCallback != null)
             DisconnectCallback(disconnectByError, errorMessage);
-        _connected = false;
     }
 
     public override bool IsConnected()
