@@ -36,6 +36,8 @@ public class TeamChatPanel : MonoBehaviour
         finishCallback = callback;
         initialized = true;
         counter++;
+        if (isActiveAndEnabled)
+            StartCoroutine(InvokeCallback(counter));
     }
 
     public void Hide()

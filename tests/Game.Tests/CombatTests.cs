@@ -145,6 +145,7 @@ namespace Game.Tests
         // из быстрого слота (164, 166) и его отмена (168); преследование скелета (96); владение мечом без заряда
         // предлагает купить заряд (309), затем идёт в ход (138); состояния героя (407, 372) и их подсказка (108).
         // После удара заклинание отказано на экране: на него не хватает очков действия, запроса нет.
+        // Командный чат (тип 9): пузырь над своей подписью скрывается через 5 с, и второй, из пула, тоже.
         [Fact]
         public void FightActionsSummonStatesAndARefusedSpell()
         {
@@ -152,6 +153,7 @@ namespace Game.Tests
             {
                 game.Server.Game.World.Characters.First(c => c.Id == 1001).Level = 12;
                 const string summon = "ModalWindowCanvasGroup/ModalWindowCanvas/SummonPlayerDialog(Clone)";
+                const string chat = "ModalWindowCanvasGroup/ModalWindowCanvas/ChatWindowPrefab(Clone)/";
                 var commands = GameRun.SignInToTown.Concat(new[]
                 {
                     "until \"Призыв в бой\" 10", "click " + Box + "ConfirmMessageBox(Clone)/MbOkButton", "until \"The invitation is over\" 5",
@@ -184,6 +186,12 @@ namespace Game.Tests
                     "show Canvas/SelectedCharacterPlaceHolder",
                     Tap(5, 4), "wait 1",
                     "show Canvas/SelectedCharacterPlaceHolder",
+                    // Вкладка «Команда» при выбранной «Общий» идёт первой.
+                    "click SceneControllersInitializer/LeftBottomMenuScript/ChatMenuButton", "wait 1",
+                    "click " + chat + "PanelParent/StandardContentWindowPanelPrefab(Clone)/TabPanel/TabButton(Clone)[1]", "wait 0.5",
+                    "type " + chat + "ChatInputField Держись", "click " + chat + "SendMessageButton", "wait 6",
+                    "type " + chat + "ChatInputField Иду", "click " + chat + "SendMessageButton", "wait 1",
+                    "show LifeManaPanel", "wait 5.5", "show LifeManaPanel",
                 });
                 var output = game.Play(BaseRequest.MAP_LOADED_REQUEST,
                     () => game.Server.Push(325, new Transport.Messages.Responses.Combat.Summon.NewMercenaryInvitationResponseMessage(7, "Trader", false)),
@@ -203,6 +211,8 @@ namespace Game.Tests
                 foreach (var id in new[] { BaseRequest.MERCENARY_LIST_REQUEST, BaseRequest.CANCEL_MERCENARY_INVITATION_REQUEST, BaseRequest.GET_STATE_GROUPS_ON_USER_REQUEST, BaseRequest.USER_ENCHANTMENTS_REQUEST })
                     Assert.Contains(id, ids);
                 Assert.DoesNotContain(received.Select(r => r.Body).OfType<CombatRequestMessage>().SelectMany(m => m.Kicks), k => k.ActionType == 1);
+                Assert.Contains("TeamChatMessagePrefab(Clone)/MessageText [CanvasRenderer, Text] text=\"Иду\"", output);
+                Assert.DoesNotContain("TeamChatMessagePrefab", output.Substring(output.LastIndexOf("LifeManaPanel [")));
             }
         }
     }
