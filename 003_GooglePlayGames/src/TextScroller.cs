@@ -208,9 +208,11 @@ public class TextScroller : MonoBehaviour, IBeginDragHandler, IDragHandler, IScr
         // At most one rebuild is pending at a time; the flag is cleared when the coroutine runs.
         if (gameObject.activeSelf && !rebuildStarted)
         {
-            rebuildStarted = true;
             if (gameObject != null && gameObject.activeInHierarchy)
+            {
+                rebuildStarted = true;
                 StartCoroutine(RebuildAsync());
+            }
         }
     }
     
@@ -368,7 +370,7 @@ public class TextScroller : MonoBehaviour, IBeginDragHandler, IDragHandler, IScr
         {
             var isZeroPointerPosition = Mathf.Approximately(textTransform.anchoredPosition.y, 0f);
             // Hidden when every line is buffered and nothing is scrolled.
-            if (bufferSize == _strings.Count && isZeroPointerPosition)
+            if (_strings == null || (bufferSize == _strings.Count && isZeroPointerPosition))
             {
                 scrollbarEnabled = false;
             }
