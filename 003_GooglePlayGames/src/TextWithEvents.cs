@@ -92,7 +92,7 @@ public class TextWithEvents : Text
                                 {
                                     linkRects.Add(
                                         new Rect(
-                                            text.verts[endIndex * 4].position.x,
+                                            text.verts[text.lines[i].startCharIdx * 4].position.x,
                                             text.verts[endIndex * 4 + 3].position.y,
                                             text.verts[endIndex * 4 + 1].position.x - text.verts[text.lines[i].startCharIdx * 4].position.x, 
                                             text.lines[i].height));
