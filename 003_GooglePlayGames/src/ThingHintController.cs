@@ -86,6 +86,8 @@ public class ThingHintController : IController, IDependent {
             }
             // Clicking an ingredient opens a view-only hint with no actions and no tab.
             dialog.OnItemClick += id => ShowThingHint(id, EThingContextWindow.WINDOW_WITHOUT_ACTION, null, null);
+
+            hintDialog = dialog;
         }
 
         if (hintDialog != null) {
@@ -124,6 +126,10 @@ public class ThingHintController : IController, IDependent {
                 }
 
                 dialog.OnDialogDestroy += callbackContext.Destroy;
+
+                if (hintDialogCreateHandler != null) {
+                    hintDialogCreateHandler(dialog);
+                }
 
                 if (OnCreateHintDialog != null) {
                     OnCreateHintDialog(dialog);
