@@ -134,6 +134,7 @@ public abstract class ThingHintDialogBase<TParams> : ActionHintBase<TParams> {
             Unity3DHelper.SetActive(QuantityInputField, true);
         } else {
             showQuantity = false;
+            Unity3DHelper.SetActive(QuantityInputField, false);
         }
 
         Unity3DHelper.SetActive(CostPanel, showPrice);
