@@ -31,7 +31,7 @@ public class TransportBetweenScenesHolder
     }
 
     /// <summary>
-    /// The table is cleared only when the key is missing; a found value is returned and left in
+    /// A found value is returned and removed from the table; other stored values are left in
     /// place.
     /// </summary>
     public TK GetSingleValueAndClear<TK>(ETransportKey key)
@@ -39,10 +39,10 @@ public class TransportBetweenScenesHolder
         object value;
         if (_transportObjects.TryGetValue(key, out value))
         {
+            _transportObjects.Remove(key);
             return (TK) value;
         }
 
-        _transportObjects.Clear();
         return default(TK);
     }
 }
