@@ -14,6 +14,7 @@ public class TutorialState2 : TutorialStateBase {
 		if (character.Equals(TutorialManager.GetTargetCharacter())) {
 			HelperFactory.ShowSmallHelper(new HelperData(NeedClickAttackButtonText));
 			HelperArrow.Show(EHelperArrowType.AttackButton);
+			_attackButton.ClickCallback -= AttackButtonOnClickCallback;
 			_attackButton.ClickCallback += AttackButtonOnClickCallback;
 		} else {
 			HelperFactory.ShowSmallHelper(new HelperData(NeedSelectCharacterText));
