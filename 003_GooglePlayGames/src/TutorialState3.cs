@@ -56,8 +56,10 @@ public class TutorialState3 : TutorialStateBase {
         NetworkConnection.Instance.RemoveMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundResponseHandler);
         NetworkConnection.Instance.RemoveAfterMessageListener(ResponseConsts.NEW_ROUND_RESPONCE, NewRoundAfterResponseHandler);
 
-		// Throws if no round ever ran, because the controller would still be null.
-		_combatController.CellToMoveValidationEvent -= OnCellToMoveValidationEvent;
+		// The controller is still null if no round ever ran.
+		if (_combatController != null) {
+			_combatController.CellToMoveValidationEvent -= OnCellToMoveValidationEvent;
+		}
 		_combatController = null;
         
         base.Destroy();
