@@ -28,6 +28,11 @@ public class TutorialState61 : TutorialStateBase
         // replies 245 and 431.
         NetworkConnection.Instance.RemoveAfterMessageListener(245, OnQuestDialogResponse);
         NetworkConnection.Instance.RemoveAfterMessageListener(431, OnQuestRewardResponse);
+        if (questDialog != null)
+        {
+            questDialog.CloseButtonClicked -= ButtonCloseClickHandler;
+            questDialog = null;
+        }
 
         BottomPanelButton bottomBattleButton = TutorialManager.GetBottomPanelButton(EObjectType.Npc);
         if (bottomBattleButton != null)
