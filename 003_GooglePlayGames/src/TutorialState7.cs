@@ -56,6 +56,12 @@ public class TutorialState7 : TutorialStateBase
             qd.CloseButtonClicked -= ButtonCloseClickHandler;
         }
 
+        StaticLocationLoadController locationController = DependencyContainer.ResolveController<StaticLocationLoadController>();
+        if (locationController != null)
+        {
+            locationController.ChangeLocationEvent -= ChangeLocationEventHandler;
+        }
+
         TutorialManager.EnableReturnButton(true);
 
         base.Destroy();
@@ -105,6 +111,7 @@ public class TutorialState7 : TutorialStateBase
 
                 // In location 2 the location change is allowed only toward location 13.
                 StaticLocationLoadController controller = DependencyContainer.ResolveController<StaticLocationLoadController>();
+                controller.ChangeLocationEvent -= ChangeLocationEventHandler;
                 controller.ChangeLocationEvent += ChangeLocationEventHandler;
             }
 
@@ -149,6 +156,7 @@ public class TutorialState7 : TutorialStateBase
         if (questDialog != null)
         {
             SortPriority = ETutorialSortOrderPriority.High;
+            questDialog.CloseButtonClicked -= ButtonCloseClickHandler;
             questDialog.CloseButtonClicked += ButtonCloseClickHandler;
         }
 
