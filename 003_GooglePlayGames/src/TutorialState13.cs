@@ -120,6 +120,7 @@ public class TutorialState13 : TutorialStateBase {
 			HelperArrow.Show(EHelperArrowType.UndergroundGate_3D);
 
 			var staticLocationLoadController = DependencyContainer.ResolveController<StaticLocationLoadController>();
+			staticLocationLoadController.ChangeLocationEvent -= ChangeLocationEventHandler;
 			staticLocationLoadController.ChangeLocationEvent += ChangeLocationEventHandler;
 		} else {
 			var globalMapController = GetGlobalMapController;

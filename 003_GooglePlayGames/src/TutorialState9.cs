@@ -30,6 +30,7 @@ public class TutorialState9 : TutorialState7
                 HelperFactory.ShowSmallHelper(new HelperData(ResourceStrings.GetString("tutorial.tutorial_state_9")));
                 HelperArrow.Show(EHelperArrowType.MagicTower_3D);
                 StaticLocationLoadController controller = DependencyContainer.ResolveController<StaticLocationLoadController>();
+                controller.ChangeLocationEvent -= ChangeLocationEventHandler;
                 controller.ChangeLocationEvent += ChangeLocationEventHandler;
 
                 // Any NPC listeners left over from another location are removed, so that they are
@@ -79,6 +80,11 @@ public class TutorialState9 : TutorialState7
     {
         base.Destroy();
         NetworkConnection.Instance.RemoveAfterMessageListener(431, OnQuestRewardResponse);
+        StaticLocationLoadController locationController = DependencyContainer.ResolveController<StaticLocationLoadController>();
+        if (locationController != null)
+        {
+            locationController.ChangeLocationEvent -= ChangeLocationEventHandler;
+        }
     }
 
     private void OnQuestRewardResponse(object msg)
