@@ -77,8 +77,8 @@ public class UpdateDiffBuilder : IDisposable
 						int m0Int = int.Parse(m0);
 						int n0Int = int.Parse(n0);
 
-						// The max index is only collected inside the comparer, so it stays 0 when
-						// fewer than two suffixed files are compared.
+						// The comparer only sees pairs of suffixed files; the read loop below
+						// collects the max index from every file.
 						tmpMaxFileIndex = Mathf.Max(tmpMaxFileIndex, m0Int);
 						tmpMaxFileIndex = Mathf.Max(tmpMaxFileIndex, n0Int);
 
@@ -88,6 +88,9 @@ public class UpdateDiffBuilder : IDisposable
 				IDictionary<string, string> result = new Dictionary<string, string>();
 				for (int i = 0; i < systemFilesPath.Length; i++)
 					{
+						string suffix = SYSTEM_FILE_REGEX.Match(systemFilesPath[i]).Groups[1].Value;
+						if (suffix.Length > 0)
+							tmpMaxFileIndex = Mathf.Max(tmpMaxFileIndex, int.Parse(suffix));
 						string[] files = File.ReadAllLines(systemFilesPath[i]);
 						for (int fileIndex = 0; fileIndex < files.Length; ++fileIndex)
 							{
