@@ -54,8 +54,9 @@ public class UseClassSkillState2 : TutorialStateBase
             // This is a fixed child-index path into the menu's layout, so changing the prefab
             // hierarchy breaks it.
             TabPanel tabPanel = userMenuWindow.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<TabPanel>();
-            // Show can run several times, so the same handlers can be attached to the tab panel
-            // and the close button more than once.
+            // Show can run several times, so the same handler can be attached to the close button
+            // more than once.
+            tabPanel.OnTabSelected -= TabPanelOnOnTabSelected;
             tabPanel.OnTabSelected += TabPanelOnOnTabSelected;
         }
 
@@ -81,6 +82,8 @@ public class UseClassSkillState2 : TutorialStateBase
             {
                 UserMenuSkillPanelContent userMenuSkillPanelContentComponent = userMenuSkillPanelContent.GetComponent<UserMenuSkillPanelContent>();
                 // Both tree toggles call the same handler, and a toggle turning off also fires it.
+                userMenuSkillPanelContentComponent.LeftTreeToggle.onValueChanged.RemoveListener(OnClassSkillsTreeSelected);
+                userMenuSkillPanelContentComponent.RightTreeToggle.onValueChanged.RemoveListener(OnClassSkillsTreeSelected);
                 userMenuSkillPanelContentComponent.LeftTreeToggle.onValueChanged.AddListener(OnClassSkillsTreeSelected);
                 userMenuSkillPanelContentComponent.RightTreeToggle.onValueChanged.AddListener(OnClassSkillsTreeSelected);              
             }
@@ -172,6 +175,22 @@ public class UseClassSkillState2 : TutorialStateBase
         if (userMenuWindow != null)
         {
             userMenuWindow.CloseButtonClicked -= UserMenuWindowOnCloseButtonClicked;
+            TabPanel tabPanel = userMenuWindow.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<TabPanel>();
+            if (tabPanel != null)
+            {
+                tabPanel.OnTabSelected -= TabPanelOnOnTabSelected;
+            }
+        }
+
+        GameObject userMenuSkillPanelContent = GameObject.Find("UserMenuSkillPanelContent(Clone)");
+        if (userMenuSkillPanelContent != null)
+        {
+            UserMenuSkillPanelContent userMenuSkillPanelContentComponent = userMenuSkillPanelContent.GetComponent<UserMenuSkillPanelContent>();
+            if (userMenuSkillPanelContentComponent != null)
+            {
+                userMenuSkillPanelContentComponent.LeftTreeToggle.onValueChanged.RemoveListener(OnClassSkillsTreeSelected);
+                userMenuSkillPanelContentComponent.RightTreeToggle.onValueChanged.RemoveListener(OnClassSkillsTreeSelected);
+            }
         }
 
         Button inventoryButton = TutorialManager.GetInventoryMenuButton();
