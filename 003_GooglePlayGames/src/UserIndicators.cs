@@ -96,7 +96,7 @@ public class UserIndicators: BaseIndicators
             if (_regenerationTime != value)
             {
                 // The old rate is applied first: the gains so far are folded into the base values
-                // and the clock keeps running, so nothing already gained is lost when the rate
+                // and the clock restarts, so nothing already gained is lost when the rate
                 // changes.
                 if (_regenerationTime != 0)
                 {
@@ -108,6 +108,7 @@ public class UserIndicators: BaseIndicators
                     _regeneratedMana = 0;
                     int staminaValue = _currentStamina + GetDeltaValue(MaxStamina, _currentStamina, _regeneratedStamina);
                     _regeneratedStamina = 0;
+                    _inticatorsUpdateTime = DateTime.Now;
                     UpdateCurrentValues(current, manaValue, staminaValue, CurrentExpower);
                 }
                 else
