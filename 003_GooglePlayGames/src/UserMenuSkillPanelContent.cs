@@ -268,7 +268,7 @@ public class UserMenuSkillPanelContent : BaseContentPanel
 
         var array = GetSkillsArray();
 
-        var skillTree = _listPanel.GetComponent<SkillTree>();
+        var skillTree = _listPanel.GetComponentInChildren<SkillTree>();
         var toggleGroup = _listPanel.GetComponent<ToggleGroup>();
 
         var isFirst = true;
