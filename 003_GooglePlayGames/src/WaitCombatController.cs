@@ -118,18 +118,20 @@ public class WaitCombatController: IDependent, IController
 	                    null);
                      
                 var info = new LobbyCharacterInfo(_freePositions, Positions);
+                _characters.Add(message.UserId, info);
+                bool wearRequested = false;
                 info.CharacterLabel = AttachLabel(info.Placeholder.position, message.UserInfo.Login, message.UserInfo.Rank.GetValueOrDefault());
 				character.position = info.Placeholder.position;
 				character.SetParent(info.Placeholder, true);
 				character.localRotation = Quaternion.identity;
-				// On the first game object change the player is registered hidden and their wear
+				// On the first game object change the player is hidden and their wear
 				// is requested; later changes store the character.
 				character.GameObjectChanged += () =>
 				{
-					if (!_characters.ContainsKey(message.UserId))
+					if (!wearRequested)
 					{
+						wearRequested = true;
 						character.Hide();
-						_characters.Add(message.UserId, info);
 						NetworkConnection.Instance.SendRequest(new InventoryWearRequest(message.UserId));
 					}
 					else
