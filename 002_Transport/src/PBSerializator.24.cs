@@ -9,84 +9,84 @@ public sealed partial class PBSerializator : TypeModel
 	/// <summary>
 	/// Writes the level-up dialog response field by field.
 	/// </summary>
-	private static void Write(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage a, ProtoBuf.ProtoWriter b)
+	private static void Write(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage message, ProtoBuf.ProtoWriter writer)
 	{
 		object o;
-		o = ((object) a);
+		o = ((object) message);
 		// Only the exact type is accepted. A subclass is rejected rather than written with just
 		// these fields, because this method writes no members beyond the ones listed here.
 		if (o.GetType() != typeof(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage), o.GetType());
 		int num;
-		num = a.Level;
+		num = message.Level;
 		// Fields 1 to 3 are written even when zero, because these properties are not nullable. The
 		// numbers 1 to 12 must match the cases in Read below, or data written by one side lands in
 		// the wrong property on the other.
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		// A negative int32 is sign-extended to 64 bits in a protobuf varint. For example, -1 takes
 		// ten bytes while 1 takes one.
-		global::ProtoBuf.ProtoWriter.WriteInt32((int)num, b);
+		global::ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
 		int num2;
-		num2 = a.DialogType;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-		global::ProtoBuf.ProtoWriter.WriteInt32((int)num2, b);
+		num2 = message.DialogType;
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+		global::ProtoBuf.ProtoWriter.WriteInt32((int)num2, writer);
 		int num3;
-		num3 = a.SelectedClass;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
-		global::ProtoBuf.ProtoWriter.WriteInt32((int)num3, b);
+		num3 = message.SelectedClass;
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+		global::ProtoBuf.ProtoWriter.WriteInt32((int)num3, writer);
 		// Attribute gains 4 to 10 are written only when they have a value. An absent field leaves
 		// the property untouched on read, so null survives a round trip into a new object, and an
 		// explicit 0 comes back as 0, not null.
-		int? nullable = a.DStrength;
+		int? nullable = message.DStrength;
 		if (nullable.HasValue)
 		{
 			int num4 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num4, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num4, writer);
 		}
-		nullable = a.DDexterity;
+		nullable = message.DDexterity;
 		if (nullable.HasValue)
 		{
 			int num5 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num5, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num5, writer);
 		}
-		nullable = a.DConstitution;
+		nullable = message.DConstitution;
 		if (nullable.HasValue)
 		{
 			int num6 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num6, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num6, writer);
 		}
-		nullable = a.DIntelligence;
+		nullable = message.DIntelligence;
 		if (nullable.HasValue)
 		{
 			int num7 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num7, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num7, writer);
 		}
-		nullable = a.DWisdom;
+		nullable = message.DWisdom;
 		if (nullable.HasValue)
 		{
 			int num8 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num8, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num8, writer);
 		}
-		nullable = a.DLuck;
+		nullable = message.DLuck;
 		if (nullable.HasValue)
 		{
 			int num9 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num9, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num9, writer);
 		}
-		nullable = a.DReaction;
+		nullable = message.DReaction;
 		if (nullable.HasValue)
 		{
 			int num10 = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num10, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num10, writer);
 		}
 		List<Transport.Messages.Common.User.UserMasteryMessage> list;
-		list = a.ForceMasteries;
+		list = message.ForceMasteries;
 		// A null list and an empty list both produce no bytes. On read, both leave the property as
 		// it was.
 		if (list != null)
@@ -100,16 +100,16 @@ public sealed partial class PBSerializator : TypeModel
 					// Each mastery is its own field-11 entry with a length-prefixed body, not a
 					// packed block. EndSubItem completes the prefix, so the header, StartSubItem,
 					// Write and EndSubItem calls must stay in this order.
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, b);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
 					SubItemToken token;
-					token = global::ProtoBuf.ProtoWriter.StartSubItem(userMasteryMessage, (ProtoWriter) b);
-					Write(userMasteryMessage, b);
-					global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+					token = global::ProtoBuf.ProtoWriter.StartSubItem(userMasteryMessage, (ProtoWriter) writer);
+					Write(userMasteryMessage, writer);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
 		List<Transport.Messages.Common.User.UserMasteryMessage> list2;
-		list2 = a.SelectableMasteries;
+		list2 = message.SelectableMasteries;
 		if (list2 != null)
 		{
 			using (List<Transport.Messages.Common.User.UserMasteryMessage>.Enumerator enumerator = list2.GetEnumerator())
@@ -118,11 +118,11 @@ public sealed partial class PBSerializator : TypeModel
 				{
 					Transport.Messages.Common.User.UserMasteryMessage userMasteryMessage;
 					userMasteryMessage = enumerator.Current;
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, b);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
 					SubItemToken token2;
-					token2 = global::ProtoBuf.ProtoWriter.StartSubItem(userMasteryMessage, (ProtoWriter) b);
-					Write(userMasteryMessage, b);
-					global::ProtoBuf.ProtoWriter.EndSubItem(token2, b);
+					token2 = global::ProtoBuf.ProtoWriter.StartSubItem(userMasteryMessage, (ProtoWriter) writer);
+					Write(userMasteryMessage, writer);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
 				}
 			}
 		}
@@ -132,12 +132,12 @@ public sealed partial class PBSerializator : TypeModel
 	/// Fills a when it is given, otherwise creates the instance when the first field arrives.
 	/// Scalar fields overwrite, and list fields append.
 	/// </summary>
-	private static Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage Read(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage a, ProtoBuf.ProtoReader b)
+	private static Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage Read(Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage message, ProtoBuf.ProtoReader reader)
 	{
 		int num;
 		// ReadFieldHeader returns 0 at the end of the current stream or sub-item, which ends the
 		// loop. Fields are accepted in any order.
-		while ((num = b.ReadFieldHeader()) > 0)
+		while ((num = reader.ReadFieldHeader()) > 0)
 		{
 			if (num != 1)
 			{
@@ -168,7 +168,7 @@ public sealed partial class PBSerializator : TypeModel
 															// reading. The instance is still created first, so a
 															// payload of only unknown fields still gives an
 															// object.
-															if (a == null)
+															if (message == null)
 															{
 																object obj;
 																Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage;
@@ -176,30 +176,30 @@ public sealed partial class PBSerializator : TypeModel
 																// The new instance is registered with the reader
 																// through NoteObject before any of its fields are
 																// applied. Keep creation ahead of the field read.
-																global::ProtoBuf.ProtoReader.NoteObject(obj, b);
-																a = userLevelUpGetDialogResponseMessage;
+																global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
+																message = userLevelUpGetDialogResponseMessage;
 															}
-															b.SkipField();
+															reader.SkipField();
 														}
 														else
 														{
-															if (a == null)
+															if (message == null)
 															{
 																object obj2;
 																Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage2;
 																obj2 = (userLevelUpGetDialogResponseMessage2 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-																global::ProtoBuf.ProtoReader.NoteObject(obj2, b);
-																a = userLevelUpGetDialogResponseMessage2;
+																global::ProtoBuf.ProtoReader.NoteObject(obj2, reader);
+																message = userLevelUpGetDialogResponseMessage2;
 															}
 															List<Transport.Messages.Common.User.UserMasteryMessage> selectableMasteries;
 															List<Transport.Messages.Common.User.UserMasteryMessage> list;
-															selectableMasteries = (list = a.SelectableMasteries);
+															selectableMasteries = (list = message.SelectableMasteries);
 															if (list == null)
 															{
 																list = new List<Transport.Messages.Common.User.UserMasteryMessage>();
 															}
 															int fieldNumber;
-															fieldNumber = b.FieldNumber;
+															fieldNumber = reader.FieldNumber;
 															// Consumes every consecutive field-12 entry in one
 															// pass. TryReadFieldHeader advances only when the
 															// next header has this same number; any other field
@@ -208,16 +208,16 @@ public sealed partial class PBSerializator : TypeModel
 															{
 																List<Transport.Messages.Common.User.UserMasteryMessage> list4 = list;
 																SubItemToken token;
-																token = global::ProtoBuf.ProtoReader.StartSubItem(b);
+																token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 																Transport.Messages.Common.User.UserMasteryMessage item;
 																// Each element is read into a new instance because
 																// the target is null. It is never merged into an
 																// existing element.
-																item = Read((Transport.Messages.Common.User.UserMasteryMessage)null, b);
-																global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+																item = Read((Transport.Messages.Common.User.UserMasteryMessage)null, reader);
+																global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 																list4.Add(item);
 															}
-															while (b.TryReadFieldHeader(fieldNumber));
+															while (reader.TryReadFieldHeader(fieldNumber));
 															// The list is assigned only when it was created
 															// here. If the property already held a list, the
 															// items were appended to it in place. So reading
@@ -225,277 +225,277 @@ public sealed partial class PBSerializator : TypeModel
 															// them, and a later field-12 run in the same stream
 															// appends to this list.
 															selectableMasteries = (((object) selectableMasteries == list) ? null : list);
-															if (selectableMasteries != null) a.SelectableMasteries = selectableMasteries;
+															if (selectableMasteries != null) message.SelectableMasteries = selectableMasteries;
 														}
 													}
 													else
 													{
-														if (a == null)
+														if (message == null)
 														{
 															object obj3;
 															Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage3;
 															obj3 = (userLevelUpGetDialogResponseMessage3 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-															global::ProtoBuf.ProtoReader.NoteObject(obj3, b);
-															a = userLevelUpGetDialogResponseMessage3;
+															global::ProtoBuf.ProtoReader.NoteObject(obj3, reader);
+															message = userLevelUpGetDialogResponseMessage3;
 														}
 														List<Transport.Messages.Common.User.UserMasteryMessage> forceMasteries;
 														List<Transport.Messages.Common.User.UserMasteryMessage> list5;
-														forceMasteries = (list5 = a.ForceMasteries);
+														forceMasteries = (list5 = message.ForceMasteries);
 														if (list5 == null)
 														{
 															list5 = new List<Transport.Messages.Common.User.UserMasteryMessage>();
 														}
 														int fieldNumber2;
-														fieldNumber2 = b.FieldNumber;
+														fieldNumber2 = reader.FieldNumber;
 														do
 														{
 															List<Transport.Messages.Common.User.UserMasteryMessage> list8 = list5;
 															SubItemToken token2;
-															token2 = global::ProtoBuf.ProtoReader.StartSubItem(b);
+															token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 															Transport.Messages.Common.User.UserMasteryMessage item2;
-															item2 = Read((Transport.Messages.Common.User.UserMasteryMessage)null, b);
-															global::ProtoBuf.ProtoReader.EndSubItem(token2, b);
+															item2 = Read((Transport.Messages.Common.User.UserMasteryMessage)null, reader);
+															global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
 															list8.Add(item2);
 														}
-														while (b.TryReadFieldHeader(fieldNumber2));
+														while (reader.TryReadFieldHeader(fieldNumber2));
 														// As with field 12, ForceMasteries is reassigned
 														// only for a newly created list. An existing list
 														// grows in place.
 														forceMasteries = (((object) forceMasteries == list5) ? null : list5);
-														if (forceMasteries != null) a.ForceMasteries = forceMasteries;
+														if (forceMasteries != null) message.ForceMasteries = forceMasteries;
 													}
 												}
 												else
 												{
-													if (a == null)
+													if (message == null)
 													{
 														object obj4;
 														Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage4;
 														obj4 = (userLevelUpGetDialogResponseMessage4 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-														global::ProtoBuf.ProtoReader.NoteObject(obj4, b);
-														a = userLevelUpGetDialogResponseMessage4;
+														global::ProtoBuf.ProtoReader.NoteObject(obj4, reader);
+														message = userLevelUpGetDialogResponseMessage4;
 													}
 													int? num11;
 													// A field present on the wire makes HasValue true
 													// even when the value is 0.
-													num11 = b.ReadInt32();
-													a.DReaction = num11;
+													num11 = reader.ReadInt32();
+													message.DReaction = num11;
 												}
 											}
 											else
 											{
-												if (a == null)
+												if (message == null)
 												{
 													object obj5;
 													Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage5;
 													obj5 = (userLevelUpGetDialogResponseMessage5 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-													global::ProtoBuf.ProtoReader.NoteObject(obj5, b);
-													a = userLevelUpGetDialogResponseMessage5;
+													global::ProtoBuf.ProtoReader.NoteObject(obj5, reader);
+													message = userLevelUpGetDialogResponseMessage5;
 												}
 												int? num12;
-												num12 = b.ReadInt32();
-												a.DLuck = num12;
+												num12 = reader.ReadInt32();
+												message.DLuck = num12;
 											}
 										}
 										else
 										{
-											if (a == null)
+											if (message == null)
 											{
 												object obj6;
 												Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage6;
 												obj6 = (userLevelUpGetDialogResponseMessage6 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-												global::ProtoBuf.ProtoReader.NoteObject(obj6, b);
-												a = userLevelUpGetDialogResponseMessage6;
+												global::ProtoBuf.ProtoReader.NoteObject(obj6, reader);
+												message = userLevelUpGetDialogResponseMessage6;
 											}
 											int? num13;
-											num13 = b.ReadInt32();
-											a.DWisdom = num13;
+											num13 = reader.ReadInt32();
+											message.DWisdom = num13;
 										}
 									}
 									else
 									{
-										if (a == null)
+										if (message == null)
 										{
 											object obj7;
 											Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage7;
 											obj7 = (userLevelUpGetDialogResponseMessage7 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-											global::ProtoBuf.ProtoReader.NoteObject(obj7, b);
-											a = userLevelUpGetDialogResponseMessage7;
+											global::ProtoBuf.ProtoReader.NoteObject(obj7, reader);
+											message = userLevelUpGetDialogResponseMessage7;
 										}
 										int? num14;
-										num14 = b.ReadInt32();
-										a.DIntelligence = num14;
+										num14 = reader.ReadInt32();
+										message.DIntelligence = num14;
 									}
 								}
 								else
 								{
-									if (a == null)
+									if (message == null)
 									{
 										object obj8;
 										Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage8;
 										obj8 = (userLevelUpGetDialogResponseMessage8 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-										global::ProtoBuf.ProtoReader.NoteObject(obj8, b);
-										a = userLevelUpGetDialogResponseMessage8;
+										global::ProtoBuf.ProtoReader.NoteObject(obj8, reader);
+										message = userLevelUpGetDialogResponseMessage8;
 									}
 									int? num15;
-									num15 = b.ReadInt32();
-									a.DConstitution = num15;
+									num15 = reader.ReadInt32();
+									message.DConstitution = num15;
 								}
 							}
 							else
 							{
-								if (a == null)
+								if (message == null)
 								{
 									object obj9;
 									Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage9;
 									obj9 = (userLevelUpGetDialogResponseMessage9 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-									global::ProtoBuf.ProtoReader.NoteObject(obj9, b);
-									a = userLevelUpGetDialogResponseMessage9;
+									global::ProtoBuf.ProtoReader.NoteObject(obj9, reader);
+									message = userLevelUpGetDialogResponseMessage9;
 								}
 								int? num16;
-								num16 = b.ReadInt32();
-								a.DDexterity = num16;
+								num16 = reader.ReadInt32();
+								message.DDexterity = num16;
 							}
 						}
 						else
 						{
-							if (a == null)
+							if (message == null)
 							{
 								object obj10;
 								Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage10;
 								obj10 = (userLevelUpGetDialogResponseMessage10 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-								global::ProtoBuf.ProtoReader.NoteObject(obj10, b);
-								a = userLevelUpGetDialogResponseMessage10;
+								global::ProtoBuf.ProtoReader.NoteObject(obj10, reader);
+								message = userLevelUpGetDialogResponseMessage10;
 							}
 							int? num17;
-							num17 = b.ReadInt32();
-							a.DStrength = num17;
+							num17 = reader.ReadInt32();
+							message.DStrength = num17;
 						}
 					}
 					else
 					{
-						if (a == null)
+						if (message == null)
 						{
 							object obj11;
 							Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage11;
 							obj11 = (userLevelUpGetDialogResponseMessage11 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-							global::ProtoBuf.ProtoReader.NoteObject(obj11, b);
-							a = userLevelUpGetDialogResponseMessage11;
+							global::ProtoBuf.ProtoReader.NoteObject(obj11, reader);
+							message = userLevelUpGetDialogResponseMessage11;
 						}
 						int num18;
-						num18 = b.ReadInt32();
-						a.SelectedClass = num18;
+						num18 = reader.ReadInt32();
+						message.SelectedClass = num18;
 					}
 				}
 				else
 				{
-					if (a == null)
+					if (message == null)
 					{
 						object obj12;
 						Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage12;
 						obj12 = (userLevelUpGetDialogResponseMessage12 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-						global::ProtoBuf.ProtoReader.NoteObject(obj12, b);
-						a = userLevelUpGetDialogResponseMessage12;
+						global::ProtoBuf.ProtoReader.NoteObject(obj12, reader);
+						message = userLevelUpGetDialogResponseMessage12;
 					}
 					int num19;
-					num19 = b.ReadInt32();
-					a.DialogType = num19;
+					num19 = reader.ReadInt32();
+					message.DialogType = num19;
 				}
 			}
 			else
 			{
-				if (a == null)
+				if (message == null)
 				{
 					object obj13;
 					Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage13;
 					obj13 = (userLevelUpGetDialogResponseMessage13 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-					global::ProtoBuf.ProtoReader.NoteObject(obj13, b);
-					a = userLevelUpGetDialogResponseMessage13;
+					global::ProtoBuf.ProtoReader.NoteObject(obj13, reader);
+					message = userLevelUpGetDialogResponseMessage13;
 				}
 				int num20;
 				// If a scalar field appears more than once, each read overwrites the previous one,
 				// so the last value wins.
-				num20 = b.ReadInt32();
-				a.Level = num20;
+				num20 = reader.ReadInt32();
+				message.Level = num20;
 			}
 		}
 		// An empty stream or sub-item still yields a new instance, so this method never returns
 		// null.
-		if (a == null)
+		if (message == null)
 		{
 			object obj14;
 			Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage userLevelUpGetDialogResponseMessage14;
 			obj14 = (userLevelUpGetDialogResponseMessage14 = new Transport.Messages.Responses.User.UserLevelUpGetDialogResponseMessage());
-			global::ProtoBuf.ProtoReader.NoteObject(obj14, b);
-			a = userLevelUpGetDialogResponseMessage14;
+			global::ProtoBuf.ProtoReader.NoteObject(obj14, reader);
+			message = userLevelUpGetDialogResponseMessage14;
 		}
-		return a;
+		return message;
 	}
-	private static void Write(Transport.Messages.Responses.User.UserPanelResponceMessage a, ProtoBuf.ProtoWriter b)
+	private static void Write(Transport.Messages.Responses.User.UserPanelResponceMessage message, ProtoBuf.ProtoWriter writer)
 	{
 		object o;
-		o = ((object) a);
+		o = ((object) message);
 		if (o.GetType() != typeof(Transport.Messages.Responses.User.UserPanelResponceMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Transport.Messages.Responses.User.UserPanelResponceMessage), o.GetType());
 		string login;
-		login = a.Login;
+		login = message.Login;
 		// Null strings are omitted. An empty string is still written, with zero length, and reads
 		// back as an empty string rather than null.
 		if (login != null)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-			global::ProtoBuf.ProtoWriter.WriteString((string)login, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.ProtoWriter.WriteString((string)login, writer);
 		}
 		string avatar;
-		avatar = a.Avatar;
+		avatar = message.Avatar;
 		if (avatar != null)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-			global::ProtoBuf.ProtoWriter.WriteString((string)avatar, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.ProtoWriter.WriteString((string)avatar, writer);
 		}
-		int? nullable = a.Level;
+		int? nullable = message.Level;
 		if (nullable.HasValue)
 		{
 			int num;
 			num = nullable.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)num, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
 		}
 		// Exp and NextLevelExp are written as 64-bit varints, and the reader uses ReadInt64 for
 		// fields 4 and 5 to match.
-		long? nullable2 = a.Exp;
+		long? nullable2 = message.Exp;
 		if (nullable2 != null)
 		{
 			long num2;
 			num2 = nullable2.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt64((long)num2, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt64((long)num2, writer);
 		}
-		nullable2 = a.NextLevelExp;
+		nullable2 = message.NextLevelExp;
 		if (nullable2 != null)
 		{
 			long num3;
 			num3 = nullable2.GetValueOrDefault();
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt64((long)num3, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+			global::ProtoBuf.ProtoWriter.WriteInt64((long)num3, writer);
 		}
 		Transport.Messages.Common.User.UserCashMessage cash;
-		cash = a.Cash;
+		cash = message.Cash;
 		if (cash != null)
 		{
 			// Cash is written as a length-prefixed sub-message under field 6 only when it is not
 			// null.
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
 			SubItemToken token;
-			token = global::ProtoBuf.ProtoWriter.StartSubItem(cash, (ProtoWriter) b);
-			Write(cash, b);
-			global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+			token = global::ProtoBuf.ProtoWriter.StartSubItem(cash, (ProtoWriter) writer);
+			Write(cash, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		}
 	}
 
-	private static Transport.Messages.Responses.User.UserPanelResponceMessage Read(Transport.Messages.Responses.User.UserPanelResponceMessage a, ProtoBuf.ProtoReader b)
+	private static Transport.Messages.Responses.User.UserPanelResponceMessage Read(Transport.Messages.Responses.User.UserPanelResponceMessage message, ProtoBuf.ProtoReader reader)
 	{
 		int num;
-		while ((num = b.ReadFieldHeader()) > 0)
+		while ((num = reader.ReadFieldHeader()) > 0)
 		{
 			if (num != 1)
 			{
@@ -509,139 +509,139 @@ public sealed partial class PBSerializator : TypeModel
 							{
 								if (num != 6)
 								{
-									if (a == null)
+									if (message == null)
 									{
 										object obj;
 										Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage;
 										obj = (userPanelResponceMessage = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-										global::ProtoBuf.ProtoReader.NoteObject(obj, b);
-										a = userPanelResponceMessage;
+										global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
+										message = userPanelResponceMessage;
 									}
-									b.SkipField();
+									reader.SkipField();
 								}
 								else
 								{
-									if (a == null)
+									if (message == null)
 									{
 										object obj2;
 										Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage2;
 										obj2 = (userPanelResponceMessage2 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-										global::ProtoBuf.ProtoReader.NoteObject(obj2, b);
-										a = userPanelResponceMessage2;
+										global::ProtoBuf.ProtoReader.NoteObject(obj2, reader);
+										message = userPanelResponceMessage2;
 									}
 									Transport.Messages.Common.User.UserCashMessage cash;
-									cash = a.Cash;
+									cash = message.Cash;
 									SubItemToken token;
-									token = global::ProtoBuf.ProtoReader.StartSubItem(b);
+									token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 									Transport.Messages.Common.User.UserCashMessage userCashMessage;
 									// The current Cash, possibly null, is passed as the read
 									// target.
-									userCashMessage = Read(cash, b);
-									global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+									userCashMessage = Read(cash, reader);
+									global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 									Transport.Messages.Common.User.UserCashMessage userCashMessage2;
 									userCashMessage2 = userCashMessage;
 									// Cash is reassigned only when the read produced a non-null
 									// instance.
-									if (userCashMessage2 != null) a.Cash = userCashMessage2;
+									if (userCashMessage2 != null) message.Cash = userCashMessage2;
 								}
 							}
 							else
 							{
-								if (a == null)
+								if (message == null)
 								{
 									object obj3;
 									Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage3;
 									obj3 = (userPanelResponceMessage3 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-									global::ProtoBuf.ProtoReader.NoteObject(obj3, b);
-									a = userPanelResponceMessage3;
+									global::ProtoBuf.ProtoReader.NoteObject(obj3, reader);
+									message = userPanelResponceMessage3;
 								}
 								long num2;
-								num2 = b.ReadInt64();
-								a.NextLevelExp = num2;
+								num2 = reader.ReadInt64();
+								message.NextLevelExp = num2;
 							}
 						}
 						else
 						{
-							if (a == null)
+							if (message == null)
 							{
 								object obj4;
 								Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage4;
 								obj4 = (userPanelResponceMessage4 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-								global::ProtoBuf.ProtoReader.NoteObject(obj4, b);
-								a = userPanelResponceMessage4;
+								global::ProtoBuf.ProtoReader.NoteObject(obj4, reader);
+								message = userPanelResponceMessage4;
 							}
 							long num3;
-							num3 = b.ReadInt64();
-							a.Exp = num3;
+							num3 = reader.ReadInt64();
+							message.Exp = num3;
 						}
 					}
 					else
 					{
-						if (a == null)
+						if (message == null)
 						{
 							object obj5;
 							Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage5;
 							obj5 = (userPanelResponceMessage5 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-							global::ProtoBuf.ProtoReader.NoteObject(obj5, b);
-							a = userPanelResponceMessage5;
+							global::ProtoBuf.ProtoReader.NoteObject(obj5, reader);
+							message = userPanelResponceMessage5;
 						}
 						int? num4;
-						num4 = b.ReadInt32();
-						a.Level = num4;
+						num4 = reader.ReadInt32();
+						message.Level = num4;
 					}
 				}
 				else
 				{
-					if (a == null)
+					if (message == null)
 					{
 						object obj6;
 						Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage6;
 						obj6 = (userPanelResponceMessage6 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-						global::ProtoBuf.ProtoReader.NoteObject(obj6, b);
-						a = userPanelResponceMessage6;
+						global::ProtoBuf.ProtoReader.NoteObject(obj6, reader);
+						message = userPanelResponceMessage6;
 					}
 					string avatar;
-					avatar = b.ReadString();
-					if (avatar != null) a.Avatar = avatar;
+					avatar = reader.ReadString();
+					if (avatar != null) message.Avatar = avatar;
 				}
 			}
 			else
 			{
-				if (a == null)
+				if (message == null)
 				{
 					object obj7;
 					Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage7;
 					obj7 = (userPanelResponceMessage7 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-					global::ProtoBuf.ProtoReader.NoteObject(obj7, b);
-					a = userPanelResponceMessage7;
+					global::ProtoBuf.ProtoReader.NoteObject(obj7, reader);
+					message = userPanelResponceMessage7;
 				}
 				string login;
-				login = b.ReadString();
-				if (login != null) a.Login = login;
+				login = reader.ReadString();
+				if (login != null) message.Login = login;
 			}
 		}
-		if (a == null)
+		if (message == null)
 		{
 			object obj8;
 			Transport.Messages.Responses.User.UserPanelResponceMessage userPanelResponceMessage8;
 			obj8 = (userPanelResponceMessage8 = new Transport.Messages.Responses.User.UserPanelResponceMessage());
-			global::ProtoBuf.ProtoReader.NoteObject(obj8, b);
-			a = userPanelResponceMessage8;
+			global::ProtoBuf.ProtoReader.NoteObject(obj8, reader);
+			message = userPanelResponceMessage8;
 		}
-		return a;
+		return message;
 	}
-	private static void Write(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage a, ProtoBuf.ProtoWriter b)
+	private static void Write(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage message, ProtoBuf.ProtoWriter writer)
 	{
 		object o;
-		o = ((object) a);
+		o = ((object) message);
 		if (o.GetType() != typeof(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage), o.GetType());
 		// Selector is written unconditionally, including zero.
 		int selector;
-		selector = a.Selector;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-		global::ProtoBuf.ProtoWriter.WriteInt32((int)selector, b);
+		selector = message.Selector;
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+		global::ProtoBuf.ProtoWriter.WriteInt32((int)selector, writer);
 		List<Transport.Messages.Common.List.ThreeIntMessage> items;
-		items = a.Items;
+		items = message.Items;
 		if (items != null)
 		{
 			List<Transport.Messages.Common.List.ThreeIntMessage> list;
@@ -655,106 +655,106 @@ public sealed partial class PBSerializator : TypeModel
 					// One field-2 entry is written per item, each a length-prefixed sub-message.
 					// As with masteries, the header, StartSubItem, Write and EndSubItem calls keep
 					// this order.
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 					SubItemToken token;
-					token = global::ProtoBuf.ProtoWriter.StartSubItem(threeIntMessage, (ProtoWriter) b);
-					Write(threeIntMessage, b);
-					global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+					token = global::ProtoBuf.ProtoWriter.StartSubItem(threeIntMessage, (ProtoWriter) writer);
+					Write(threeIntMessage, writer);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
 	}
 
-	private static Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage Read(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage a, ProtoBuf.ProtoReader b)
+	private static Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage Read(Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage message, ProtoBuf.ProtoReader reader)
 	{
 		int num;
-		while ((num = b.ReadFieldHeader()) > 0)
+		while ((num = reader.ReadFieldHeader()) > 0)
 		{
 			if (num != 1)
 			{
 				if (num != 2)
 				{
-					if (a == null)
+					if (message == null)
 					{
 						object obj;
 						Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage userSpellbookDodgesListResponseMessage;
 						obj = (userSpellbookDodgesListResponseMessage = new Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage());
-						global::ProtoBuf.ProtoReader.NoteObject(obj, b);
-						a = userSpellbookDodgesListResponseMessage;
+						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
+						message = userSpellbookDodgesListResponseMessage;
 					}
-					b.SkipField();
+					reader.SkipField();
 				}
 				else
 				{
-					if (a == null)
+					if (message == null)
 					{
 						object obj2;
 						Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage userSpellbookDodgesListResponseMessage2;
 						obj2 = (userSpellbookDodgesListResponseMessage2 = new Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage());
-						global::ProtoBuf.ProtoReader.NoteObject(obj2, b);
-						a = userSpellbookDodgesListResponseMessage2;
+						global::ProtoBuf.ProtoReader.NoteObject(obj2, reader);
+						message = userSpellbookDodgesListResponseMessage2;
 					}
 					List<Transport.Messages.Common.List.ThreeIntMessage> items;
 					List<Transport.Messages.Common.List.ThreeIntMessage> list;
-					items = (list = a.Items);
+					items = (list = message.Items);
 					if (list == null)
 					{
 						list = new List<Transport.Messages.Common.List.ThreeIntMessage>();
 					}
 					int fieldNumber;
-					fieldNumber = b.FieldNumber;
+					fieldNumber = reader.FieldNumber;
 					do
 					{
 						List<Transport.Messages.Common.List.ThreeIntMessage> list4 = list;
 						SubItemToken token;
-						token = global::ProtoBuf.ProtoReader.StartSubItem(b);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						Transport.Messages.Common.List.ThreeIntMessage item;
 						// Every item is read into a new ThreeIntMessage and appended in wire
 						// order.
-						item = Read((Transport.Messages.Common.List.ThreeIntMessage)null, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(token, b);
+						item = Read((Transport.Messages.Common.List.ThreeIntMessage)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list4.Add(item);
 					}
-					while (b.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 					// Items is set only when the list was created here. An existing Items list is
 					// appended to, not replaced.
 					items = (((object) items == list) ? null : list);
-					if (items != null) a.Items = items;
+					if (items != null) message.Items = items;
 				}
 			}
 			else
 			{
-				if (a == null)
+				if (message == null)
 				{
 					object obj3;
 					Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage userSpellbookDodgesListResponseMessage3;
 					obj3 = (userSpellbookDodgesListResponseMessage3 = new Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage());
-					global::ProtoBuf.ProtoReader.NoteObject(obj3, b);
-					a = userSpellbookDodgesListResponseMessage3;
+					global::ProtoBuf.ProtoReader.NoteObject(obj3, reader);
+					message = userSpellbookDodgesListResponseMessage3;
 				}
 				int num2;
-				num2 = b.ReadInt32();
-				a.Selector = num2;
+				num2 = reader.ReadInt32();
+				message.Selector = num2;
 			}
 		}
-		if (a == null)
+		if (message == null)
 		{
 			object obj4;
 			Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage userSpellbookDodgesListResponseMessage4;
 			obj4 = (userSpellbookDodgesListResponseMessage4 = new Transport.Messages.Responses.User.UserSpellbookDodgesListResponseMessage());
-			global::ProtoBuf.ProtoReader.NoteObject(obj4, b);
-			a = userSpellbookDodgesListResponseMessage4;
+			global::ProtoBuf.ProtoReader.NoteObject(obj4, reader);
+			message = userSpellbookDodgesListResponseMessage4;
 		}
-		return a;
+		return message;
 	}
 
 	/// <summary>
 	/// Types absent from knownTypes get -1.
 	/// </summary>
-	protected override int GetKeyImpl(global::System.Type a)
+	protected override int GetKeyImpl(global::System.Type message)
 	{
 		int result;
-		if (knownTypes.TryGetValue(a, out result)) return result;
+		if (knownTypes.TryGetValue(message, out result)) return result;
 		return -1;
 	}
 }
