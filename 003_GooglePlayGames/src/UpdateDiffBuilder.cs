@@ -77,15 +77,12 @@ public class UpdateDiffBuilder : IDisposable
 						int m0Int = int.Parse(m0);
 						int n0Int = int.Parse(n0);
 
-						// The comparer only sees pairs of suffixed files; the read loop below
-						// collects the max index from every file.
-						tmpMaxFileIndex = Mathf.Max(tmpMaxFileIndex, m0Int);
-						tmpMaxFileIndex = Mathf.Max(tmpMaxFileIndex, n0Int);
-
 						return m0Int - n0Int;
 					});
 
 				IDictionary<string, string> result = new Dictionary<string, string>();
+				// The max index is collected here from every file, not in the comparer, which only
+				// sees pairs of suffixed files.
 				for (int i = 0; i < systemFilesPath.Length; i++)
 					{
 						string suffix = SYSTEM_FILE_REGEX.Match(systemFilesPath[i]).Groups[1].Value;
