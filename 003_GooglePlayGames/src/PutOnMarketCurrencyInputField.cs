@@ -70,8 +70,8 @@ public class PutOnMarketCurrencyInputField : MonoBehaviour
 
         _minValue = minValue;
 
-        // Null maximum gives 0; a positive one is used; zero or negative becomes 999.
-        _maxValue = maxValue.HasValue ? maxValue.GetValueOrDefault()> 0 ? maxValue.GetValueOrDefault() : 999: 0 ;
+        // A positive maximum is used; a null, zero or negative one becomes 999.
+        _maxValue = maxValue.HasValue && maxValue.GetValueOrDefault()> 0 ? maxValue.GetValueOrDefault() : 999;
 
         ApplyValue(initializeValue);
     }
