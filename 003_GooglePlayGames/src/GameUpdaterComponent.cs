@@ -221,6 +221,10 @@ public class GameUpdaterComponent : MonoBehaviour
             UpdateProgress(0);
             ProcessUpdate();
         }
+        else if (_updateDiffBuilder != null && _updateDiffBuilder.Error != null)
+        {
+            OnDownloadError(null, string.Format("Exception on compare files : {0}", _updateDiffBuilder.Error));
+        }
 
         if (_downloadFilesStarted)
         {

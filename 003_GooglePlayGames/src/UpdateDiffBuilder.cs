@@ -13,8 +13,8 @@ using ICSharpCode.SharpZipLib.Core;
 
 /// <summary>
 /// Compares local md5list files against the server's compressed lists on a worker thread and builds
-/// the download queue. Poll CompareFinished; it stays false if the diff throws, because the
-/// exception is only logged.
+/// the download queue. Poll CompareFinished; if the diff throws, it stays false and Error holds
+/// the exception's message.
 /// </summary>
 public class UpdateDiffBuilder : IDisposable
 	{
@@ -29,6 +29,8 @@ public class UpdateDiffBuilder : IDisposable
 		private volatile int  _needDownloadSize;
 		
 		private volatile bool _compareFinished;
+
+		private volatile string _error;
 
 		private StreamWriter _currentStreamWriter;
 
@@ -236,6 +238,7 @@ public class UpdateDiffBuilder : IDisposable
 				catch (Exception ex)
 					{
 						Debug.LogError(ex);
+						_error = ex.Message;
 					}
 			}
 
@@ -327,6 +330,11 @@ public class UpdateDiffBuilder : IDisposable
 				set { _compareFinished = value; }
 			}
 
+		public string Error
+			{
+				get { return _error; }
+			}
+
 		public int NeedDownloadSize
 			{
 				get { return _needDownloadSize; }
@@ -343,6 +351,7 @@ public class UpdateDiffBuilder : IDisposable
 				_filesForUpdate = null;
 				_needDownloadSize = 0;
 				_compareFinished = false;
+				_error = null;
 				CloseUpdateFileWriter();
 			}
 
