@@ -14,7 +14,7 @@ public class QuickButtonStateHolder : AbstractQuickButtonStateHolder<
 	public const int REFRESH_ALL = 286331153;
 	public const int REFRESH_DESC_ONLY = 1;
 	public const int REFRESH_ENABLED_ONLY = 16;
-	public const int REFRESH_RECHARGE_ONLY = 16;
+	public const int REFRESH_RECHARGE_ONLY = 256;
 
 	private readonly ThingNamesTextAssetBundleManager _namesTextAssetBundleManager;
 
@@ -64,7 +64,7 @@ public class QuickButtonStateHolder : AbstractQuickButtonStateHolder<
 			// A "$" marks a description with parameters to fill in.
 			button.ParameterizedDescription = button.Description.IndexOf ("$", StringComparison.Ordinal) != -1;
 		}
-		if ((refreshType & QuickButtonStateHolder.REFRESH_ENABLED_ONLY) > 0) {
+		if ((refreshType & QuickButtonStateHolder.REFRESH_RECHARGE_ONLY) > 0) {
 			button.Recharge = message.Recharge ?? 0;
 			button.CanActivate = message.CanActivate ?? false;
 			button.Turn = message.Turn ?? 0;
