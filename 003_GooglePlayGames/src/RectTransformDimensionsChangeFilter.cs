@@ -63,9 +63,20 @@ public class RectTransformDimensionsChangeFilter : UIBehaviour
         _calculatedHeight = height;
         _waitForCoroutine = true;
 
-        // On an inactive object no coroutine starts and _waitForCoroutine stays true, so later
-        // changes are ignored.
+        // On an inactive object no coroutine starts; OnEnable starts the pending check.
         if (gameObject.activeInHierarchy)
+        {
+            StartCoroutine(ValidateEndOfLayout(true));
+        }
+    }
+
+    /// <summary>
+    /// A check that was pending while the object was inactive, or that stopped with it, runs again.
+    /// </summary>
+    protected override void OnEnable()
+    {
+        base.OnEnable();
+        if (_waitForCoroutine)
         {
             StartCoroutine(ValidateEndOfLayout(true));
         }
