@@ -34,6 +34,10 @@ public class TutorialState13 : TutorialStateBase {
 		if (globalMapController != null) {
 			globalMapController.MoveValidationEvent -= GlobalMapControllerOnMoveValidationEvent;
 		}
+		var staticLocationLoadController = DependencyContainer.ResolveController<StaticLocationLoadController>();
+		if (staticLocationLoadController != null) {
+			staticLocationLoadController.ChangeLocationEvent -= ChangeLocationEventHandler;
+		}
 	}
 	
 	/// <summary>
@@ -125,6 +129,7 @@ public class TutorialState13 : TutorialStateBase {
 		} else {
 			var globalMapController = GetGlobalMapController;
 			if (globalMapController != null) {
+				globalMapController.MoveValidationEvent -= GlobalMapControllerOnMoveValidationEvent;
 				globalMapController.MoveValidationEvent += GlobalMapControllerOnMoveValidationEvent;
 				if (!_combatCompleted) {
 					HelperFactory.ShowSmallHelper(new HelperData(ResourceStrings.GetString("tutorial.tutorial_state_13_2")));
