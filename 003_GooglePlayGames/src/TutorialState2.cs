@@ -24,12 +24,11 @@ public class TutorialState2 : TutorialStateBase {
     }
 
 	protected virtual string NeedClickAttackButtonText {
-		// The key is looked up, and then the result is looked up again as a key.
-		get { return ResourceStrings.GetString(ResourceStrings.GetString("tutorial.tutorial_state_2_2")); }
+		get { return ResourceStrings.GetString("tutorial.tutorial_state_2_2"); }
 	}
 
 	protected virtual string NeedSelectCharacterText {
-		get { return ResourceStrings.GetString(ResourceStrings.GetString("tutorial.tutorial_state_2_1")); }
+		get { return ResourceStrings.GetString("tutorial.tutorial_state_2_1"); }
 	}
 
 	protected virtual void AttackButtonOnClickCallback() {
